@@ -1,0 +1,25 @@
+namespace VALSALOR.PlmJobManager.JobServer
+{
+    using System.ComponentModel.Design;
+    using System.Diagnostics;
+    using System.Resources;
+
+    namespace My
+    {
+        /// <summary>
+        /// Short access point to the default application settings store.
+        /// </summary>
+        [DebuggerNonUserCode]
+        internal static class AppSettingsAccessor
+        {
+            [HelpKeyword("My.Settings")]
+            internal static AppSettingsStore Settings
+            {
+                get
+                {
+                    return AppSettingsStore.Default;
+                }
+            }
+        }
+    }
+}
