@@ -71,9 +71,8 @@ namespace VALSALOR.PlmJobManager.JobServer.ProcessGroupConfig
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
-            // This reports that it can convert to StatusConfig, but ConvertTo handles only string;
-            // any other target goes to the base converter.
-            if (destinationType == typeof(StatusConfig))
+            // ConvertTo handles only string; any other target goes to the base converter.
+            if (destinationType == typeof(JobPlanerSettings))
             {
                 return true;
             }

@@ -146,7 +146,7 @@ namespace VALSALOR.Tools {
                     result = SqlSigned;
                 }
                 if (Operators.CompareString(SqlUnSigned, "", true) != 0) {
-                    result = "(NOT " + SqlSigned + ")";
+                    result = "(NOT " + SqlUnSigned + ")";
                 }
             }
             if (!(Operators.CompareString(SqlCur_p, "", true) == 0) & !(Operators.CompareString(result, "", true) == 0)) {

@@ -261,15 +261,15 @@ namespace VALSALOR.Tools
                                         string[] timeArray = value.Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
 
                                         dateDefault_lp = new System.DateTime(599266080000000000L);
-                                        timePointMax_lp = TimeGetMax(timePointMax_lp, VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(timeArray[0], ref dateDefault_lp));
+                                        timePointMax_lp = TimeGetMax(timePointMax_lp, VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(timeArray[0], ref dateDefault_lp));
                                         dateDefault_lp = new System.DateTime(599266080000000000L);
-                                        timePointMax_lp = TimeGetMax(timePointMax_lp, VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(timeArray[1], ref dateDefault_lp));
+                                        timePointMax_lp = TimeGetMax(timePointMax_lp, VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(timeArray[1], ref dateDefault_lp));
 
                                         break;
 
                                     case "TP":
                                         dateDefault_lp = new System.DateTime(599266080000000000L);
-                                        timePointMax_lp = TimeGetMax(timePointMax_lp, VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp));
+                                        timePointMax_lp = TimeGetMax(timePointMax_lp, VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp));
 
                                         break;
 
@@ -279,14 +279,14 @@ namespace VALSALOR.Tools
                                         if (dateArray.Length == 1)
                                         {
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            datePoint_lp = DateTimeGetMax(datePoint_lp, VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp));
+                                            datePoint_lp = DateTimeGetMax(datePoint_lp, VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp));
                                         }
                                         else if (dateArray.Length > 1)
                                         {
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            datePoint_lp = DateTimeGetMax(datePoint_lp, VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(dateArray[0], ref dateDefault_lp));
+                                            datePoint_lp = DateTimeGetMax(datePoint_lp, VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(dateArray[0], ref dateDefault_lp));
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            datePoint_lp = DateTimeGetMax(datePoint_lp, VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(dateArray[1], ref dateDefault_lp));
+                                            datePoint_lp = DateTimeGetMax(datePoint_lp, VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(dateArray[1], ref dateDefault_lp));
                                         }
 
                                         break;
@@ -477,7 +477,7 @@ namespace VALSALOR.Tools
                     if (ResultScheduleStringLastAnalysedSegment.ToUpper().Contains("JOBSMAX="))
                     {
                         intDefault_lp = 1;
-                        this.JobClientControl_Obj.JobExecuteMax = VALSALOR.JF_Tools.CTypeTryDefault<Int32>(VALSALOR.JF_ToolsString.StringFindNextWordBetweenWord(ResultScheduleStringLastAnalysedSegment.ToUpper(), "JOBSMAX=", "", 1, 0, ""), ref intDefault_lp);
+                        this.JobClientControl_Obj.JobExecuteMax = VALSALOR.Tools.JF_Tools.CTypeTryDefault<Int32>(VALSALOR.Tools.JF_ToolsString.StringFindNextWordBetweenWord(ResultScheduleStringLastAnalysedSegment.ToUpper(), "JOBSMAX=", "", 1, 0, ""), ref intDefault_lp);
                     }
 
                     // Parts are separated by ';' or a blank. Each part must be exactly one
@@ -503,11 +503,11 @@ namespace VALSALOR.Tools
                                     // TRW -------------------------------------------------------------------------
                                     case "TRW":
                                         //Time - Schedule - JobClient_wait_to_restart
-                                        TWR = VALSALOR.JF_Tools.CTypeTryDefault<Int32>(value, ref TRW_WaitTimeForNextServerConnection_DefaultValue_p);
+                                        TWR = VALSALOR.Tools.JF_Tools.CTypeTryDefault<Int32>(value, ref TRW_WaitTimeForNextServerConnection_DefaultValue_p);
                                         break;
                                     case "TWW":
                                         //Time - Schedule - JobClient_wait_to_wait
-                                        TWW = VALSALOR.JF_Tools.CTypeTryDefault<Int32>(value, ref TWW_WaitWaitTime_DefaultValue_p);
+                                        TWW = VALSALOR.Tools.JF_Tools.CTypeTryDefault<Int32>(value, ref TWW_WaitWaitTime_DefaultValue_p);
                                         break;
                                     // WD -------------------------------------------------------------------------
                                     case "WD":
@@ -529,12 +529,12 @@ namespace VALSALOR.Tools
                                                 // Only the first character of each weekday token is
                                                 // read. "5x" counts as 5, and a non-digit gives -1,
                                                 // which disables the rule.
-                                                int_WD1 = VALSALOR.JF_Tools.CTypeTryDefault<Int32>(WeekDays[0].Substring(0, 1), ref intDefault_lp);
+                                                int_WD1 = VALSALOR.Tools.JF_Tools.CTypeTryDefault<Int32>(WeekDays[0].Substring(0, 1), ref intDefault_lp);
 
                                                 if (WeekDays.Length > 1 && WeekDays[1].Length > 0)
                                                 {
                                                     intDefault_lp = -1;
-                                                    int_WD2 = VALSALOR.JF_Tools.CTypeTryDefault<Int32>(WeekDays[1].Substring(0, 1), ref intDefault_lp);
+                                                    int_WD2 = VALSALOR.Tools.JF_Tools.CTypeTryDefault<Int32>(WeekDays[1].Substring(0, 1), ref intDefault_lp);
                                                 }
                                             }
 
@@ -592,9 +592,9 @@ namespace VALSALOR.Tools
                                         if (TimeArray.GetUpperBound(0) == 1)
                                         {
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            TimeStart = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(TimeArray[0], ref dateDefault_lp);
+                                            TimeStart = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(TimeArray[0], ref dateDefault_lp);
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            TimeStop = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(TimeArray[1], ref dateDefault_lp);
+                                            TimeStop = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(TimeArray[1], ref dateDefault_lp);
 
                                             ResultIsTimeSpan = true;
                                             ResultIsDatePoint = false;
@@ -628,7 +628,7 @@ namespace VALSALOR.Tools
                                         System.DateTime PointInTime = new System.DateTime(599266080000000000L);
 
                                         dateDefault_lp = new System.DateTime(599266080000000000L);
-                                        PointInTime = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp);
+                                        PointInTime = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp);
 
                                         // A TP value that does not parse comes back as the
                                         // sentinel, and the whole TP part is ignored.
@@ -683,7 +683,7 @@ namespace VALSALOR.Tools
                                         if (DateArray.Length == 1)
                                         {
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            ResultDatumsDay1 = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp);
+                                            ResultDatumsDay1 = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(value, ref dateDefault_lp);
 
                                             if (System.DateTime.Compare(ResultDatumsDay1, new System.DateTime(599266080000000000L)) != 0)
                                             {
@@ -700,9 +700,9 @@ namespace VALSALOR.Tools
                                         else if (DateArray.Length > 1)
                                         {
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            ResultDatumsDay1 = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(DateArray[0], ref dateDefault_lp);
+                                            ResultDatumsDay1 = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(DateArray[0], ref dateDefault_lp);
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            ResultDatumsDay2 = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(DateArray[1], ref dateDefault_lp);
+                                            ResultDatumsDay2 = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(DateArray[1], ref dateDefault_lp);
 
                                             if (!(System.DateTime.Compare(ResultDatumsDay1, new System.DateTime(599266080000000000L)) == 0) & !(System.DateTime.Compare(ResultDatumsDay2, new System.DateTime(599266080000000000L)) == 0))
                                             {
@@ -735,9 +735,9 @@ namespace VALSALOR.Tools
                                         if (TimeArrayReboot.GetUpperBound(0) == 1)
                                         {
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            TimeStartReboot = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(TimeArrayReboot[0], ref dateDefault_lp);
+                                            TimeStartReboot = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(TimeArrayReboot[0], ref dateDefault_lp);
                                             dateDefault_lp = new System.DateTime(599266080000000000L);
-                                            TimeStopReboot = VALSALOR.JF_Tools.CTypeTryDefault<DateTime>(TimeArrayReboot[1], ref dateDefault_lp);
+                                            TimeStopReboot = VALSALOR.Tools.JF_Tools.CTypeTryDefault<DateTime>(TimeArrayReboot[1], ref dateDefault_lp);
 
                                             ResultIsTimeSpan = true;
                                             ResultIsDatePoint = false;
@@ -868,11 +868,11 @@ namespace VALSALOR.Tools
                     // Reached when the scheduled moment today is still in the future. The result
                     // is the date, hour and minute comparison of last run and now, passed through
                     // BooleanTrueFalseToggle.
-                    return VALSALOR.JF_Tools.BooleanTrueFalseToggle(JF_Time_cls.DateTimeCompareByDateHourMin(ProcessLastRunStart_DateTime, TimePointCompare_Now, TimePointTimeSpann));
+                    return VALSALOR.Tools.JF_Tools.BooleanTrueFalseToggle(JF_Time_cls.DateTimeCompareByDateHourMin(ProcessLastRunStart_DateTime, TimePointCompare_Now, TimePointTimeSpann));
                 }
                 else
                 {
-                    return VALSALOR.JF_Tools.BooleanTrueFalseToggle(JF_Time_cls.DateTimeCompareByDateHourMin(TimePointCompare_Now, TimePointOfShedulerDef_DateTime, TimePointTimeSpann));
+                    return VALSALOR.Tools.JF_Tools.BooleanTrueFalseToggle(JF_Time_cls.DateTimeCompareByDateHourMin(TimePointCompare_Now, TimePointOfShedulerDef_DateTime, TimePointTimeSpann));
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinForm
 	/// <summary>
 	/// A component that is used to control the display of forms.
 	/// </summary>
-	public partial class UltraFormManager : Infragistics.Win.UltraWinForm.UltraComponentControlManagerBase, ISupportInitialize, IUltraLicensedComponent, Infragistics.Win.UltraWinToolbars.IToolbarsManager, Infragistics.Win.UltraWinForm.IHandleUserPreferenceChanged
+	public partial class UltraFormManager : Infragistics.Win.UltraComponentControlManagerBase, ISupportInitialize, IUltraLicensedComponent, Infragistics.Win.UltraWinToolbars.IToolbarsManager, Infragistics.Win.IHandleUserPreferenceChanged
 	{
 		#region  MdiClientSubClasser
 

@@ -1210,7 +1210,7 @@ namespace Infragistics.Win.UltraWinTabs
 				if (imageSize == value)
 					return;
 
-				if (value.Width < 0 || value.Width < 0)
+				if (value.Width < 0 || value.Height < 0)
 					throw new System.NotSupportedException( SR.GetString("LE_NotSupportedException_162") );
 
 				imageSize = value;
@@ -1318,7 +1318,7 @@ namespace Infragistics.Win.UltraWinTabs
 				if (padding == value)
 					return;
 
-				if (value.Width < 0 || value.Width < 0)
+				if (value.Width < 0 || value.Height < 0)
 					throw new System.NotSupportedException( SR.GetString("LE_NotSupportedException_163") );
 
 				padding = value;

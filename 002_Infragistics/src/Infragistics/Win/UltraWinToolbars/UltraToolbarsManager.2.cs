@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinToolbars {
     using System.Xml.Serialization;
     
     
-    public partial class UltraToolbarsManager : Infragistics.Win.UltraWinToolbars.UltraComponentControlManagerBase, Infragistics.Shared.IUltraLicensedComponent, System.ComponentModel.ISupportInitialize, Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner, System.ComponentModel.IExtenderProvider, System.Windows.Forms.IMessageFilter, Infragistics.Win.UltraWinToolbars.IImageListProvider, Infragistics.Win.UltraWinToolbars.IPopupItemProvider, Infragistics.Win.UltraWinToolbars.IToolbarsManager, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, Infragistics.Win.UltraWinToolbars.IValidatorClient, System.Configuration.IPersistComponentSettings, Infragistics.Win.IHandleUserPreferenceChanged {
+    public partial class UltraToolbarsManager : Infragistics.Win.UltraComponentControlManagerBase, Infragistics.Shared.IUltraLicensedComponent, System.ComponentModel.ISupportInitialize, Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner, System.ComponentModel.IExtenderProvider, System.Windows.Forms.IMessageFilter, Infragistics.Win.UltraWinToolbars.IImageListProvider, Infragistics.Win.UltraWinToolbars.IPopupItemProvider, Infragistics.Win.UltraWinToolbars.IToolbarsManager, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, Infragistics.Win.UltraWinToolbars.IValidatorClient, System.Configuration.IPersistComponentSettings, Infragistics.Win.IHandleUserPreferenceChanged {
         
         /// <summary>
         /// Sets up the shared state used by every instance: a fixed identity Guid for each built-in

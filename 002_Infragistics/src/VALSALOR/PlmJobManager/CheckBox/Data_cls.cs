@@ -1346,7 +1346,7 @@ namespace VALSALOR.PlmJobManager.CheckBox{
                 get{ 
                     // The result is cached in the buffers and rebuilt only when the test below
                     // detects a change.
-                    if (String.Compare(Handle_ToolsBuf ?? "", InstanceHandle ?? "", true) != 0) {
+                    if (String.Compare(Handle_ToolsBuf ?? "", Handle ?? "", true) != 0) {
                         Handle_ToolsBuf = Handle;
                         HandleForCompair_ToolsBuf = ToolsForData_cls.HandleForCompair(Handle_ToolsBuf, 3);
                     }
@@ -4222,9 +4222,9 @@ namespace VALSALOR.PlmJobManager.CheckBox{
                         double TempCTyp;
                         string TempStr;
                         try{
-                            // The angle is read as radians. Dots become commas before conversion,
-                            // and conversion errors give an "Err:" text.
-                            TempCTyp = Conversions.ToDouble(this.TextAngle.Replace(".", ",")) / Math.PI * 180.0;
+                            // The angle is read as radians with a dot as decimal separator, and
+                            // conversion errors give an "Err:" text.
+                            TempCTyp = double.Parse(this.TextAngle, System.Globalization.CultureInfo.InvariantCulture) / Math.PI * 180.0;
                             TempStr = TempCTyp.ToString(".00") + " degree";
                         }catch(Exception ex){
                             TempStr = string.Format("Err:Convert:{0} to Degrese",this.TextAngle);
@@ -4460,7 +4460,7 @@ namespace VALSALOR.PlmJobManager.CheckBox{
                                     case Settings_cls.TextCompairMethod_enum.RemoveLeadingTrailingZeros:
                                         TextCur = this.TextValues_forCompair_LTZerosRemove(TextCur);
                                         break;
-                                    case Settings_cls.TextCompairMethod_enum.None:
+                                    case Settings_cls.TextCompairMethod_enum.AsText:
                                         break;
                                 }
                                 this.TextValues_forCompairBuf.Add(TextCur);
@@ -4571,11 +4571,9 @@ namespace VALSALOR.PlmJobManager.CheckBox{
                 public string LTZCleanUp(string ConVertMeToDblTostr_p) {
                     string TempCTyp;
                     try {
-                        // Dots become commas before the check and the conversion, so the result
-                        // depends on a culture that uses comma as decimal separator.
-                        if (Information.IsNumeric(ConVertMeToDblTostr_p.Replace(".",","))) {
-                            double Buf1 = Conversions.ToDouble(ConVertMeToDblTostr_p.Replace(".",","));
-                            TempCTyp = Buf1.ToString().Replace(",",".");
+                        // Read and written with a dot as decimal separator, whatever the culture.
+                        if (double.TryParse(ConVertMeToDblTostr_p, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double Buf1)) {
+                            TempCTyp = Buf1.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         } else {
                             TempCTyp = ConVertMeToDblTostr_p;
                         }
@@ -4663,13 +4661,15 @@ namespace VALSALOR.PlmJobManager.CheckBox{
                 switch(TextCompairMethode){
                     case Settings_cls.TextCompairMethod_enum.RemoveLeadingTrailingZeros:
                         break;
-                    case Settings_cls.TextCompairMethod_enum.None:
+                    case Settings_cls.TextCompairMethod_enum.AsText:
                         break;
                     default:
                         break;
                 }
 
-                return true;
+                // The lines for compare are built on first use, with the method set here.
+                Texts_cls.TextCompairMethode = TextCompairMethode;
+                return String.Compare(Texts1_Obj_p.TextValues_forCompair_as_String, Texts2_Obj_p.TextValues_forCompair_as_String, true) == 0;
                 
             }
 

@@ -165,7 +165,7 @@ namespace VALSALOR.PlmJobManager.CheckBox
             LayerObjects_n_dif_AsErr = LayerObjects_n_dif_AsErrDefault_lp;
             // Takes the same default source that AllValuesIsDefault compares against. Keep both
             // places the same if this is changed.
-            ObjectsWire_n_dif_AsErr = ViewDependentObj_Dif_AsErrDefault_lp;
+            ObjectsWire_n_dif_AsErr = ObjectsWire_n_dif_AsErrDefault_lp;
 
             // Assigns the default array instance itself, not a copy. Editing its items through
             // this property also changes the default.
@@ -194,6 +194,7 @@ namespace VALSALOR.PlmJobManager.CheckBox
             UG_GeometryNO_DoCompare = UG_GeometryNO_DoCompareDefault_lp;
             Arrangement_DoCompare = Arrangement_DoCompareDefault_lp;
             MemberCountDeviationMax = MemberCountDeviationMax_DoCompareDefault_lp;
+            MemberCount_Dif_AsErr = MemberCount_Dif_AsErrDefault_lp;
             SuppressState_DoCompare = SuppressState_DoCompareDefault_lp;
             SuppressByExpression_DoCompare = SuppressByExpression_DoCompareDefault_lp;
             ReferenceComponent_DoCompare = ReferenceComponent_DoCompareDefault_lp;
@@ -271,7 +272,7 @@ namespace VALSALOR.PlmJobManager.CheckBox
                  (Attribute_IgnorList == Attribut_IgnoreListDefault_lp) &&
                  (PartHistoryCheck_AsErr == PartHistoryCheck_AsErrDefault_lp) &&
                  (LayerObjects_n_dif_AsErr == LayerObjects_n_dif_AsErrDefault_lp) &&
-                 (ObjectsWire_n_dif_AsErr == ViewDependentObj_Dif_AsErrDefault_lp) &&
+                 (ObjectsWire_n_dif_AsErr == ObjectsWire_n_dif_AsErrDefault_lp) &&
                  (Mating_DoCompare == Mating_DoCompareDefault_lp) &&
                  (Assembly_DoCompare == Assembly_DoCompareDefault_lp) &&
                  (SuppressState_DoCompare == SuppressState_DoCompareDefault_lp) &&

@@ -1,7 +1,7 @@
 #pragma warning disable
 namespace VALSALOR.PlmJobManager.JobServer
 {
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using NLog;
@@ -33,7 +33,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                 {
                     // Resolved on each read, so the value is whatever is registered in the
                     // container at that moment.
-                    str = ((Microsoft.Practices.Unity.IUnityContainer)ralfw.Unity.ContainerProvider.Get()).Resolve<ReadOnlyCollection<string>>("MyAppl_CommandLineArgs");
+                    str = ((Unity.IUnityContainer)ralfw.Unity.ContainerProvider.Get()).Resolve<ReadOnlyCollection<string>>("MyAppl_CommandLineArgs");
                 }
                 catch (Exception exception1)
                 {
@@ -58,7 +58,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                 string str;
                 try
                 {
-                    str = ((Microsoft.Practices.Unity.IUnityContainer)ralfw.Unity.ContainerProvider.Get()).Resolve<string>("MyApplBase_TP");
+                    str = ((Unity.IUnityContainer)ralfw.Unity.ContainerProvider.Get()).Resolve<string>("MyApplBase_TP");
                 }
                 catch (Exception exception1)
                 {
@@ -220,7 +220,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                         if (Operators.CompareString(value.Substring(0, 1), ".", true) == 0)
                         {
                             this.ServerSettings_NameShort = VALSALOR.Tools.JF_ToolsFile.ParsePath_N(value);
-                            this.ServerSettingsXML_DPNE = VALSALOR.PlmJobManager.JobServer.My.gq.Application.Info.DirectoryPath + value;
+                            this.ServerSettingsXML_DPNE = VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.DirectoryPath + value;
                         }
                         else if (Operators.CompareString(VALSALOR.Tools.JF_ToolsFile.ParsePath_DP(value), "", true) == 0)
                         {
@@ -249,7 +249,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                         }
                         else
                         {
-                            this.ServerSettingsXML_DPNE = Path.Combine(VALSALOR.PlmJobManager.JobServer.My.gq.Application.Info.DirectoryPath + ".Custom", "ServerSettings-TestSystem.xml");
+                            this.ServerSettingsXML_DPNE = Path.Combine(VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.DirectoryPath + ".Custom", "ServerSettings-TestSystem.xml");
                         }
                     }
                     // The environment variable ServerSettingsXML_DPNE overrides every branch

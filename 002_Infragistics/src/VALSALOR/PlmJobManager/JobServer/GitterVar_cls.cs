@@ -40,14 +40,14 @@ namespace VALSALOR.PlmJobManager.JobServer {
                 FileDest_DPNE = Path.Combine(InternalTools.MyAppl_Settings.ServerSettings.Dir_DataRoot_DP_30DataBase_21ExecutedTSQLScripts, VALSALOR.Tools.JF_ToolsFile.ParsePath_NE(FileSource_DPNE));
                 FileDest_DPNE = VALSALOR.Tools.JF_ToolsFile.ParsePath_NExtendWithDateAndTime(FileDest_DPNE, new System.DateTime(1900, 1, 1), VALSALOR.Tools.JF_ToolsFile.DateTimeFormat_enum.Format_YYMMDDHM);
             }
-            string SQLTemplateScript = My.fl.Computer.FileSystem.ReadAllText(FileSource_DPNE);
+            string SQLTemplateScript = My.MyProject.Computer.FileSystem.ReadAllText(FileSource_DPNE);
 
             SQLTemplateScript = GitterVarReplaceInTextString(SQLTemplateScript);
             try {
                 // The text is written as ASCII, so characters outside ASCII in the template or the
                 // substituted values do not survive; write failures are swallowed and the path is
                 // returned anyway.
-                My.fl.Computer.FileSystem.WriteAllText(FileDest_DPNE, SQLTemplateScript, false, System.Text.Encoding.ASCII);
+                My.MyProject.Computer.FileSystem.WriteAllText(FileDest_DPNE, SQLTemplateScript, false, System.Text.Encoding.ASCII);
             } catch (Exception) {
             }
 

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using Infragistics.Win;
 
@@ -12,7 +12,6 @@ using VALSALOR.Tools;
 using VALSALOR.PlmJobManager.JobServer.ProcessGroupConfig;
 using VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract;
 using VALSALOR.PlmJobManager.JobServer.SettingsManager;
-using VALSALOR.PlmJobManager.JobServer.JobPlaner;
 
 
 #endregion
@@ -68,7 +67,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                 {
                     // Machine name plus the compact start timestamp, so runs on different machines
                     // or at different seconds get different IDs.
-                    GlobalInststances.MyAppl_ProcessID_lp = VALSALOR.PlmJobManager.JobServer.My.AppServices.Computer.Name + "_" + VALSALOR.Tools.JF_ToolsFile.DateTimeCompact(Microsoft.VisualBasic.DateAndTime.Now, VALSALOR.Tools.JF_ToolsFile.DateTimeFormat_enum.Format_YYMMDDHMS);
+                    GlobalInststances.MyAppl_ProcessID_lp = VALSALOR.PlmJobManager.JobServer.My.MyProject.Computer.Name + "_" + VALSALOR.Tools.JF_ToolsFile.DateTimeCompact(Microsoft.VisualBasic.DateAndTime.Now, VALSALOR.Tools.JF_ToolsFile.DateTimeFormat_enum.Format_YYMMDDHMS);
                 }
                 return GlobalInststances.MyAppl_ProcessID_lp;
             }
@@ -85,18 +84,18 @@ namespace VALSALOR.PlmJobManager.JobServer
             {
                 var Buffer = "V{0}.{1} (Build:{2}.{3}.{4}:[{5}])";
                 var Buffer_Array = new object[6];
-                Buffer_Array[0] = VALSALOR.PlmJobManager.JobServer.My.AppServices.Application.Info.Version.Major.ToString();
+                Buffer_Array[0] = VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.Version.Major.ToString();
                 // Minor is padded to two digits, for example 5 becomes "05", and then one
                 // character is trimmed by the tools helper.
-                Buffer_Array[1] = VALSALOR.Tools.JF_ToolsString.StringTrimRNChars(VALSALOR.PlmJobManager.JobServer.My.AppServices.Application.Info.Version.Minor.ToString("00"), 1);
+                Buffer_Array[1] = VALSALOR.Tools.JF_ToolsString.StringTrimRNChars(VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.Version.Minor.ToString("00"), 1);
                 // Build is padded to four digits and split into two pairs. For example build 312
                 // becomes "0312", which gives "03" here and "12" in the next slot.
-                Buffer_Array[2] = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.AppServices.Application.Info.Version.Build).PadLeft(4, '0').Substring(0, 2);
-                Buffer_Array[3] = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.AppServices.Application.Info.Version.Build).PadLeft(4, '0').Substring(2, 2);
-                Buffer_Array[4] = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.AppServices.Application.Info.Version.Revision);
+                Buffer_Array[2] = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.Version.Build).PadLeft(4, '0').Substring(0, 2);
+                Buffer_Array[3] = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.Version.Build).PadLeft(4, '0').Substring(2, 2);
+                Buffer_Array[4] = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.Version.Revision);
                 // Takes the last digit of the minor version. For example minor 5 pads to "0005",
                 // and Substring(3) gives "5".
-                Buffer_Array[5] = Microsoft.VisualBasic.Strings.Right(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.AppServices.Application.Info.Version.Minor).PadLeft(4, '0').Substring(3), 1);
+                Buffer_Array[5] = Microsoft.VisualBasic.Strings.Right(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(VALSALOR.PlmJobManager.JobServer.My.MyProject.Application.Info.Version.Minor).PadLeft(4, '0').Substring(3), 1);
                 string result = string.Format(Buffer, Buffer_Array);
                 return result;
             }
@@ -211,7 +210,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                     // Runs every time while no key is set: CreateSubKey opens or creates the HKCU
                     // key on each read and returns a new key object that is not cached.
                     return
-                     VALSALOR.PlmJobManager.JobServer.My.AppServices.Computer.Registry.CurrentUser.CreateSubKey("Software\\" + MyApplBase_TP + "\\" + "JobServer" + "\\" + "DevelopmentMode2");
+                     VALSALOR.PlmJobManager.JobServer.My.MyProject.Computer.Registry.CurrentUser.CreateSubKey("Software\\" + MyApplBase_TP + "\\" + "JobServer" + "\\" + "DevelopmentMode2");
                 }
 
             }

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace VALSALOR.PlmJobManager.JobServer
 {
@@ -133,7 +133,7 @@ namespace VALSALOR.PlmJobManager.JobServer
                 {
                     foreach (NLog.Config.LoggingRule oneRule in NLog.LogManager.Configuration.LoggingRules)
                     {
-                        foreach (NLog.Target oneTarget in oneRule.Targets)
+                        foreach (NLog.Targets.Target oneTarget in oneRule.Targets)
                         {
                             if ((string.Compare(oneTarget.Name, "LogTarget", true) == 0))
                             {

@@ -7,6 +7,7 @@ using Infragistics.Win.UltraWinEditors;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.CodeDom.Compiler;
+using LoadOrSave_Action = VALSALOR.Tools.JF_GUIfrmTools.LoadOrSave_Action;
 
 namespace VALSALOR.PlmJobManager.JobServer
 {

@@ -13,11 +13,11 @@ namespace VALSALOR.PlmJobManager.JobServer
         internal static class AppSettingsAccessor
         {
             [HelpKeyword("My.Settings")]
-            internal static AppSettingsStore Settings
+            internal static JobServerSettings Settings
             {
                 get
                 {
-                    return AppSettingsStore.Default;
+                    return JobServerSettings.Default;
                 }
             }
         }

@@ -143,7 +143,7 @@ namespace VALSALOR.PlmJobManager.JobServer
 			long hash = 0;
 			AddHashCode(FromSiteID, ref hash);
 			AddHashCode(CLIName, ref hash);
-			AddHashCode<ObjectClass_enum>(ObjectClass, ref hash);
+			AddHashCode(ObjectClass, ref hash);
 			
 			// Masks off the sign bit so the hash is never negative.
 			return (int)(hash & (long)0x7fffffffL);

@@ -29,4 +29,19 @@ namespace VALSALOR.Tools.My
 		}
 
 	}
+
+	/// <summary>
+	/// The My accessor of the tools: My.MyProject.Computer.
+	/// </summary>
+	[System.ComponentModel.EditorBrowsable(EditorBrowsableState.Never)]
+	internal static class MyProject
+	{
+		private static readonly MyComputer Computer_lp = new MyComputer();
+
+		internal static MyComputer Computer
+		{
+			[DebuggerHidden]
+			get { return Computer_lp; }
+		}
+	}
 }

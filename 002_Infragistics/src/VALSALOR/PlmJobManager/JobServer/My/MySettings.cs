@@ -15,9 +15,9 @@ namespace VALSALOR.PlmJobManager.JobServer.My
 	internal sealed class MySettingsAccessor
 	{
         [global::System.ComponentModel.Design.HelpKeyword("My.Settings")]
-        internal static global::VALSALOR.PlmJobManager.JobServer.My.MySettings2 Settings {
+        internal static global::VALSALOR.PlmJobManager.JobServer.My.JobServerSettings Settings {
             get {
-                return global::VALSALOR.PlmJobManager.JobServer.My.MySettings2.Default;
+                return global::VALSALOR.PlmJobManager.JobServer.My.JobServerSettings.Default;
             }
         }
     }

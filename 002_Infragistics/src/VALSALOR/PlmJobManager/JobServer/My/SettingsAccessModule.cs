@@ -19,11 +19,11 @@ namespace VALSALOR.PlmJobManager.JobServer.My
     internal static class SettingsAccessModule
     {
         [System.ComponentModel.Design.HelpKeyword("My.Settings")]
-        internal static ApplicationSettings Settings
+        internal static JobServerSettings Settings
         {
             get
             {
-                return ApplicationSettings.Default;
+                return JobServerSettings.Default;
             }
         }
     }

@@ -1832,7 +1832,7 @@ namespace VALSALOR.PlmJobManager.JobServer.SettingsManager
             {
                 // This lives under the user's %temp% folder, not under the data root, so
                 // 90-JobTemp.Out is local to the current user.
-                string returnStr = IO.Path.Combine(Environment.GetEnvironmentVariable("temp"), "_" + GlobalInststances.MyAppl_TitleShort + "_tmp");
+                string returnStr = IO.Path.Combine(Environment.GetEnvironmentVariable("temp") ?? IO.Path.GetTempPath(), "_" + GlobalInststances.MyAppl_TitleShort + "_tmp");
                 if (!String.Equals(Dir_DataRoot_DP_90JobTempImportExecuteOnLocalUserTemp_lp, returnStr, StringComparison.OrdinalIgnoreCase))
                 {
                     JF_ToolsFile.DirCreate(returnStr);

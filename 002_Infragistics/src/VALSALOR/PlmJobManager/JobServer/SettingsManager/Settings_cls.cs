@@ -6,7 +6,7 @@ namespace VALSALOR.PlmJobManager.JobServer.SettingsManager {
     using System.Text;
     using System.Collections.Generic;
     using Microsoft.VisualBasic;
-    using Microsoft.Practices.Unity;
+    using Unity;
     
     
     [Microsoft.VisualBasic.CompilerServices.OptionText()]

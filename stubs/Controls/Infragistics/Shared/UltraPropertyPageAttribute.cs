@@ -1,0 +1,33 @@
+// Stand-in for the absent part of the controls library: the attribute that names a property-page tab of a component.
+using System;
+
+namespace Infragistics.Shared
+{
+	/// <summary>Names a property-page tab of a component and the control that shows it.</summary>
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public abstract class UltraPropertyPageAttribute : Attribute
+	{
+		private readonly string tabCaption;
+		private readonly string ultraPropControlTypeName;
+		private readonly Type ultraPropControlType;
+
+		protected UltraPropertyPageAttribute(string tabCaption, Type ultraPropControlType)
+		{
+			this.tabCaption = tabCaption;
+			this.ultraPropControlType = ultraPropControlType;
+			this.ultraPropControlTypeName = ultraPropControlType == null ? null : ultraPropControlType.AssemblyQualifiedName;
+		}
+
+		protected UltraPropertyPageAttribute(string tabCaption, string ultraPropControlType)
+		{
+			this.tabCaption = tabCaption;
+			this.ultraPropControlTypeName = ultraPropControlType;
+		}
+
+		/// <summary>The caption of the tab.</summary>
+		public virtual string TabCaption
+		{
+			get { return this.tabCaption; }
+		}
+	}
+}

@@ -1,0 +1,36 @@
+// Stand-in for the absent part of the controls library: a custom property that a style can set on a component.
+using System;
+
+namespace Infragistics.Win.AppStyling
+{
+	/// <summary>A custom property that a style can set on a component.</summary>
+	public class AppStyleProperty
+	{
+		private readonly string name;
+		private readonly Type propertyType;
+		private readonly AppStylePropertyConverter converter;
+
+		public AppStyleProperty(string name, Type propertyType, AppStylePropertyConverter converter)
+		{
+			this.name = name;
+			this.propertyType = propertyType;
+			this.converter = converter;
+		}
+
+		public string Name
+		{
+			get { return this.name; }
+		}
+
+		public Type PropertyType
+		{
+			get { return this.propertyType; }
+		}
+
+		public object DefaultValue { get; set; }
+
+		public ValueConstraint Constraint { get; set; }
+
+		public string Description { get; set; }
+	}
+}

@@ -1,0 +1,254 @@
+// Stand-in for the absent part of the controls library: the resolved appearance values of an element.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// The appearance values resolved for an element. Each setter marks its property as set
+	/// (see <see cref="HasPropertyBeenSet"/>).
+	/// </summary>
+	public struct AppearanceData
+	{
+		private AppearancePropFlags setProps;
+		private Color backColorValue;
+		private Color backColor2Value;
+		private Color backColorDisabledValue;
+		private Color backColorDisabled2Value;
+		private Color borderColorValue;
+		private Color borderColor2Value;
+		private Color borderColor3DBaseValue;
+		private Color foreColorValue;
+		private Color foreColorDisabledValue;
+		private object imageValue;
+		private HAlign imageHAlignValue;
+		private VAlign imageVAlignValue;
+		private HAlign textHAlignValue;
+		private VAlign textVAlignValue;
+		private short alphaLevelValue;
+		private Alpha backColorAlphaValue;
+		private Alpha borderAlphaValue;
+		private Alpha themedElementAlphaValue;
+		private Cursor cursorValue;
+		private Alpha imageAlpha;
+		private Alpha foregroundAlpha;
+
+		public Color BackColor
+		{
+			get { return this.backColorValue; }
+			set
+			{
+				this.backColorValue = value;
+				this.setProps |= AppearancePropFlags.BackColor;
+			}
+		}
+
+		public Color BackColor2
+		{
+			get { return this.backColor2Value; }
+			set
+			{
+				this.backColor2Value = value;
+				this.setProps |= AppearancePropFlags.BackColor2;
+			}
+		}
+
+		public Color BackColorDisabled
+		{
+			get { return this.backColorDisabledValue; }
+			set
+			{
+				this.backColorDisabledValue = value;
+				this.setProps |= AppearancePropFlags.BackColorDisabled;
+			}
+		}
+
+		public Color BackColorDisabled2
+		{
+			get { return this.backColorDisabled2Value; }
+			set
+			{
+				this.backColorDisabled2Value = value;
+				this.setProps |= AppearancePropFlags.BackColorDisabled2;
+			}
+		}
+
+		public Color BorderColor
+		{
+			get { return this.borderColorValue; }
+			set
+			{
+				this.borderColorValue = value;
+				this.setProps |= AppearancePropFlags.BorderColor;
+			}
+		}
+
+		public Color BorderColor2
+		{
+			get { return this.borderColor2Value; }
+			set
+			{
+				this.borderColor2Value = value;
+				this.setProps |= AppearancePropFlags.BorderColor2;
+			}
+		}
+
+		public Color BorderColor3DBase
+		{
+			get { return this.borderColor3DBaseValue; }
+			set
+			{
+				this.borderColor3DBaseValue = value;
+				this.setProps |= AppearancePropFlags.BorderColor3DBase;
+			}
+		}
+
+		public Color ForeColor
+		{
+			get { return this.foreColorValue; }
+			set
+			{
+				this.foreColorValue = value;
+				this.setProps |= AppearancePropFlags.ForeColor;
+			}
+		}
+
+		public Color ForeColorDisabled
+		{
+			get { return this.foreColorDisabledValue; }
+			set
+			{
+				this.foreColorDisabledValue = value;
+				this.setProps |= AppearancePropFlags.ForeColorDisabled;
+			}
+		}
+
+		public object Image
+		{
+			get { return this.imageValue; }
+			set
+			{
+				this.imageValue = value;
+				this.setProps |= AppearancePropFlags.Image;
+			}
+		}
+
+		public HAlign ImageHAlign
+		{
+			get { return this.imageHAlignValue; }
+			set
+			{
+				this.imageHAlignValue = value;
+				this.setProps |= AppearancePropFlags.ImageHAlign;
+			}
+		}
+
+		public VAlign ImageVAlign
+		{
+			get { return this.imageVAlignValue; }
+			set
+			{
+				this.imageVAlignValue = value;
+				this.setProps |= AppearancePropFlags.ImageVAlign;
+			}
+		}
+
+		public HAlign TextHAlign
+		{
+			get { return this.textHAlignValue; }
+			set
+			{
+				this.textHAlignValue = value;
+				this.setProps |= AppearancePropFlags.TextHAlign;
+			}
+		}
+
+		public VAlign TextVAlign
+		{
+			get { return this.textVAlignValue; }
+			set
+			{
+				this.textVAlignValue = value;
+				this.setProps |= AppearancePropFlags.TextVAlign;
+			}
+		}
+
+		public short AlphaLevel
+		{
+			get { return this.alphaLevelValue; }
+			set
+			{
+				this.alphaLevelValue = value;
+				this.setProps |= AppearancePropFlags.AlphaLevel;
+			}
+		}
+
+		public Alpha BackColorAlpha
+		{
+			get { return this.backColorAlphaValue; }
+			set
+			{
+				this.backColorAlphaValue = value;
+				this.setProps |= AppearancePropFlags.BackColorAlpha;
+			}
+		}
+
+		public Alpha BorderAlpha
+		{
+			get { return this.borderAlphaValue; }
+			set
+			{
+				this.borderAlphaValue = value;
+				this.setProps |= AppearancePropFlags.BorderAlpha;
+			}
+		}
+
+		public Alpha ThemedElementAlpha
+		{
+			get { return this.themedElementAlphaValue; }
+			set
+			{
+				this.themedElementAlphaValue = value;
+				this.setProps |= AppearancePropFlags.ThemedElementAlpha;
+			}
+		}
+
+		public Cursor Cursor
+		{
+			get { return this.cursorValue; }
+			set
+			{
+				this.cursorValue = value;
+				this.setProps |= AppearancePropFlags.Cursor;
+			}
+		}
+
+		/// <summary>The transparency of the image (no flag of its own).</summary>
+		public Alpha ImageAlpha
+		{
+			get { return this.imageAlpha; }
+			set { this.imageAlpha = value; }
+		}
+
+		/// <summary>The transparency of the text and image (no flag of its own).</summary>
+		public Alpha ForegroundAlpha
+		{
+			get { return this.foregroundAlpha; }
+			set { this.foregroundAlpha = value; }
+		}
+
+		/// <summary>Whether every property in <paramref name="props"/> has been set.</summary>
+		public bool HasPropertyBeenSet(AppearancePropFlags props)
+		{
+			return (this.setProps & props) == props;
+		}
+
+		/// <summary>The back colour for the enabled or disabled state (the disabled colour when set, else the back colour).</summary>
+		public Color GetBackColor(bool enabled)
+		{
+			if (!enabled && this.HasPropertyBeenSet(AppearancePropFlags.BackColorDisabled))
+				return this.backColorDisabledValue;
+			return this.backColorValue;
+		}
+	}
+}

@@ -1,0 +1,39 @@
+// Stand-in for the absent part of the controls library: the shared appearances of a control.
+using System;
+using Infragistics.Shared;
+
+namespace Infragistics.Win
+{
+	/// <summary>The named appearances of a control that its settings objects can share.</summary>
+	[Serializable]
+	public class AppearancesCollection : KeyedSubObjectsCollectionBase
+	{
+		public AppearanceBase this[int index]
+		{
+			get { return (AppearanceBase)this.GetItem(index); }
+		}
+
+		public AppearanceBase this[string key]
+		{
+			get { return (AppearanceBase)this.GetItem(key); }
+		}
+
+		/// <summary>Adds a new appearance with the key.</summary>
+		public AppearanceBase Add(string key)
+		{
+			Appearance appearance = new Appearance(key);
+			this.InternalAdd(appearance);
+			return appearance;
+		}
+
+		public void Remove(AppearanceBase appearance)
+		{
+			this.InternalRemove(appearance);
+		}
+
+		public void Clear()
+		{
+			this.InternalClear();
+		}
+	}
+}

@@ -1,0 +1,63 @@
+// Stand-in for the absent part of the controls library: the base of the editors that controls embed.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The base of the editors that controls embed to show and edit a value.</summary>
+	public abstract class EmbeddableEditorBase : IDisposable
+	{
+		private readonly EmbeddableEditorOwnerBase defaultOwner;
+		private bool disposed;
+
+		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
+		{
+			this.defaultOwner = defaultOwner;
+		}
+
+		public EmbeddableEditorOwnerBase DefaultOwner
+		{
+			get { return this.defaultOwner; }
+		}
+
+		/// <summary>Converts the values shown (null for none).</summary>
+		public IEditorDataFilter DataFilter { get; set; }
+
+		public bool Disposed
+		{
+			get { return this.disposed; }
+		}
+
+		/// <summary>The size the editor needs to show the owner's value.</summary>
+		public abstract Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeBorders, bool includePadding);
+
+		/// <summary>The element that shows the value (the previous one again when it fits).</summary>
+		public abstract EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, EmbeddableUIElementBase previousElement);
+
+		/// <summary>The accessible object of the editor inside <paramref name="parent"/>.</summary>
+		public virtual AccessibleObject CreateAccessibilityInstance(AccessibleObject parent, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return parent;
+		}
+
+		/// <summary>The owner's value passed through the data filter.</summary>
+		protected object GetValue(EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			object value = owner.GetValue(ownerContext);
+			return this.DataFilter == null ? value : this.DataFilter.Convert(value);
+		}
+
+		public void Dispose()
+		{
+			if (this.disposed)
+				return;
+			this.disposed = true;
+			this.OnDispose();
+		}
+
+		protected virtual void OnDispose()
+		{
+		}
+	}
+}

@@ -1,0 +1,72 @@
+// Stand-in for the absent part of the controls library: what an embedded editor asks of the control that hosts it.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// What an embedded editor asks of the control that hosts it: the value, appearance, borders
+	/// and padding for an owner context. The defaults give nothing.
+	/// </summary>
+	public abstract class EmbeddableEditorOwnerBase
+	{
+		public virtual bool DesignMode
+		{
+			get { return false; }
+		}
+
+		public abstract EmbeddableEditorBase GetEditor(object ownerContext);
+
+		public abstract object GetValue(object ownerContext);
+
+		/// <summary>Fills in the appearance asked for; returns whether anything was resolved.</summary>
+		public virtual bool ResolveAppearance(object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, EmbeddableEditorArea area, bool hotTracking, string customArea)
+		{
+			return false;
+		}
+
+		/// <summary>The element that shows the editor for the context (null when none).</summary>
+		public virtual EmbeddableUIElementBase GetEditorElement(object ownerContext)
+		{
+			return null;
+		}
+
+		/// <summary>Whether the editor is drawn as active (Default: by its own rule).</summary>
+		public virtual DefaultableBoolean DrawAsActive(object ownerContext)
+		{
+			return DefaultableBoolean.Default;
+		}
+
+		/// <summary>Whether the owner shows hot-tracking for the context.</summary>
+		public virtual bool IsHotTrackingEnabled(object ownerContext)
+		{
+			return false;
+		}
+
+		public virtual bool GetBorderStyle(object ownerContext, out UIElementBorderStyle borderStyle)
+		{
+			borderStyle = UIElementBorderStyle.Default;
+			return false;
+		}
+
+		public virtual Color GetImageTransparentColor(object ownerContext)
+		{
+			return Color.Empty;
+		}
+
+		public virtual bool GetPadding(object ownerContext, out Size padding)
+		{
+			padding = Size.Empty;
+			return false;
+		}
+
+		public virtual Control GetControl(object ownerContext)
+		{
+			return null;
+		}
+
+		public virtual void AccessibilityNotifyClients(object ownerContext, AccessibleEvents eventId)
+		{
+		}
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for the absent part of the controls library: drawing of window-frame parts with the system theme.
+using System.Drawing;
+
+namespace Infragistics.Win
+{
+	/// <summary>Draws window-frame parts with the system theme; the stand-in draws none.</summary>
+	public class ThemedWindow
+	{
+		public enum FramePart
+		{
+			Left,
+			Right,
+			Bottom,
+		}
+
+		/// <summary>Draws the frame part; returns false (no theme is drawn).</summary>
+		public bool DrawWindowFrame(bool toolWindow, FramePart part, bool active, ref UIElementDrawParams drawParams, Rectangle rect, Rectangle invalidRect)
+		{
+			return false;
+		}
+	}
+}

@@ -1,0 +1,66 @@
+// Stand-in for the absent part of the controls library: what an element draws with.
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// The graphics, resolved appearance and invalid area an element draws with. Drawing through
+	/// the stand-in is plain: solid fills only.
+	/// </summary>
+	public struct UIElementDrawParams
+	{
+		/// <summary>The resolved appearance of the element being drawn.</summary>
+		public AppearanceData AppearanceData;
+
+		private Graphics graphics;
+		private Rectangle invalidRect;
+		private UIElement element;
+
+		public UIElementDrawParams(UIElement element, Graphics graphics, Rectangle invalidRect, AppearanceData appearanceData)
+		{
+			this.element = element;
+			this.graphics = graphics;
+			this.invalidRect = invalidRect;
+			this.AppearanceData = appearanceData;
+		}
+
+		public Graphics Graphics
+		{
+			get { return this.graphics; }
+		}
+
+		public Rectangle InvalidRect
+		{
+			get { return this.invalidRect; }
+		}
+
+		public UIElement Element
+		{
+			get { return this.element; }
+		}
+
+		/// <summary>The colour as drawn (the stand-in applies no alpha blending).</summary>
+		public Color GetAlphaBlendColor(Color color)
+		{
+			return color;
+		}
+
+		public Brush CreateSolidBrush(Color color)
+		{
+			return new SolidBrush(color);
+		}
+
+		/// <summary>Fills the rectangle with the back colour (the blend is not applied).</summary>
+		public void DrawBackColor(ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled, Blend blend)
+		{
+			if (this.graphics == null || !appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+				return;
+			Color color = appearance.GetBackColor(enabled);
+			if (color.IsEmpty || color == Color.Transparent)
+				return;
+			using (Brush brush = new SolidBrush(color))
+				this.graphics.FillRectangle(brush, Rectangle.Intersect(rect, invalidRect));
+		}
+	}
+}

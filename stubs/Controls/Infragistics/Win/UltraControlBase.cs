@@ -1,0 +1,102 @@
+// Stand-in for the absent part of the controls library: the base of the library's controls.
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win.AppStyling;
+
+namespace Infragistics.Win
+{
+	/// <summary>
+	/// The base of the library's controls: it owns the control's main UI element, keeps it as
+	/// large as the client area, has it position its child elements on every layout and draw
+	/// itself on paint, and tells property changes through <see cref="PropertyChanged"/>.
+	/// </summary>
+	public abstract class UltraControlBase : ControlBase, IUltraControl, IUltraControlElement, ISupportAppStyling
+	{
+		private ComponentRole componentRole;
+		private bool componentRoleMade;
+
+		/// <summary>Raised after a property of the control changed.</summary>
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		/// <summary>The control's main UI element.</summary>
+		protected abstract ControlUIElementBase ControlUIElement { get; }
+
+		UIElement IUltraControlElement.MainUIElement
+		{
+			get { return this.ControlUIElement; }
+		}
+
+		/// <summary>The style role of the control (made by <see cref="CreateComponentRole"/> on first use).</summary>
+		public ComponentRole ComponentRole
+		{
+			get
+			{
+				if (!this.componentRoleMade)
+				{
+					this.componentRoleMade = true;
+					this.componentRole = this.CreateComponentRole();
+				}
+				return this.componentRole;
+			}
+		}
+
+		/// <summary>Makes the style role of the control (none by default).</summary>
+		protected virtual ComponentRole CreateComponentRole()
+		{
+			return null;
+		}
+
+		/// <summary>The colour map that makes the image's transparent colour transparent (null when none is set).</summary>
+		public ColorMap[] GetTransparentColorMap(object image)
+		{
+			return null;
+		}
+
+		/// <summary>Tells the listeners of <see cref="PropertyChanged"/> that the property changed.</summary>
+		protected void NotifyPropChange(object propId)
+		{
+			this.NotifyPropChange(propId, null);
+		}
+
+		protected void NotifyPropChange(object propId, PropChangeInfo trigger)
+		{
+			this.OnPropertyChanged(new PropertyChangedEventArgs(new PropChangeInfo(this, propId, trigger)));
+		}
+
+		protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
+		{
+			PropertyChangedEventHandler handler = this.PropertyChanged;
+			if (handler != null)
+				handler(this, e);
+		}
+
+		/// <summary>Sizes the main element to the client area and positions its child elements.</summary>
+		protected void VerifyControlElement()
+		{
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element == null)
+				return;
+			element.Rect = this.ClientRectangle;
+			element.DirtyChildElements();
+			element.VerifyChildElements();
+		}
+
+		protected override void OnLayout(LayoutEventArgs levent)
+		{
+			base.OnLayout(levent);
+			this.VerifyControlElement();
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			ControlUIElementBase element = this.ControlUIElement;
+			if (element == null)
+				return;
+			if (element.Rect != this.ClientRectangle)
+				this.VerifyControlElement();
+			element.Draw(e.Graphics, e.ClipRectangle);
+		}
+	}
+}
