@@ -188,8 +188,8 @@ namespace VALSALOR.Tools
         }
 
         /// <summary>
-        /// The text before the last Word_p ("A-view" with "-view" gives "A"); Text_p unchanged when
-        /// Word_p is not there. Uncased compare; NotFound_p is returned for a null or empty text.
+        /// The text before the last Word_p, compared without case ("A-View" with "-view" gives "A");
+        /// Text_p unchanged when Word_p is not there, NotFound_p when Text_p is null or empty.
         /// </summary>
         public static string StringTrimOnWordR(string Text_p, string Word_p, string NotFound_p)
         {

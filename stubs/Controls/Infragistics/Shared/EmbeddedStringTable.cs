@@ -30,6 +30,10 @@ namespace Infragistics.Shared
 				catch (MissingManifestResourceException)
 				{
 				}
+				catch (InvalidOperationException)
+				{
+					// The key names a resource that is not a string (such as an image).
+				}
 				if (text != null)
 					return text;
 			}

@@ -30,6 +30,8 @@ namespace Infragistics.Win
 		private Alpha borderAlphaValue;
 		private Alpha themedElementAlphaValue;
 		private Cursor cursorValue;
+		private GradientStyle backGradientStyleValue;
+		private BackHatchStyle backHatchStyleValue;
 		private Alpha imageAlpha;
 		private Alpha foregroundAlpha;
 
@@ -220,6 +222,26 @@ namespace Infragistics.Win
 			{
 				this.cursorValue = value;
 				this.setProps |= AppearancePropFlags.Cursor;
+			}
+		}
+
+		public GradientStyle BackGradientStyle
+		{
+			get { return this.backGradientStyleValue; }
+			set
+			{
+				this.backGradientStyleValue = value;
+				this.setProps |= AppearancePropFlags.BackGradientStyle;
+			}
+		}
+
+		public BackHatchStyle BackHatchStyle
+		{
+			get { return this.backHatchStyleValue; }
+			set
+			{
+				this.backHatchStyleValue = value;
+				this.setProps |= AppearancePropFlags.BackHatchStyle;
 			}
 		}
 

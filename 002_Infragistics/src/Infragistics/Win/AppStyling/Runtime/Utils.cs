@@ -14,6 +14,7 @@ using Infragistics.AppStyling;
 using Infragistics.AppStyling.Runtime;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.AppStyling.Tools.Win;
+using Infragistics.Shared;
 
 
 

@@ -1,0 +1,44 @@
+// Stand-in for the absent part of the controls library: a named resource (shared appearance) of an application style library.
+using System;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.AppStyling
+{
+	/// <summary>A named resource of an application style library: an appearance that roles can share.</summary>
+	[Serializable]
+	public class ResourceSettings : KeyedSubObjectBase
+	{
+		private readonly Appearance appearance = new Appearance();
+
+		public ResourceSettings(string key) : base(key)
+		{
+		}
+
+		public AppearanceBase Appearance
+		{
+			get { return this.appearance; }
+		}
+	}
+
+	/// <summary>The resources of a library, by index or name.</summary>
+	[Serializable]
+	public class ResourcesCollection : KeyedSubObjectsCollectionBase
+	{
+		public ResourceSettings this[int index]
+		{
+			get { return (ResourceSettings)this.GetItem(index); }
+		}
+
+		public ResourceSettings this[string key]
+		{
+			get { return (ResourceSettings)this.GetItem(key); }
+		}
+
+		public ResourceSettings Add(string key)
+		{
+			ResourceSettings resource = new ResourceSettings(key);
+			this.InternalAdd(resource);
+			return resource;
+		}
+	}
+}
