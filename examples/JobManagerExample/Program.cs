@@ -133,9 +133,9 @@ namespace JobManagerExample
             // L8 tnsnames.ora.
             string tnsFile = Path.Combine(dir, "tnsnames.ora");
             File.WriteAllText(tnsFile, "# local\r\nORCL =\r\n  (DESCRIPTION =\r\n    (ADDRESS = (PROTOCOL = TCP)(HOST = db1)(PORT = 1521))\r\n"
-                + "    (CONNECT_DATA = (SERVICE_NAME = orcl))\r\n  )\r\nTEST2 = (DESCRIPTION = (ADDRESS = (HOST = db2)))\r\n");
+                + "    (CONNECT_DATA = (SERVICE_NAME = orcl))\r\n  )\r\nTEST2 =\r\n  (DESCRIPTION = (ADDRESS = (HOST = db2)))\r\n");
             var tns = new TnsNamesOra_cls(tnsFile);
-            Show("L8", tns.TnsItems.Count + " entries; ORCL -> " + tns.TnsItem("orcl").TnsConnection);
+            Show("L8", tns.TnsItems.Count + " entries; ORCL -> " + tns.TnsItem("orcl").TnsConnection + "; MISSING parsed=" + tns.TnsItem("missing").TnsItemParseOK);
 
             // L9 process groups through XML, states and colours, status config, access rule, columns, value list.
             var groups = new ProcessGroups();

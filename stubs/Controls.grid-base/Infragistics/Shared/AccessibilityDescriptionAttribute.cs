@@ -1,0 +1,21 @@
+// Stand-in for the absent part of the controls library: names the accessibility description of a control by key.
+using System;
+
+namespace Infragistics.Shared
+{
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class AccessibilityDescriptionAttribute : Attribute
+	{
+		private readonly string key;
+
+		public AccessibilityDescriptionAttribute(string key)
+		{
+			this.key = key;
+		}
+
+		public string Key
+		{
+			get { return this.key; }
+		}
+	}
+}

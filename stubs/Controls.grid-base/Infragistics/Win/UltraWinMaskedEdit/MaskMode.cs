@@ -1,0 +1,8 @@
+// Stand-in for the absent part of the controls library: how a masked value is shown, kept or copied.
+namespace Infragistics.Win.UltraWinMaskedEdit
+{
+	public enum MaskMode
+	{
+		Raw = 0
+	}
+}
