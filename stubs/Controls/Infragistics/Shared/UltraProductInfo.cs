@@ -26,6 +26,5 @@ namespace Infragistics.Shared
 			this.majorVersion = majorVersion;
 			this.minorVersion = minorVersion;
 		}
-
 	}
 }

@@ -16,9 +16,6 @@ namespace Infragistics.Win.UltraWinEditors
 		private object value;
 		private bool updating;
 
-		/// <summary>Raised after <see cref="Value"/> changes.</summary>
-		public event EventHandler ValueChanged;
-
 		public UltraComboEditor()
 		{
 			this.comboBox.Dock = DockStyle.Fill;
@@ -77,12 +74,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 		private void SetValue(object newValue)
 		{
-			if (object.Equals(this.value, newValue))
-				return;
 			this.value = newValue;
-			EventHandler handler = this.ValueChanged;
-			if (handler != null)
-				handler(this, EventArgs.Empty);
 		}
 
 		private void OnItemsChanged(object sender, EventArgs e)

@@ -14,9 +14,6 @@ namespace Infragistics.Win.UltraWinEditors
 		private int checkedIndex = -1;
 		private bool updating;
 
-		/// <summary>Raised after the checked option changes.</summary>
-		public event EventHandler ValueChanged;
-
 		public UltraOptionSet()
 		{
 			this.items.Changed += this.OnItemsChanged;
@@ -42,9 +39,6 @@ namespace Infragistics.Win.UltraWinEditors
 					return;
 				this.checkedIndex = value;
 				this.SyncButtons();
-				EventHandler handler = this.ValueChanged;
-				if (handler != null)
-					handler(this, EventArgs.Empty);
 			}
 		}
 

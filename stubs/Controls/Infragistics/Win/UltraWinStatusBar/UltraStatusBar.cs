@@ -2,30 +2,47 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win.AppStyling;
+using Infragistics.Win.UltraWinToolbars;
 
 namespace Infragistics.Win.UltraWinStatusBar
 {
 	/// <summary>
-	/// A status bar docked at the bottom of its form. Its panels are shown by plain WinForms
-	/// controls, laid out left to right by their sizing mode: Fixed and Adjustable panels take
-	/// their Width, Automatic ones the width of their text, and Spring panels share what is left
-	/// (each at least its MinWidth).
+	/// A status bar docked at the bottom of its form. Its main element
+	/// (<see cref="UltraStatusBarUIElement"/>) lays the panels out by their sizing mode: Fixed and
+	/// Adjustable panels take their Width, Automatic ones the width of their text, and Spring
+	/// panels share what is left (each at least its MinWidth). Each panel is shown by a plain
+	/// WinForms control placed on its element's rectangle.
 	/// </summary>
-	public class UltraStatusBar : Control
+	public class UltraStatusBar : UltraControlBase, IUIElementImageAndTextProvider
 	{
 		private readonly UltraStatusPanelsCollection panels;
+		private readonly Appearance appearance = new Appearance();
+		private UltraStatusBarUIElement element;
 		private int interPanelSpacing = 2;
+		private bool panelsVisible = true;
+		private DefaultableBoolean sizeGripVisible = DefaultableBoolean.Default;
+		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
+		private ViewStyle viewStyle = ViewStyle.Default;
+		private ResizeStyle resizeStyle = ResizeStyle.Default;
+		private Margins padding = new Margins(0, 0, 0, 0);
 
 		public UltraStatusBar()
 		{
 			this.panels = new UltraStatusPanelsCollection(this);
 			this.Dock = DockStyle.Bottom;
-			this.Height = 23;
+			this.appearance.SubObjectPropChanged += this.OnAppearanceChanged;
 		}
 
 		public UltraStatusPanelsCollection Panels
 		{
 			get { return this.panels; }
+		}
+
+		/// <summary>The colours of the bar.</summary>
+		public Appearance Appearance
+		{
+			get { return this.appearance; }
 		}
 
 		/// <summary>The space between two panels, in pixels.</summary>
@@ -41,83 +58,218 @@ namespace Infragistics.Win.UltraWinStatusBar
 			}
 		}
 
+		/// <summary>Whether the panels are shown; when not, the bar shows its Text.</summary>
+		public bool PanelsVisible
+		{
+			get { return this.panelsVisible; }
+			set
+			{
+				this.panelsVisible = value;
+				this.PerformLayout();
+			}
+		}
+
+		internal bool PanelsVisibleResolved
+		{
+			get { return this.panelsVisible; }
+		}
+
+		public DefaultableBoolean SizeGripVisible
+		{
+			get { return this.sizeGripVisible; }
+			set
+			{
+				this.sizeGripVisible = value;
+				this.PerformLayout();
+			}
+		}
+
+		/// <summary>
+		/// Whether the size grip is shown: as set, or by default when the bar is docked at the
+		/// bottom of a sizable form.
+		/// </summary>
+		internal DefaultableBoolean SizeGripVisibleResolved
+		{
+			get
+			{
+				if (this.sizeGripVisible != DefaultableBoolean.Default)
+					return this.sizeGripVisible;
+				return this.Dock == DockStyle.Bottom && this.CanResizeContainer() ? DefaultableBoolean.True : DefaultableBoolean.False;
+			}
+		}
+
+		public UIElementBorderStyle BorderStyle
+		{
+			get { return this.borderStyle; }
+			set
+			{
+				this.borderStyle = value;
+				StyleUtils.DirtyCachedPropertyVals(this);
+				this.PerformLayout();
+			}
+		}
+
+		/// <summary>The border style of the bar: as set, else none.</summary>
+		internal UIElementBorderStyle BorderStyleResolved
+		{
+			get
+			{
+				return (UIElementBorderStyle)StyleUtils.CacheBorderStylePropertyValue(this, StyleUtils.CachedProperty.BorderStatusBar,
+					StyleUtils.Role.StatusBar, this.borderStyle, UIElementBorderStyle.None);
+			}
+		}
+
+		public ViewStyle ViewStyle
+		{
+			get { return this.viewStyle; }
+			set
+			{
+				this.viewStyle = value;
+				StyleUtils.DirtyCachedPropertyVals(this);
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The view style in use: as set, else the style's, else Standard.</summary>
+		internal ViewStyle ViewStyleResolved
+		{
+			get
+			{
+				object styleVal = StyleUtils.GetViewStyle(this, StyleUtils.CustomProperty.ViewStyle);
+				return (ViewStyle)StyleUtils.CachePropertyValue(this, StyleUtils.CustomProperty.ViewStyle, styleVal,
+					this.viewStyle, ViewStyle.Default, ViewStyle.Standard);
+			}
+		}
+
+		public ResizeStyle ResizeStyle
+		{
+			get { return this.resizeStyle; }
+			set { this.resizeStyle = value; }
+		}
+
+		/// <summary>The space between the bar's borders and its panels.</summary>
+		public new Margins Padding
+		{
+			get { return this.padding; }
+			set
+			{
+				this.padding = value ?? new Margins(0, 0, 0, 0);
+				this.PerformLayout();
+			}
+		}
+
+		protected override ComponentRole CreateComponentRole()
+		{
+			return new ComponentRole(StyleUtils.UltraStatusBarRoleName);
+		}
+
+		/// <summary>The toolbars manager of the bar's form (the stand-in finds none).</summary>
+		internal IToolbarsManager ToolbarsManager
+		{
+			get { return null; }
+		}
+
+		/// <summary>Whether the form is drawn rounded by its toolbars manager.</summary>
+		internal bool IsFormRounded
+		{
+			get
+			{
+				IToolbarsManager manager = this.ToolbarsManager;
+				return manager != null && (manager.FormDisplayStyle == FormDisplayStyle.RoundedSizable || manager.FormDisplayStyle == FormDisplayStyle.RoundedFixed);
+			}
+		}
+
+		internal ToolbarFormBorderStyle ToolbarFormBorderStyle
+		{
+			get
+			{
+				IToolbarsManager manager = this.ToolbarsManager;
+				return manager == null ? ToolbarFormBorderStyle.NonThemed : manager.ToolbarFormBorderStyle;
+			}
+		}
+
+		/// <summary>Whether the bar's form can be resized by the user (a sizable border and not maximized).</summary>
+		internal bool CanResizeContainer()
+		{
+			Form form = this.FindForm();
+			if (form == null || form.WindowState == FormWindowState.Maximized)
+				return false;
+			switch (form.FormBorderStyle)
+			{
+				case FormBorderStyle.Sizable:
+				case FormBorderStyle.SizableToolWindow:
+					return true;
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>Fills in the bar's back and fore colours where they are asked for and set.</summary>
+		internal void ResolveAppearance(ref AppearanceData appearanceData, ref AppearancePropFlags requestedProps)
+		{
+			if ((requestedProps & AppearancePropFlags.BackColor) != 0 && !this.appearance.BackColor.IsEmpty)
+			{
+				appearanceData.BackColor = this.appearance.BackColor;
+				requestedProps &= ~AppearancePropFlags.BackColor;
+			}
+		}
+
+		protected override ControlUIElementBase ControlUIElement
+		{
+			get
+			{
+				if (this.element == null || this.element.Disposed)
+					this.element = new UltraStatusBarUIElement(this);
+				return this.element;
+			}
+		}
+
 		protected override Size DefaultSize
 		{
 			get { return new Size(200, 23); }
 		}
 
+		/// <summary>Lays the panels out through the main element and places their controls.</summary>
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
-			this.PositionPanels();
-		}
-
-		private void PositionPanels()
-		{
-			Rectangle rect = this.ClientRectangle;
-			int visibleCount = 0;
-			int usedWidth = 0;
-			int springCount = 0;
-			int springMinWidth = 0;
-
-			foreach (UltraStatusPanel panel in this.panels)
+			foreach (UIElement child in this.ControlUIElement.ChildElements)
 			{
-				if (!panel.Visible || panel.Disposed)
+				PanelUIElement panelElement = child as PanelUIElement;
+				if (panelElement == null || panelElement.Panel == null)
 					continue;
-				visibleCount++;
-				if (panel.SizingMode == PanelSizingMode.Spring)
-				{
-					springCount++;
-					springMinWidth += panel.MinWidth;
-				}
-				else
-				{
-					usedWidth += this.GetNonSpringWidth(panel);
-				}
-			}
-
-			if (visibleCount > 1)
-				usedWidth += (visibleCount - 1) * this.interPanelSpacing;
-
-			int springPool = Math.Max(springMinWidth, rect.Width - usedWidth);
-			int x = rect.X;
-			int springsLeft = springCount;
-
-			foreach (UltraStatusPanel panel in this.panels)
-			{
-				Control control = panel.PanelControl;
-				if (control == null)
-					continue;
-				if (!panel.Visible || panel.Disposed || x >= rect.Right)
-				{
-					control.Visible = false;
-					continue;
-				}
-
-				int width;
-				if (panel.SizingMode == PanelSizingMode.Spring)
-				{
-					// Even share of the pool; the last spring takes the rest.
-					width = springsLeft == 1 ? springPool : springPool / springsLeft;
-					width = Math.Max(panel.MinWidth, width);
-					springPool -= width;
-					springsLeft--;
-				}
-				else
-				{
-					width = this.GetNonSpringWidth(panel);
-				}
-
-				width = Math.Min(width, rect.Right - x);
-				control.Bounds = new Rectangle(x, rect.Y, width, rect.Height);
-				control.Visible = true;
-				x += width + this.interPanelSpacing;
+				Control control = panelElement.Panel.PanelControl;
+				if (control != null)
+					control.Bounds = panelElement.Rect;
 			}
 		}
 
-		private int GetNonSpringWidth(UltraStatusPanel panel)
+		protected override void OnPaint(PaintEventArgs e)
 		{
-			return panel.SizingMode == PanelSizingMode.Automatic ? panel.AutoSizeWidth : panel.Width;
+			base.OnPaint(e);
+			if (!this.panelsVisible && !string.IsNullOrEmpty(this.Text))
+				TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ClientRectangle, this.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			base.OnTextChanged(e);
+			this.Invalidate();
+		}
+
+		private void OnAppearanceChanged(Infragistics.Shared.PropChangeInfo propChange)
+		{
+			this.BackColor = this.appearance.BackColor;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && this.element != null)
+			{
+				this.element.Dispose();
+				this.element = null;
+			}
+			base.Dispose(disposing);
 		}
 	}
 }

@@ -161,9 +161,24 @@ namespace Infragistics.Win.UltraWinStatusBar
 		}
 
 		/// <summary>The status bar that holds the panel, or null.</summary>
-		public UltraStatusBar StatusBar
+		public UltraStatusBar UltraStatusBar
 		{
 			get { return this.statusBar; }
+		}
+
+		/// <summary>Shows or hides the panel's control (the bar's layout hides panels that find no room).</summary>
+		internal void SetCustomControlVisibility(bool visible)
+		{
+			Control control = this.PanelControl;
+			if (control != null)
+				control.Visible = visible;
+		}
+
+		/// <summary>Has the panel's text shown again (after its width changed).</summary>
+		internal void DirtyText()
+		{
+			if (this.label != null)
+				this.label.Invalidate();
 		}
 
 		/// <summary>The plain control that shows the panel (a Label or a ProgressBar).</summary>
@@ -176,12 +191,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		{
 			this.statusBar = owner;
 			this.RebuildControl();
-		}
-
-		internal void Detach()
-		{
-			this.RemoveControls();
-			this.statusBar = null;
 		}
 
 		public void Dispose()

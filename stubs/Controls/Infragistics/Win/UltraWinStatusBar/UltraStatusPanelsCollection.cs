@@ -19,6 +19,12 @@ namespace Infragistics.Win.UltraWinStatusBar
 			this.owner = owner;
 		}
 
+		/// <summary>Whether the status bar that owns the collection is disposed.</summary>
+		public bool Disposed
+		{
+			get { return this.owner.IsDisposed; }
+		}
+
 		public int Count
 		{
 			get { return this.panels.Count; }
@@ -41,12 +47,12 @@ namespace Infragistics.Win.UltraWinStatusBar
 			}
 		}
 
-		public bool Exists(string key)
+		private bool Exists(string key)
 		{
 			return this.IndexOf(key) >= 0;
 		}
 
-		public int IndexOf(string key)
+		private int IndexOf(string key)
 		{
 			if (string.IsNullOrEmpty(key))
 				return -1;
@@ -56,15 +62,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 					return i;
 			}
 			return -1;
-		}
-
-		/// <summary>Adds a new panel with the key and style.</summary>
-		public UltraStatusPanel Add(string key, PanelStyle style)
-		{
-			UltraStatusPanel panel = new UltraStatusPanel();
-			panel.Key = key;
-			panel.Style = style;
-			return this.Add(panel);
 		}
 
 		public UltraStatusPanel Add(UltraStatusPanel panel)
@@ -86,22 +83,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 				throw new ArgumentNullException("panels");
 			foreach (UltraStatusPanel panel in panels)
 				this.Add(panel);
-		}
-
-		public void Remove(UltraStatusPanel panel)
-		{
-			if (!this.panels.Remove(panel))
-				return;
-			panel.Detach();
-			this.owner.PerformLayout();
-		}
-
-		public void Clear()
-		{
-			foreach (UltraStatusPanel panel in this.panels)
-				panel.Detach();
-			this.panels.Clear();
-			this.owner.PerformLayout();
 		}
 
 		public IEnumerator GetEnumerator()

@@ -41,21 +41,16 @@ namespace Infragistics.Win.UltraWinTabControl
 			}
 		}
 
-		public bool Exists(string key)
+		private bool Exists(string key)
 		{
 			return this.IndexOf(key) >= 0;
 		}
 
-		public int IndexOf(string key)
+		private int IndexOf(string key)
 		{
 			if (string.IsNullOrEmpty(key))
 				return -1;
 			return this.tabs.FindIndex(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase));
-		}
-
-		public int IndexOf(UltraTab tab)
-		{
-			return this.tabs.IndexOf(tab);
 		}
 
 		public UltraTab Add(UltraTab tab)
@@ -70,15 +65,6 @@ namespace Infragistics.Win.UltraWinTabControl
 			tab.TabControl = this.owner;
 			this.owner.OnTabAdded(tab);
 			return tab;
-		}
-
-		/// <summary>Adds a new tab with the key and caption.</summary>
-		public UltraTab Add(string key, string text)
-		{
-			UltraTab tab = new UltraTab();
-			tab.Key = key;
-			tab.Text = text;
-			return this.Add(tab);
 		}
 
 		public void AddRange(UltraTab[] tabs)
