@@ -439,6 +439,18 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>The appearance's set values as resolved data.</summary>
+		public AppearanceData Data
+		{
+			get
+			{
+				AppearanceData data = new AppearanceData();
+				AppearancePropFlags all = AppearancePropFlags.AllRenderAndCursor;
+				this.MergeData(ref data, ref all);
+				return data;
+			}
+		}
+
 		public override bool HasPropertyBeenSet(AppearancePropFlags props)
 		{
 			return (this.SetProps & props) == props;

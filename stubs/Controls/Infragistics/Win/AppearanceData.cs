@@ -155,6 +155,30 @@ namespace Infragistics.Win
 			}
 		}
 
+		public TextTrimming TextTrimming
+		{
+			get { return this.textTrimmingValue; }
+			set
+			{
+				this.textTrimmingValue = value;
+				this.setProps |= AppearancePropFlags.TextTrimming;
+			}
+		}
+
+		private TextTrimming textTrimmingValue;
+
+		public ImageBackgroundStyle ImageBackgroundStyle
+		{
+			get { return this.imageBackgroundStyleValue; }
+			set
+			{
+				this.imageBackgroundStyleValue = value;
+				this.setProps |= AppearancePropFlags.ImageBackgroundStyle;
+			}
+		}
+
+		private ImageBackgroundStyle imageBackgroundStyleValue;
+
 		public HAlign TextHAlign
 		{
 			get { return this.textHAlignValue; }

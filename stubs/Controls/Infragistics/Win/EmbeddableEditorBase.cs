@@ -24,6 +24,18 @@ namespace Infragistics.Win
 		/// <summary>Converts the values shown (null for none).</summary>
 		public IEditorDataFilter DataFilter { get; set; }
 
+		/// <summary>Whether the editor is editing a value now (the plain stand-in edits none).</summary>
+		public virtual bool IsInEditMode
+		{
+			get { return false; }
+		}
+
+		/// <summary>The value being edited (null when not in edit mode).</summary>
+		public virtual object Value
+		{
+			get { return null; }
+		}
+
 		public bool Disposed
 		{
 			get { return this.disposed; }

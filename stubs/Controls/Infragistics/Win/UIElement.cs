@@ -225,6 +225,40 @@ namespace Infragistics.Win
 			return null;
 		}
 
+		/// <summary>The nearest element above this one of the given type (null when none).</summary>
+		public UIElement GetAncestor(Type type)
+		{
+			for (UIElement parent = this.Parent; parent != null; parent = parent.Parent)
+			{
+				if (type.IsInstanceOfType(parent))
+					return parent;
+			}
+			return null;
+		}
+
+		/// <summary>The first element below this one of the given type whose context is <paramref name="context"/>.</summary>
+		public UIElement GetDescendant(Type type, object context)
+		{
+			this.VerifyChildElements();
+			foreach (UIElement child in this.ChildElements)
+			{
+				if (child == null)
+					continue;
+				if (type.IsInstanceOfType(child) && (context == null || child.GetContext(context.GetType()) == context))
+					return child;
+				UIElement found = child.GetDescendant(type, context);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>The working area of the screen that shows <paramref name="rect"/>.</summary>
+		public static Rectangle GetDeskTopWorkArea(Rectangle rect)
+		{
+			return Screen.FromRectangle(rect).WorkingArea;
+		}
+
 		/// <summary>The first element of the type among the children, depth first (null when none).</summary>
 		public UIElement GetDescendant(Type type)
 		{

@@ -1,0 +1,15 @@
+// Stand-in for the absent part of the controls library: the modifier keys that a key-action mapping requires or forbids.
+using System;
+
+namespace Infragistics.Win
+{
+	[Flags]
+	public enum SpecialKeys
+	{
+		Alt = 1,
+		Ctrl = 2,
+		Shift = 4,
+		AltCtrl = Alt | Ctrl,
+		All = Alt | Ctrl | Shift
+	}
+}

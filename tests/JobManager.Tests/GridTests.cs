@@ -1,0 +1,89 @@
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace JobManager.Tests
+{
+	/// <summary>
+	/// C5 of the controls library: a grid's band, column and override settings over bound data, the
+	/// column chooser that lists the grid's columns, and a band saved and loaded with its columns.
+	/// </summary>
+	public class GridTests
+	{
+		private static DataTable Jobs()
+		{
+			DataTable jobs = new DataTable("Jobs");
+			jobs.Columns.Add("Id", typeof(int));
+			jobs.Columns.Add("Name", typeof(string));
+			jobs.Columns.Add("State", typeof(string));
+			jobs.Rows.Add(1, "Export", "Done");
+			jobs.Rows.Add(2, "Import", "Waiting");
+			return jobs;
+		}
+
+		private static DataGridView ViewOf(Control control)
+		{
+			return control.Controls.OfType<DataGridView>().FirstOrDefault()
+				?? control.Controls.Cast<Control>().Select(ViewOf).FirstOrDefault(v => v != null);
+		}
+
+		[Fact]
+		public void ColumnChooser_ListsGridColumnsAndFollowsHiddenState()
+		{
+			DataTable jobs = Jobs();
+			using (Form form = new Form())
+			using (UltraGrid grid = new UltraGrid())
+			using (UltraGridColumnChooser chooser = new UltraGridColumnChooser())
+			{
+				int layoutEvents = 0;
+				grid.InitializeLayout += (s, e) => layoutEvents++;
+				form.Controls.Add(grid);
+				form.Controls.Add(chooser);
+				grid.SetDataBinding(jobs, null);
+
+				UltraGridBand band = grid.DisplayLayout.Bands[0];
+				Assert.Equal(1, layoutEvents);
+				Assert.Equal(new[] { "Id", "Name", "State" }, band.Columns.Cast<UltraGridColumn>().Select(c => c.Key));
+				Assert.Equal("Import", grid.Rows[1].Cells["Name"].Value);
+				grid.Rows[0].Cells["State"].Value = "Running";
+				Assert.Equal("Running", jobs.Rows[0]["State"]);
+
+				chooser.SourceGrid = grid;
+				chooser.CurrentBand = band;
+				chooser.GetIdealSize();
+				DataGridView view = ViewOf(chooser);
+				Assert.Equal(3, view.Rows.Count);
+
+				band.Columns["State"].Hidden = true;
+				DataGridViewRow stateRow = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => c.Value != null && c.Value.ToString() == "State"));
+				Assert.Contains(stateRow.Cells.Cast<DataGridViewCell>(), c => false.Equals(c.Value));
+			}
+		}
+
+		[Fact]
+		public void Band_SavedAndLoadedWithItsColumns()
+		{
+			using (UltraGrid grid = new UltraGrid())
+			{
+				grid.SetDataBinding(Jobs(), null);
+				UltraGridBand band = grid.DisplayLayout.Bands[0];
+				band.Columns["Name"].Hidden = true;
+				band.Columns["State"].Header.Caption = "Status";
+
+				MemoryStream stream = new MemoryStream();
+				new BinaryFormatter().Serialize(stream, band);
+				stream.Position = 0;
+				UltraGridBand loaded = (UltraGridBand)new BinaryFormatter().Deserialize(stream);
+
+				Assert.Equal(3, loaded.Columns.Count);
+				Assert.True(loaded.Columns["Name"].Hidden);
+				Assert.False(loaded.Columns["Id"].Hidden);
+				Assert.Equal("Status", loaded.Columns["State"].Header.Caption);
+			}
+		}
+	}
+}
