@@ -6,16 +6,8 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AccessibilityDescriptionAttribute : Attribute
 	{
-		private readonly string key;
-
 		public AccessibilityDescriptionAttribute(string key)
 		{
-			this.key = key;
-		}
-
-		public string Key
-		{
-			get { return this.key; }
 		}
 	}
 }

@@ -7,11 +7,8 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ComponentNameAttribute : Attribute
 	{
-		private readonly string name;
-
 		public ComponentNameAttribute(string name)
 		{
-			this.name = name;
 		}
 	}
 }

@@ -26,6 +26,21 @@ namespace Infragistics.Shared
 			return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}
 
+		/// <summary>Whether the type's assembly is signed with the same public key as this library's.</summary>
+		public static bool HasSamePublicKey(Type type)
+		{
+			byte[] own = typeof(DisposableObject).Assembly.GetName().GetPublicKeyToken() ?? new byte[0];
+			byte[] other = type.Assembly.GetName().GetPublicKeyToken() ?? new byte[0];
+			if (own.Length != other.Length)
+				return false;
+			for (int i = 0; i < own.Length; i++)
+			{
+				if (own[i] != other[i])
+					return false;
+			}
+			return true;
+		}
+
 		public void Dispose()
 		{
 			if (this.disposed)

@@ -56,6 +56,27 @@ namespace Infragistics.Shared
 			}
 		}
 
+		/// <summary>The resource of that name in the embedded tables (null when none holds it).</summary>
+		public static object GetObject(CultureInfo culture, string name)
+		{
+			if (string.IsNullOrEmpty(name))
+				return null;
+			foreach (ResourceManager manager in GetManagers())
+			{
+				object value = null;
+				try
+				{
+					value = manager.GetObject(name, culture);
+				}
+				catch (MissingManifestResourceException)
+				{
+				}
+				if (value != null)
+					return value;
+			}
+			return null;
+		}
+
 		private static List<ResourceManager> GetManagers()
 		{
 			lock (SyncRoot)

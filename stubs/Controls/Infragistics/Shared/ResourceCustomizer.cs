@@ -8,18 +8,6 @@ namespace Infragistics.Shared
 	{
 		private readonly Dictionary<string, string> customizedStrings = new Dictionary<string, string>();
 
-		/// <summary>Replaces the text of the key (null removes the replacement).</summary>
-		public void SetCustomizedString(string name, string customizedText)
-		{
-			lock (this.customizedStrings)
-			{
-				if (customizedText == null)
-					this.customizedStrings.Remove(name);
-				else
-					this.customizedStrings[name] = customizedText;
-			}
-		}
-
 		/// <summary>The replacement text of the key, or null when none is set.</summary>
 		public string GetCustomizedString(string name)
 		{

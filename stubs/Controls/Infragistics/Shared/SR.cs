@@ -1,6 +1,4 @@
 // Stand-in for the absent part of the controls library: its string-table helper `SR` (looks texts up by key).
-using System.Globalization;
-
 namespace Infragistics.Shared
 {
 	/// <summary>Looks a text up by key in the assembly's embedded string tables ("" when none holds it).</summary>
@@ -9,11 +7,6 @@ namespace Infragistics.Shared
 		public static string GetString(string name, params object[] args)
 		{
 			return EmbeddedStringTable.GetString(null, name, args);
-		}
-
-		public static string GetUncustomizedString(CultureInfo culture, string name)
-		{
-			return EmbeddedStringTable.GetString(culture, name);
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace Infragistics.Shared
 		/// <summary>Any object the application keeps with this one.</summary>
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public object Tag
+		public virtual object Tag
 		{
 			get { return this.tag; }
 			set { this.tag = value; }
@@ -72,10 +72,10 @@ namespace Infragistics.Shared
 			this.tag = entry.Value;
 		}
 
-		/// <summary>Whether any listener is hooked to <see cref="SubObjectPropChanged"/>.</summary>
-		protected bool HasListeners
+		/// <summary>Reads the tag back from the serialization data's entry of that name.</summary>
+		protected void DeserializeTag(SerializationInfo info, string name)
 		{
-			get { return this.subObjectPropChanged != null; }
+			this.tag = info.GetValue(name, typeof(object));
 		}
 
 		/// <summary>The handler to hook to the sub-objects' notices; it calls <see cref="OnSubObjectPropChanged"/>.</summary>
@@ -90,13 +90,13 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>Tells the listeners that the property changed.</summary>
-		protected virtual void NotifyPropChange(object propId)
+		protected internal virtual void NotifyPropChange(object propId)
 		{
 			this.NotifyPropChange(propId, null);
 		}
 
 		/// <summary>Tells the listeners that the property changed because of the sub-object change <paramref name="trigger"/>.</summary>
-		protected virtual void NotifyPropChange(object propId, PropChangeInfo trigger)
+		protected internal virtual void NotifyPropChange(object propId, PropChangeInfo trigger)
 		{
 			this.PassOnPropChange(new PropChangeInfo(this, propId, trigger));
 		}
@@ -133,6 +133,13 @@ namespace Infragistics.Shared
 			this.OnDispose();
 			this.disposed = true;
 			this.subObjectPropChanged = null;
+		}
+
+		/// <summary>Throws <see cref="ObjectDisposedException"/> when the object has been disposed.</summary>
+		protected internal void VerifyNotDisposed()
+		{
+			if (this.disposed)
+				throw new ObjectDisposedException(this.GetType().Name);
 		}
 
 		/// <summary>Releases what the object holds (nothing by default).</summary>

@@ -7,11 +7,11 @@ namespace Infragistics.Shared
 {
 	/// <summary>The base of the ordered collections of settings objects.</summary>
 	[Serializable]
-	public abstract class SubObjectsCollectionBase : SubObjectBase, IEnumerable
+	public abstract class SubObjectsCollectionBase : DisposableObjectCollectionBase, IEnumerable
 	{
 		private readonly List<SubObjectBase> list = new List<SubObjectBase>();
 
-		public int Count
+		public override int Count
 		{
 			get { return this.list.Count; }
 		}
@@ -37,11 +37,68 @@ namespace Infragistics.Shared
 			return this.list.Contains(item);
 		}
 
+		public override bool Contains(object item)
+		{
+			SubObjectBase subObject = item as SubObjectBase;
+			return subObject != null && this.list.Contains(subObject);
+		}
+
+		/// <summary>Whether the collection is left out of serialization (not by default).</summary>
+		protected internal virtual bool PreventSerialization
+		{
+			get { return false; }
+		}
+
+		/// <summary>The number of items the collection makes room for when it is read back.</summary>
+		protected virtual int InitialCapacity
+		{
+			get { return 0; }
+		}
+
+		/// <summary>A new array as long as the collection; a derived collection gives a typed one.</summary>
+		protected virtual object[] CreateArray()
+		{
+			return new object[this.Count];
+		}
+
+		/// <summary>The items, in order, in an array made by <see cref="CreateArray"/>.</summary>
+		public object[] All
+		{
+			get
+			{
+				object[] array = this.CreateArray();
+				for (int i = 0; i < this.list.Count && i < array.Length; i++)
+					array[i] = this.list[i];
+				return array;
+			}
+		}
+
 		protected virtual void InternalAdd(SubObjectBase item)
 		{
 			if (item == null)
 				throw new ArgumentNullException("item");
 			this.list.Add(item);
+		}
+
+		protected virtual void InternalInsert(int index, SubObjectBase item)
+		{
+			if (item == null)
+				throw new ArgumentNullException("item");
+			this.list.Insert(index, item);
+		}
+
+		protected void InternalRemoveAt(int index)
+		{
+			this.InternalRemove(this.list[index]);
+		}
+
+		/// <summary>Disposes every item and empties the collection.</summary>
+		protected void DisposeCollectionItems()
+		{
+			SubObjectBase[] items = this.list.ToArray();
+			this.InternalClear();
+			foreach (SubObjectBase item in items)
+				item.Dispose();
 		}
 
 		protected virtual void InternalRemove(SubObjectBase item)

@@ -7,11 +7,8 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public abstract class UltraLicenseBaseAttribute : Attribute
 	{
-		private readonly string componentName;
-
 		protected UltraLicenseBaseAttribute(string componentName)
 		{
-			this.componentName = componentName;
 		}
 
 		/// <summary>The products that the component can be licensed with.</summary>

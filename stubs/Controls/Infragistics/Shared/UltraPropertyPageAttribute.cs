@@ -8,20 +8,15 @@ namespace Infragistics.Shared
 	public abstract class UltraPropertyPageAttribute : Attribute
 	{
 		private readonly string tabCaption;
-		private readonly string ultraPropControlTypeName;
-		private readonly Type ultraPropControlType;
 
 		protected UltraPropertyPageAttribute(string tabCaption, Type ultraPropControlType)
 		{
 			this.tabCaption = tabCaption;
-			this.ultraPropControlType = ultraPropControlType;
-			this.ultraPropControlTypeName = ultraPropControlType == null ? null : ultraPropControlType.AssemblyQualifiedName;
 		}
 
 		protected UltraPropertyPageAttribute(string tabCaption, string ultraPropControlType)
 		{
 			this.tabCaption = tabCaption;
-			this.ultraPropControlTypeName = ultraPropControlType;
 		}
 
 		/// <summary>The caption of the tab.</summary>

@@ -7,11 +7,8 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class UltraToolboxToolAttribute : Attribute
 	{
-		private readonly string toolName;
-
 		public UltraToolboxToolAttribute(string toolName)
 		{
-			this.toolName = toolName;
 		}
 	}
 }

@@ -30,6 +30,7 @@ namespace Infragistics.Win
 		private BackHatchStyle backHatchStyle = BackHatchStyle.Default;
 		private Alpha backColorAlpha = Alpha.Default;
 		private Alpha borderAlpha = Alpha.Default;
+		private Alpha themedElementAlpha = Alpha.Default;
 		private Alpha imageAlpha = Alpha.Default;
 		private object image = null;
 		private HAlign imageHAlign = HAlign.Default;
@@ -101,6 +102,9 @@ namespace Infragistics.Win
 						break;
 					case "BorderAlpha":
 						this.borderAlpha = (Alpha)Utils.DeserializeProperty(entry, typeof(Alpha), this.borderAlpha);
+						break;
+					case "ThemedElementAlpha":
+						this.themedElementAlpha = (Alpha)Utils.DeserializeProperty(entry, typeof(Alpha), this.themedElementAlpha);
 						break;
 					case "ImageAlpha":
 						this.imageAlpha = (Alpha)Utils.DeserializeProperty(entry, typeof(Alpha), this.imageAlpha);
@@ -307,6 +311,19 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>The transparency of a themed element drawn for the appearance.</summary>
+		public override Alpha ThemedElementAlpha
+		{
+			get { return this.themedElementAlpha; }
+			set
+			{
+				if (this.themedElementAlpha == value)
+					return;
+				this.themedElementAlpha = value;
+				this.NotifyPropChange(AppearancePropIds.BackColor);
+			}
+		}
+
 		public override Alpha ImageAlpha
 		{
 			get { return this.imageAlpha; }
@@ -489,6 +506,8 @@ namespace Infragistics.Win
 					set |= AppearancePropFlags.BackColorAlpha;
 				if (this.borderAlpha != Alpha.Default)
 					set |= AppearancePropFlags.BorderAlpha;
+				if (this.themedElementAlpha != Alpha.Default)
+					set |= AppearancePropFlags.ThemedElementAlpha;
 				if (this.image != null)
 					set |= AppearancePropFlags.Image;
 				if (this.imageHAlign != HAlign.Default)
@@ -574,6 +593,7 @@ namespace Infragistics.Win
 			clone.backHatchStyle = this.backHatchStyle;
 			clone.backColorAlpha = this.backColorAlpha;
 			clone.borderAlpha = this.borderAlpha;
+			clone.themedElementAlpha = this.themedElementAlpha;
 			clone.imageAlpha = this.imageAlpha;
 			clone.image = this.image;
 			clone.imageHAlign = this.imageHAlign;
@@ -610,6 +630,7 @@ namespace Infragistics.Win
 			this.backHatchStyle = BackHatchStyle.Default;
 			this.backColorAlpha = Alpha.Default;
 			this.borderAlpha = Alpha.Default;
+			this.themedElementAlpha = Alpha.Default;
 			this.imageAlpha = Alpha.Default;
 			this.image = null;
 			this.imageHAlign = HAlign.Default;
@@ -657,6 +678,8 @@ namespace Infragistics.Win
 				Utils.SerializeProperty(info, "BackColorAlpha", this.backColorAlpha);
 			if (this.borderAlpha != Alpha.Default)
 				Utils.SerializeProperty(info, "BorderAlpha", this.borderAlpha);
+			if (this.themedElementAlpha != Alpha.Default)
+				Utils.SerializeProperty(info, "ThemedElementAlpha", this.themedElementAlpha);
 			if (this.imageAlpha != Alpha.Default)
 				Utils.SerializeProperty(info, "ImageAlpha", this.imageAlpha);
 			if (this.image != null)

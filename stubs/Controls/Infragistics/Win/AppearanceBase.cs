@@ -49,6 +49,8 @@ namespace Infragistics.Win
 
 		public abstract Alpha BorderAlpha { get; set; }
 
+		public abstract Alpha ThemedElementAlpha { get; set; }
+
 		public abstract Alpha ImageAlpha { get; set; }
 
 		public abstract object Image { get; set; }

@@ -8,6 +8,20 @@ namespace Infragistics.Win
 	[Serializable]
 	public class AppearancesCollection : KeyedSubObjectsCollectionBase
 	{
+		// The owner whose image list the appearances' image indexes refer to (null when none).
+		[NonSerialized]
+		private readonly IImageListProvider imageListProvider;
+
+		public AppearancesCollection()
+		{
+		}
+
+		/// <summary>A collection whose appearances take their images by index from the provider's image list.</summary>
+		public AppearancesCollection(IImageListProvider imageListProvider)
+		{
+			this.imageListProvider = imageListProvider;
+		}
+
 		public AppearanceBase this[int index]
 		{
 			get { return (AppearanceBase)this.GetItem(index); }

@@ -12,8 +12,6 @@ namespace Infragistics.Win
 	{
 		private bool includeEditElements;
 		private bool reserveSpaceForEditElements;
-		private bool drawOuterBorders;
-		private bool isToolTip;
 		private EditorWithTextBaseDropDownButtonUIElement dropDownButton;
 
 		protected EditorWithTextAndDropDownUIElementBase(UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext,
@@ -92,8 +90,6 @@ namespace Infragistics.Win
 		{
 			this.includeEditElements = includeEditElements;
 			this.reserveSpaceForEditElements = reserveSpaceForEditElements;
-			this.drawOuterBorders = drawOuterBorders;
-			this.isToolTip = isToolTip;
 		}
 	}
 }

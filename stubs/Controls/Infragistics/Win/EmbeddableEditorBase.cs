@@ -8,17 +8,10 @@ namespace Infragistics.Win
 	/// <summary>The base of the editors that controls embed to show and edit a value.</summary>
 	public abstract class EmbeddableEditorBase : IDisposable
 	{
-		private readonly EmbeddableEditorOwnerBase defaultOwner;
 		private bool disposed;
 
 		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
 		{
-			this.defaultOwner = defaultOwner;
-		}
-
-		public EmbeddableEditorOwnerBase DefaultOwner
-		{
-			get { return this.defaultOwner; }
 		}
 
 		/// <summary>Converts the values shown (null for none).</summary>
@@ -69,6 +62,16 @@ namespace Infragistics.Win
 		}
 
 		protected virtual void OnDispose()
+		{
+		}
+
+		/// <summary>The type converter of a property that holds an editor component (standard conversions only).</summary>
+		public class EmbeddableEditorComponentConverter : System.ComponentModel.TypeConverter
+		{
+		}
+
+		/// <summary>The type converter of a property that holds an editor control (standard conversions only).</summary>
+		public class EmbeddableEditorControlConverter : System.ComponentModel.TypeConverter
 		{
 		}
 	}

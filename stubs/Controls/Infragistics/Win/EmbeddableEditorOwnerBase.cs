@@ -1,4 +1,5 @@
 // Stand-in for the absent part of the controls library: what an embedded editor asks of the control that hosts it.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -58,6 +59,25 @@ namespace Infragistics.Win
 		{
 			padding = Size.Empty;
 			return false;
+		}
+
+		/// <summary>The largest value the editor accepts for the context (null: no limit).</summary>
+		public virtual object GetMaxValue(object ownerContext)
+		{
+			return null;
+		}
+
+		/// <summary>The smallest value the editor accepts for the context (null: no limit).</summary>
+		public virtual object GetMinValue(object ownerContext)
+		{
+			return null;
+		}
+
+		/// <summary>The format and format provider the editor shows the value with (none by default).</summary>
+		public virtual void GetFormatInfo(object ownerContext, out string format, out IFormatProvider provider)
+		{
+			format = null;
+			provider = null;
 		}
 
 		public virtual Control GetControl(object ownerContext)

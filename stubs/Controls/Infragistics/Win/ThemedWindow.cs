@@ -6,6 +6,16 @@ namespace Infragistics.Win
 	/// <summary>Draws window-frame parts with the system theme; the stand-in draws none.</summary>
 	public class ThemedWindow
 	{
+		/// <summary>The caption buttons of a window.</summary>
+		public enum SystemButtonType
+		{
+			Close,
+			Minimize,
+			Maximize,
+			Restore,
+			Help,
+		}
+
 		public enum FramePart
 		{
 			Left,

@@ -21,6 +21,7 @@ namespace Infragistics.Win
 		private bool childElementsDirty = true;
 		private Border3DSide borderSides = Border3DSide.All;
 		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
+		private IToolTipItem toolTipItem;
 
 		/// <summary>The child elements; set to null to have a fresh collection made on the next access.</summary>
 		protected UIElementsCollection childElementsCollection;
@@ -49,7 +50,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The element's rectangle in the control's client coordinates.</summary>
-		public Rectangle Rect
+		public virtual Rectangle Rect
 		{
 			get { return this.rect; }
 			set
@@ -62,7 +63,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The rectangle inside the element's borders.</summary>
-		public Rectangle RectInsideBorders
+		public virtual Rectangle RectInsideBorders
 		{
 			get
 			{
@@ -87,7 +88,7 @@ namespace Infragistics.Win
 			get
 			{
 				if (this.childElementsCollection == null)
-					this.childElementsCollection = new UIElementsCollection();
+					this.childElementsCollection = new UIElementsCollection(this.ChildElementArrayCapacity);
 				return this.childElementsCollection;
 			}
 		}
@@ -246,6 +247,8 @@ namespace Infragistics.Win
 					continue;
 				if (type.IsInstanceOfType(child) && (context == null || child.GetContext(context.GetType()) == context))
 					return child;
+				if (!child.ContinueDescendantSearch(type, context == null ? null : new object[] { context }))
+					continue;
 				UIElement found = child.GetDescendant(type, context);
 				if (found != null)
 					return found;
@@ -269,6 +272,8 @@ namespace Infragistics.Win
 					continue;
 				if (type.IsInstanceOfType(child))
 					return child;
+				if (!child.ContinueDescendantSearch(type, null))
+					continue;
 				UIElement found = child.GetDescendant(type);
 				if (found != null)
 					return found;
@@ -297,12 +302,36 @@ namespace Infragistics.Win
 			this.DrawBorders(ref drawParams);
 			this.DrawForeground(ref drawParams);
 			this.VerifyChildElements();
+			this.DrawChildElements(ref drawParams);
+			this.OnAfterDraw(ref drawParams);
+		}
+
+		/// <summary>Draws the child elements.</summary>
+		protected virtual void DrawChildElements(ref UIElementDrawParams drawParams)
+		{
 			foreach (UIElement child in this.ChildElements)
 			{
 				if (child != null)
-					child.Draw(graphics, invalidRect);
+					child.Draw(drawParams.Graphics, drawParams.InvalidRect);
 			}
-			this.OnAfterDraw(ref drawParams);
+		}
+
+		/// <summary>Whether a search for descendants of the type (with the contexts) goes on below this element.</summary>
+		protected virtual bool ContinueDescendantSearch(Type type, object[] contexts)
+		{
+			return true;
+		}
+
+		/// <summary>The number of child elements the element expects to hold.</summary>
+		protected virtual int ChildElementArrayCapacity
+		{
+			get { return 4; }
+		}
+
+		/// <summary>The item that a mouse down on the element selects (null when none).</summary>
+		public virtual Infragistics.Shared.ISelectableItem SelectableItem
+		{
+			get { return this.parent == null ? null : this.parent.SelectableItem; }
 		}
 
 		/// <summary>The Windows hit-test code of the point (HTCLIENT by default).</summary>
@@ -397,6 +426,30 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Draws the focus rectangle of an element that has the focus (called by the control; nothing by default).</summary>
+		protected virtual void DrawFocus(ref UIElementDrawParams drawParams)
+		{
+		}
+
+		/// <summary>The object that supplies the element's tool tip (null when none).</summary>
+		public IToolTipItem ToolTipItem
+		{
+			get { return this.toolTipItem; }
+			set { this.toolTipItem = value; }
+		}
+
+		/// <summary>Whether the element has an accessible object of its own.</summary>
+		public virtual bool IsAccessibleElement
+		{
+			get { return false; }
+		}
+
+		/// <summary>The element's accessible object (null when it has none).</summary>
+		public virtual AccessibleObject AccessibilityInstance
+		{
+			get { return null; }
+		}
+
 		protected internal virtual bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			return false;
@@ -424,6 +477,11 @@ namespace Infragistics.Win
 		}
 
 		protected internal virtual void OnClick()
+		{
+		}
+
+		/// <summary>Called when the element lost the mouse capture it had taken.</summary>
+		protected internal virtual void OnCaptureAborted()
 		{
 		}
 

@@ -1,6 +1,7 @@
 // Stand-in for the absent part of the controls library: what an element draws with.
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
@@ -61,6 +62,13 @@ namespace Infragistics.Win
 				return;
 			using (Brush brush = new SolidBrush(color))
 				this.graphics.FillRectangle(brush, Rectangle.Intersect(rect, invalidRect));
+		}
+
+		/// <summary>Draws a focus rectangle.</summary>
+		public void DrawFocusRectangle(Rectangle rect)
+		{
+			if (this.graphics != null)
+				ControlPaint.DrawFocusRectangle(this.graphics, rect);
 		}
 	}
 }

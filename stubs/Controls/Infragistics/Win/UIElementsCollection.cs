@@ -6,6 +6,14 @@ namespace Infragistics.Win
 	/// <summary>The ordered child elements of a <see cref="UIElement"/>; a slot may be set to null.</summary>
 	public class UIElementsCollection : ArrayList
 	{
+		public UIElementsCollection()
+		{
+		}
+
+		public UIElementsCollection(int capacity) : base(capacity)
+		{
+		}
+
 		public new UIElement this[int index]
 		{
 			get { return (UIElement)base[index]; }

@@ -82,6 +82,68 @@ namespace Infragistics.Win
 			element.VerifyChildElements();
 		}
 
+		private int updateCount;
+
+		/// <summary>Suspends painting until the matching <see cref="EndUpdate(bool)"/>.</summary>
+		public virtual void BeginUpdate()
+		{
+			this.updateCount++;
+		}
+
+		/// <summary>Resumes painting; the last call repaints the control when <paramref name="invalidate"/> is true.</summary>
+		public virtual void EndUpdate(bool invalidate)
+		{
+			if (this.updateCount > 0)
+				this.updateCount--;
+			if (this.updateCount == 0 && invalidate)
+				this.Invalidate();
+		}
+
+		/// <summary>Whether painting is suspended by <see cref="BeginUpdate"/>.</summary>
+		public bool IsUpdating
+		{
+			get { return this.updateCount > 0; }
+		}
+
+		/// <summary>Whether a click at the point acts on the control at design time (no by default).</summary>
+		protected internal virtual bool IsPointDesignTimeActive(System.Drawing.Point point)
+		{
+			return false;
+		}
+
+		/// <summary>Called when the system theme changed.</summary>
+		protected virtual void OnThemeChanged()
+		{
+		}
+
+		/// <summary>Called when the Office 2007 colour scheme changed.</summary>
+		protected virtual void OnOffice2007ColorSchemeChanged()
+		{
+		}
+
+		/// <summary>Called when the mouse enters a UI element of the control.</summary>
+		protected virtual void OnMouseEnterElement(UIElementEventArgs e)
+		{
+			if (e == null)
+				throw new System.ArgumentException();
+		}
+
+		/// <summary>Called when the mouse leaves a UI element of the control.</summary>
+		protected virtual void OnMouseLeaveElement(UIElementEventArgs e)
+		{
+			if (e == null)
+				throw new System.ArgumentException();
+		}
+
+		/// <summary>Has the main element perform the key's mapped action when the control did not handle the key.</summary>
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			ControlUIElementBase element = this.ControlUIElement;
+			if (!e.Handled && element != null && element.ProcessKeyDown(e))
+				e.Handled = true;
+		}
+
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
 			base.OnLayout(levent);
@@ -91,12 +153,22 @@ namespace Infragistics.Win
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
+			if (this.updateCount > 0)
+				return;
 			ControlUIElementBase element = this.ControlUIElement;
 			if (element == null)
 				return;
 			if (element.Rect != this.ClientRectangle)
 				this.VerifyControlElement();
 			element.Draw(e.Graphics, e.ClipRectangle);
+		}
+
+		/// <summary>The accessible object of one of the library's controls.</summary>
+		public class UltraControlAccessibleObject : Control.ControlAccessibleObject
+		{
+			public UltraControlAccessibleObject(UltraControlBase owner) : base(owner)
+			{
+			}
 		}
 	}
 }

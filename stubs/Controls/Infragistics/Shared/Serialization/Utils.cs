@@ -50,6 +50,12 @@ namespace Infragistics.Shared.Serialization
 			return defaultValue;
 		}
 
+		/// <summary>The value of the enumerator's current entry as the type (see the overload for an entry).</summary>
+		public static object DeserializeProperty(SerializationInfoEnumerator enumerator, Type type, object defaultValue)
+		{
+			return DeserializeProperty(enumerator.Current, type, defaultValue);
+		}
+
 		/// <summary>The entry's value as it was written.</summary>
 		public static object DeserializeObjectProperty(SerializationEntry entry)
 		{

@@ -8,13 +8,11 @@ namespace Infragistics.Win.AppStyling
 	{
 		private readonly string name;
 		private readonly Type propertyType;
-		private readonly AppStylePropertyConverter converter;
 
 		public AppStyleProperty(string name, Type propertyType, AppStylePropertyConverter converter)
 		{
 			this.name = name;
 			this.propertyType = propertyType;
-			this.converter = converter;
 		}
 
 		public string Name

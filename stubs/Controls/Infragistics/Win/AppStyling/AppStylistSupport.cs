@@ -14,13 +14,6 @@ namespace Infragistics.Win.AppStyling
 			set { this.library = value; }
 		}
 
-		/// <summary>The name of the selected style set (null when none).</summary>
-		public string SelectedStyleSet
-		{
-			get { return this.selectedStyleSet; }
-			set { this.selectedStyleSet = value; }
-		}
-
 		public bool HasSelectedStyleSet
 		{
 			get { return this.library != null && !string.IsNullOrEmpty(this.selectedStyleSet) && this.library.StyleSets.Exists(this.selectedStyleSet); }

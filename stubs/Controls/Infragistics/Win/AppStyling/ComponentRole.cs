@@ -1,5 +1,6 @@
 // Stand-in for the absent part of the controls library: the style role of a component and its cache of resolved values.
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Infragistics.Win.AppStyling
 {
@@ -21,6 +22,11 @@ namespace Infragistics.Win.AppStyling
 			this.name = name;
 		}
 
+		/// <summary>The role, named <paramref name="name"/>, of the component.</summary>
+		public ComponentRole(IComponent component, string name) : this(name)
+		{
+		}
+
 		public string Name
 		{
 			get { return this.name; }
@@ -35,6 +41,44 @@ namespace Infragistics.Win.AppStyling
 		public int PropertiesCacheCount
 		{
 			get { return this.propertiesCacheCount; }
+			protected set { this.propertiesCacheCount = value; }
+		}
+
+		/// <summary>The glyph of check boxes drawn in the component's style (null: none is loaded).</summary>
+		public GlyphInfoBase CheckBoxGlyphInfo
+		{
+			get { return null; }
+		}
+
+		/// <summary>The glyph of radio buttons drawn in the component's style (null: none is loaded).</summary>
+		public GlyphInfoBase RadioButtonGlyphInfo
+		{
+			get { return null; }
+		}
+
+		/// <summary>The object that marshals style notices onto the component's thread (none by default).</summary>
+		protected virtual ISynchronizeInvoke SynchronizingObject
+		{
+			get { return null; }
+		}
+
+		/// <summary>The names of the UI roles of the component (none by default).</summary>
+		protected virtual string[] GetRoleNames()
+		{
+			return new string[0];
+		}
+
+		/// <summary>
+		/// Called when the style that applies to the component changed. The stand-in loads no
+		/// style, so it never changes.
+		/// </summary>
+		protected virtual void OnStyleChanged()
+		{
+		}
+
+		/// <summary>Called after the cached style values were cleared (by <see cref="ClearCachedPropertyValues"/>).</summary>
+		protected virtual void OnStyleCachedCleared()
+		{
 		}
 
 		/// <summary>The UI role with the index (made on first use).</summary>
@@ -93,6 +137,7 @@ namespace Infragistics.Win.AppStyling
 		public void ClearCachedPropertyValues()
 		{
 			this.cachedValues.Clear();
+			this.OnStyleCachedCleared();
 		}
 	}
 }

@@ -8,6 +8,8 @@ namespace Infragistics.Win.AppStyling
 	public class ResolutionOrderInfo
 	{
 		private readonly ResolutionOrder order;
+		private bool useStyleBefore;
+		private bool useStyleAfter;
 
 		public ResolutionOrderInfo(ResolutionOrder order)
 		{
@@ -17,13 +19,15 @@ namespace Infragistics.Win.AppStyling
 		/// <summary>Whether the style is applied before the control's settings.</summary>
 		public bool UseStyleBefore
 		{
-			get { return false; }
+			get { return this.useStyleBefore; }
+			set { this.useStyleBefore = value; }
 		}
 
 		/// <summary>Whether the style is applied after the control's settings.</summary>
 		public bool UseStyleAfter
 		{
-			get { return false; }
+			get { return this.useStyleAfter; }
+			set { this.useStyleAfter = value; }
 		}
 
 		/// <summary>Whether the control's own settings are used.</summary>

@@ -8,15 +8,8 @@ namespace Infragistics.Win.AppStyling
 	[Serializable]
 	public class ResourceSettings : KeyedSubObjectBase
 	{
-		private readonly Appearance appearance = new Appearance();
-
 		public ResourceSettings(string key) : base(key)
 		{
-		}
-
-		public AppearanceBase Appearance
-		{
-			get { return this.appearance; }
 		}
 	}
 

@@ -35,6 +35,12 @@ namespace Infragistics.Win.AppStyling
 		{
 		}
 
+		/// <summary>Whether the role has an appearance for the state (none is set).</summary>
+		public bool HasAppearance(RoleState state)
+		{
+			return false;
+		}
+
 		public bool HasAppearancePropertyBeenSet(RoleState state, AppearancePropFlags props)
 		{
 			return false;

@@ -4,12 +4,9 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>The style role of an editor control, named after its kind.</summary>
 	internal class WinEditorsControlRole : Infragistics.Win.AppStyling.ComponentRole
 	{
-		private readonly UltraControlBase control;
-
 		public WinEditorsControlRole(UltraControlBase control, StyleUtils.ComponentType componentType)
 			: base(componentType.ToString())
 		{
-			this.control = control;
 		}
 	}
 }

@@ -33,7 +33,6 @@ namespace Infragistics.Win.UltraWinForm
 		private readonly List<Form> maximizedMdiChildren = new List<Form>();
 		private UltraLicense license;
 		private Form form;
-		private FormDisplayStyle formDisplayStyle = FormDisplayStyle.Standard;
 		private WmPaintEvents mdiParentInvalidation;
 		private int initializing;
 		internal bool isDisposing;
@@ -68,19 +67,6 @@ namespace Infragistics.Win.UltraWinForm
 				this.form = value;
 				if (this.form != null)
 					this.form.Disposed += this.OnFormDisposed;
-			}
-		}
-
-		/// <summary>How the form shows its caption and borders (the stand-in always draws the standard frame).</summary>
-		[DefaultValue(FormDisplayStyle.Standard)]
-		public FormDisplayStyle FormDisplayStyle
-		{
-			get { return this.formDisplayStyle; }
-			set
-			{
-				if (!Enum.IsDefined(typeof(FormDisplayStyle), value))
-					throw new InvalidEnumArgumentException("value", (int)value, typeof(FormDisplayStyle));
-				this.formDisplayStyle = value;
 			}
 		}
 

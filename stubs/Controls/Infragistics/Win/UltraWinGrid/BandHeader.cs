@@ -15,11 +15,6 @@ namespace Infragistics.Win.UltraWinGrid
 			this.band = band;
 		}
 
-		public UltraGridBand Band
-		{
-			get { return this.band; }
-		}
-
 		public override string Caption
 		{
 			get { return this.HasCaption ? base.Caption : this.band.Key; }

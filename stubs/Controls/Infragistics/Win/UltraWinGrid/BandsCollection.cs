@@ -7,12 +7,8 @@ namespace Infragistics.Win.UltraWinGrid
 	[Serializable]
 	public class BandsCollection : KeyedSubObjectsCollectionBase
 	{
-		[NonSerialized]
-		private readonly UltraGridLayout layout;
-
 		internal BandsCollection(UltraGridLayout layout)
 		{
-			this.layout = layout;
 		}
 
 		public UltraGridBand this[int index]

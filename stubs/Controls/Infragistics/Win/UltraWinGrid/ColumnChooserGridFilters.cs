@@ -19,11 +19,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 	internal class ColumnChooserGridDrawFilter : IUIElementDrawFilter
 	{
-		private readonly UltraGridColumnChooser columnChooser;
-
 		internal ColumnChooserGridDrawFilter(UltraGridColumnChooser columnChooser)
 		{
-			this.columnChooser = columnChooser;
 		}
 	}
 }

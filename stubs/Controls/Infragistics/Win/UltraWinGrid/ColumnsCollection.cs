@@ -33,11 +33,6 @@ namespace Infragistics.Win.UltraWinGrid
 				Utils.SerializeProperty(info, i.ToString(System.Globalization.CultureInfo.InvariantCulture), this[i]);
 		}
 
-		public UltraGridBand Band
-		{
-			get { return this.band; }
-		}
-
 		public UltraGridColumn this[int index]
 		{
 			get { return (UltraGridColumn)this.GetItem(index); }

@@ -7,12 +7,8 @@ namespace Infragistics.Win.UltraWinGrid
 	[Serializable]
 	public class EmptyRowSettings : SubObjectBase
 	{
-		[NonSerialized]
-		private UltraGridLayout layout;
-
 		internal void OnDeserializationComplete(UltraGridLayout layout)
 		{
-			this.layout = layout;
 		}
 	}
 }

@@ -11,8 +11,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly UltraGridAction actionCode;
 		private readonly UltraGridState stateDisallowed;
 		private readonly UltraGridState stateRequired;
-		private readonly SpecialKeys specialKeysDisallowed;
-		private readonly SpecialKeys specialKeysRequired;
 
 		public GridKeyActionMapping(Keys keyCode, UltraGridAction actionCode, UltraGridState stateDisallowed, UltraGridState stateRequired, SpecialKeys specialKeysDisallowed, SpecialKeys specialKeysRequired)
 		{
@@ -20,8 +18,6 @@ namespace Infragistics.Win.UltraWinGrid
 			this.actionCode = actionCode;
 			this.stateDisallowed = stateDisallowed;
 			this.stateRequired = stateRequired;
-			this.specialKeysDisallowed = specialKeysDisallowed;
-			this.specialKeysRequired = specialKeysRequired;
 		}
 
 		public Keys KeyCode
@@ -42,16 +38,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridState StateRequired
 		{
 			get { return this.stateRequired; }
-		}
-
-		public SpecialKeys SpecialKeysDisallowed
-		{
-			get { return this.specialKeysDisallowed; }
-		}
-
-		public SpecialKeys SpecialKeysRequired
-		{
-			get { return this.specialKeysRequired; }
 		}
 	}
 

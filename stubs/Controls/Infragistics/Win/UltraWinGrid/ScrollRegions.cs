@@ -35,16 +35,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class RowScrollRegionsCollection
 	{
-		private UltraGridLayout layout;
-
 		internal RowScrollRegionsCollection(UltraGridLayout layout)
 		{
-			this.layout = layout;
 		}
 
 		internal void InitLayout(UltraGridLayout layout)
 		{
-			this.layout = layout;
 		}
 	}
 }

@@ -11,8 +11,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private static readonly object EventInitializeLayout = new object();
 		private static readonly object EventInitializeRow = new object();
 		private static readonly object EventCellChange = new object();
-		private static readonly object EventBeforeRowLayoutItemResized = new object();
-		private static readonly object EventAfterRowLayoutItemResized = new object();
 
 		private readonly DataGridView view;
 		private readonly List<UltraGridRow> shownRows = new List<UltraGridRow>();
@@ -57,18 +55,6 @@ namespace Infragistics.Win.UltraWinGrid
 			remove { this.Events.RemoveHandler(EventCellChange, value); }
 		}
 
-		public event BeforeRowLayoutItemResizedEventHandler BeforeRowLayoutItemResized
-		{
-			add { this.Events.AddHandler(EventBeforeRowLayoutItemResized, value); }
-			remove { this.Events.RemoveHandler(EventBeforeRowLayoutItemResized, value); }
-		}
-
-		public event AfterRowLayoutItemResizedEventHandler AfterRowLayoutItemResized
-		{
-			add { this.Events.AddHandler(EventAfterRowLayoutItemResized, value); }
-			remove { this.Events.RemoveHandler(EventAfterRowLayoutItemResized, value); }
-		}
-
 		internal void FireEvent(GridEventIds id, EventArgs e)
 		{
 			switch (id)
@@ -87,16 +73,6 @@ namespace Infragistics.Win.UltraWinGrid
 					CellEventHandler cellChange = (CellEventHandler)this.Events[EventCellChange];
 					if (cellChange != null)
 						cellChange(this, (CellEventArgs)e);
-					break;
-				case GridEventIds.BeforeRowLayoutItemResized:
-					BeforeRowLayoutItemResizedEventHandler before = (BeforeRowLayoutItemResizedEventHandler)this.Events[EventBeforeRowLayoutItemResized];
-					if (before != null)
-						before(this, (BeforeRowLayoutItemResizedEventArgs)e);
-					break;
-				case GridEventIds.AfterRowLayoutItemResized:
-					AfterRowLayoutItemResizedEventHandler after = (AfterRowLayoutItemResizedEventHandler)this.Events[EventAfterRowLayoutItemResized];
-					if (after != null)
-						after(this, (AfterRowLayoutItemResizedEventArgs)e);
 					break;
 			}
 		}

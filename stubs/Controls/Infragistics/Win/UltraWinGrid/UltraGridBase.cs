@@ -13,9 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 		private readonly UltraGridLayout displayLayout;
 		private readonly List<UltraGridColumnChooser> columnChoosers = new List<UltraGridColumnChooser>();
-		private object dataSource;
 		private string dataMember = string.Empty;
-		private bool initializing;
 		private bool designerChangeNotificationsDisabled;
 		private bool syncWithCurrencyManager = true;
 		private string styleLibraryName;
@@ -52,24 +50,11 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this; }
 		}
 
-		public object DataSource
-		{
-			get { return this.dataSource; }
-			set { this.SetDataBinding(value, this.dataMember); }
-		}
-
-		public string DataMember
-		{
-			get { return this.dataMember; }
-			set { this.SetDataBinding(this.dataSource, value); }
-		}
-
 		// Binds the grid to the list that dataSource and dataMember name. A data set with no
 		// member binds its first table that is no relation's child, so its relations make the
 		// child bands.
 		public void SetDataBinding(object dataSource, string dataMember)
 		{
-			this.dataSource = dataSource;
 			this.dataMember = dataMember ?? string.Empty;
 			string member = this.dataMember;
 			DataSet dataSet = dataSource as DataSet;
@@ -150,7 +135,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void InternalSetInitializing(bool initializing)
 		{
-			this.initializing = initializing;
 		}
 
 		void ISupportInitialize.BeginInit()

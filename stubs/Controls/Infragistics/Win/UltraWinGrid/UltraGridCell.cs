@@ -10,7 +10,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly UltraGridColumn column;
 		private object unboundValue;
 		private bool hidden;
-		private Activation activation;
 
 		internal UltraGridCell(UltraGridRow row, UltraGridColumn column)
 		{
@@ -71,19 +70,12 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.hidden || this.column.Hidden; }
 		}
 
-		public Activation Activation
-		{
-			get { return this.activation; }
-			set { this.activation = value; }
-		}
-
-		// A cell can be changed when neither it, its row nor its column is set to NoEdit.
+		// A cell can be changed when neither its row nor its column is set to NoEdit.
 		public bool CanBeModified
 		{
 			get
 			{
-				return this.activation == Activation.AllowEdit
-					&& this.row.Activation == Activation.AllowEdit
+				return this.row.Activation == Activation.AllowEdit
 					&& this.column.CellActivation == Activation.AllowEdit
 					&& (this.column.PropertyDescriptor == null || !this.column.PropertyDescriptor.IsReadOnly);
 			}

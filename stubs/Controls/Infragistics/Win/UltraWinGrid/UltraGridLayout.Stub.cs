@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private ValueListsCollection valuelists;
 		private ColScrollRegionsCollection colScrollRegions;
 		private RowScrollRegionsCollection rowScrollRegions;
-		private ScrollBarLook scrollbarLook;
+		private Infragistics.Win.UltraWinScrollBar.ScrollBarLook scrollbarLook;
 		private EmptyRowSettings emptyRowSettings;
 		private EditorWithMask editorWithMask;
 		private EmbeddableEditorBase editorWithText;

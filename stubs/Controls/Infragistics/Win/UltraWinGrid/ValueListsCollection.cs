@@ -3,11 +3,8 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	public class ValueListsCollection
 	{
-		private AppearancesCollection appearances;
-
 		internal void InitAppearances(AppearancesCollection appearances)
 		{
-			this.appearances = appearances;
 		}
 	}
 }

@@ -3,6 +3,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 {
 	public enum MaskMode
 	{
-		Raw = 0
+		Raw = 0,
+		IncludeLiterals = 1,
+		IncludeBoth = 2,
 	}
 }

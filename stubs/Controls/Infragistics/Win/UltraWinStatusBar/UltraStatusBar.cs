@@ -17,12 +17,10 @@ namespace Infragistics.Win.UltraWinStatusBar
 	public class UltraStatusBar : UltraControlBase, IUIElementImageAndTextProvider
 	{
 		private readonly UltraStatusPanelsCollection panels;
-		private readonly Appearance appearance = new Appearance();
 		private UltraStatusBarUIElement element;
 		private int interPanelSpacing = 2;
 		private bool panelsVisible = true;
 		private DefaultableBoolean sizeGripVisible = DefaultableBoolean.Default;
-		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
 		private ViewStyle viewStyle = ViewStyle.Default;
 		private ResizeStyle resizeStyle = ResizeStyle.Default;
 		private Margins padding = new Margins(0, 0, 0, 0);
@@ -31,18 +29,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 		{
 			this.panels = new UltraStatusPanelsCollection(this);
 			this.Dock = DockStyle.Bottom;
-			this.appearance.SubObjectPropChanged += this.OnAppearanceChanged;
 		}
 
 		public UltraStatusPanelsCollection Panels
 		{
 			get { return this.panels; }
-		}
-
-		/// <summary>The colours of the bar.</summary>
-		public Appearance Appearance
-		{
-			get { return this.appearance; }
 		}
 
 		/// <summary>The space between two panels, in pixels.</summary>
@@ -54,17 +45,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 				if (value < 0)
 					throw new ArgumentOutOfRangeException("value");
 				this.interPanelSpacing = value;
-				this.PerformLayout();
-			}
-		}
-
-		/// <summary>Whether the panels are shown; when not, the bar shows its Text.</summary>
-		public bool PanelsVisible
-		{
-			get { return this.panelsVisible; }
-			set
-			{
-				this.panelsVisible = value;
 				this.PerformLayout();
 			}
 		}
@@ -98,24 +78,13 @@ namespace Infragistics.Win.UltraWinStatusBar
 			}
 		}
 
-		public UIElementBorderStyle BorderStyle
-		{
-			get { return this.borderStyle; }
-			set
-			{
-				this.borderStyle = value;
-				StyleUtils.DirtyCachedPropertyVals(this);
-				this.PerformLayout();
-			}
-		}
-
-		/// <summary>The border style of the bar: as set, else none.</summary>
+		/// <summary>The border style of the bar: the application style's, else none.</summary>
 		internal UIElementBorderStyle BorderStyleResolved
 		{
 			get
 			{
 				return (UIElementBorderStyle)StyleUtils.CacheBorderStylePropertyValue(this, StyleUtils.CachedProperty.BorderStatusBar,
-					StyleUtils.Role.StatusBar, this.borderStyle, UIElementBorderStyle.None);
+					StyleUtils.Role.StatusBar, UIElementBorderStyle.Default, UIElementBorderStyle.None);
 			}
 		}
 
@@ -204,14 +173,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 			}
 		}
 
-		/// <summary>Fills in the bar's back and fore colours where they are asked for and set.</summary>
+		/// <summary>Fills in nothing: the bar has no appearance of its own; the element's defaults apply.</summary>
 		internal void ResolveAppearance(ref AppearanceData appearanceData, ref AppearancePropFlags requestedProps)
 		{
-			if ((requestedProps & AppearancePropFlags.BackColor) != 0 && !this.appearance.BackColor.IsEmpty)
-			{
-				appearanceData.BackColor = this.appearance.BackColor;
-				requestedProps &= ~AppearancePropFlags.BackColor;
-			}
 		}
 
 		protected override ControlUIElementBase ControlUIElement
@@ -255,11 +219,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 		{
 			base.OnTextChanged(e);
 			this.Invalidate();
-		}
-
-		private void OnAppearanceChanged(Infragistics.Shared.PropChangeInfo propChange)
-		{
-			this.BackColor = this.appearance.BackColor;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -6,18 +6,11 @@ namespace Infragistics.Win.UltraWinTabControl
 	/// <summary>The data of <see cref="UltraTabControl.SelectedTabChanged"/>: the tabs selected before and now.</summary>
 	public class SelectedTabChangedEventArgs : EventArgs
 	{
-		private readonly UltraTab previousSelectedTab;
 		private readonly UltraTab tab;
 
 		public SelectedTabChangedEventArgs(UltraTab previousSelectedTab, UltraTab tab)
 		{
-			this.previousSelectedTab = previousSelectedTab;
 			this.tab = tab;
-		}
-
-		public UltraTab PreviousSelectedTab
-		{
-			get { return this.previousSelectedTab; }
 		}
 
 		/// <summary>The tab selected now (null when none).</summary>

@@ -83,12 +83,6 @@ namespace Infragistics.Win.UltraWinTabControl
 			this.owner.OnTabRemoved(tab);
 		}
 
-		public void Clear()
-		{
-			while (this.tabs.Count > 0)
-				this.Remove(this.tabs[this.tabs.Count - 1]);
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return this.tabs.GetEnumerator();

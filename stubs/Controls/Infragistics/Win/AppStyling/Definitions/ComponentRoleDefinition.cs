@@ -6,6 +6,9 @@ namespace Infragistics.Win.AppStyling.Definitions
 	/// <summary>The definition of a component role: its name, component type, related UI roles and properties.</summary>
 	public class ComponentRoleDefinition
 	{
+		/// <summary>The <see cref="EditorType"/> value that stands for every embeddable editor.</summary>
+		public const string AllEditors = "*";
+
 		private readonly string name;
 		private readonly Type componentType;
 
@@ -28,6 +31,11 @@ namespace Infragistics.Win.AppStyling.Definitions
 		public string[] RelatedRoles { get; set; }
 
 		public bool UsesToolTips { get; set; }
+
+		/// <summary>The embeddable editors whose roles the component uses (<see cref="AllEditors"/>: all of them).</summary>
+		public string EditorType { get; set; }
+
+		public bool UsesScrollbars { get; set; }
 
 		public AppStyleProperty[] CustomProperties { get; set; }
 

@@ -5,14 +5,12 @@ namespace Infragistics.Win.AppStyling.Definitions
 	public class UIRoleDefinition
 	{
 		private readonly string name;
-		private readonly string baseRoleName;
 		private readonly RoleState states;
 		private readonly SupportedRoleProperties supportedProperties;
 
 		public UIRoleDefinition(string name, string baseRoleName, RoleState states, SupportedRoleProperties supportedProperties)
 		{
 			this.name = name;
-			this.baseRoleName = baseRoleName;
 			this.states = states;
 			this.supportedProperties = supportedProperties;
 		}
@@ -20,11 +18,6 @@ namespace Infragistics.Win.AppStyling.Definitions
 		public string Name
 		{
 			get { return this.name; }
-		}
-
-		public string BaseRoleName
-		{
-			get { return this.baseRoleName; }
 		}
 
 		public RoleState States

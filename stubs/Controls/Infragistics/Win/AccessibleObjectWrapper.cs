@@ -1,0 +1,19 @@
+// Stand-in for the absent part of the controls library: the base of the accessible objects of a control's parts.
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The base of the accessible objects that the library makes for the parts of its controls.</summary>
+	public class AccessibleObjectWrapper : AccessibleObject
+	{
+		public AccessibleObjectWrapper()
+		{
+		}
+
+		/// <summary>The control on whose thread the accessible object is asked (null when none).</summary>
+		protected virtual Control GetMarshallingControl()
+		{
+			return null;
+		}
+	}
+}
