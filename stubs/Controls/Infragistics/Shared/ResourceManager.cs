@@ -21,9 +21,10 @@ namespace Infragistics.Shared
 			return EmbeddedStringTable.GetString(null, name);
 		}
 
-		public static string GetString(string name, params object[] args)
+		/// <summary>The text for the key with the text <paramref name="arg"/> put in its place holder.</summary>
+		public static string GetString(string name, string arg)
 		{
-			return EmbeddedStringTable.GetString(null, name, args);
+			return EmbeddedStringTable.GetString(null, name, new object[] { arg });
 		}
 	}
 }

@@ -1,5 +1,4 @@
 // Stand-in for the absent part of the controls library: a licence granted to a component.
-using System;
 using System.ComponentModel;
 
 namespace Infragistics.Shared

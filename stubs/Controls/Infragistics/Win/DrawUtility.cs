@@ -1,5 +1,8 @@
 // Stand-in for the absent part of the controls library: drawing and alignment helpers.
+using System;
 using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win.UIElementDrawing.UIElementBorderStyles;
 
 namespace Infragistics.Win
 {
@@ -7,6 +10,117 @@ namespace Infragistics.Win
 	public static class DrawUtility
 	{
 		/// <summary>Moves <paramref name="rect"/> horizontally inside <paramref name="area"/> by the alignment (Default: left).</summary>
+		/// <summary>Whether text is drawn with GDI+ rather than GDI (yes: the stand-in measures and draws with GDI+).</summary>
+		public static bool UseGDIPlusTextRendering
+		{
+			get { return true; }
+		}
+
+		/// <summary>A graphics object to measure with for the control (release it with <see cref="ReleaseCachedGraphics"/>).</summary>
+		public static Graphics GetCachedGraphics(Control control)
+		{
+			return control != null && control.IsHandleCreated ? control.CreateGraphics() : Graphics.FromImage(new Bitmap(1, 1));
+		}
+
+		public static void ReleaseCachedGraphics(Graphics graphics)
+		{
+			if (graphics != null)
+				graphics.Dispose();
+		}
+
+		/// <summary>Starts a run of measurements that may share a graphics object (the stand-in makes one per call).</summary>
+		public static void BeginGraphicsCaching()
+		{
+		}
+
+		public static void EndGraphicsCaching()
+		{
+		}
+
+		/// <summary>The size of the text in the font.</summary>
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, GdiDrawStringFlags flags)
+		{
+			return graphics.MeasureString(text ?? string.Empty, font);
+		}
+
+		/// <summary>The size of the text in the font, wrapped to the width.</summary>
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, int width, GdiDrawStringFlags flags)
+		{
+			return graphics.MeasureString(text ?? string.Empty, font, width);
+		}
+
+		/// <summary>The colour mixed from two colours by their weights.</summary>
+		public static Color CombineRgbColors(Color color1, decimal weight1, Color color2, decimal weight2)
+		{
+			decimal total = weight1 + weight2;
+			if (total == 0)
+				return color1;
+			Func<int, int, int> mix = (a, b) => (int)Math.Round((a * weight1 + b * weight2) / total);
+			return Color.FromArgb(mix(color1.A, color2.A), mix(color1.R, color2.R), mix(color1.G, color2.G), mix(color1.B, color2.B));
+		}
+
+		/// <summary>A much lighter shade of the colour.</summary>
+		public static Color LightLight(Color color)
+		{
+			return ControlPaint.LightLight(color);
+		}
+
+		/// <summary>Whether the border style has rounded corners.</summary>
+		public static bool IsRoundedBorderStyle(UIElementBorderStyle borderStyle)
+		{
+			switch (borderStyle)
+			{
+				case UIElementBorderStyle.Rounded1:
+				case UIElementBorderStyle.Rounded1Etched:
+				case UIElementBorderStyle.Rounded2:
+				case UIElementBorderStyle.Rounded3:
+				case UIElementBorderStyle.Rounded4:
+					return true;
+				default:
+					return false;
+			}
+		}
+
+		/// <summary>The region of the rectangle (the stand-in draws corners square).</summary>
+		public static Region CreateBorderRegion(Rectangle rect, UIElementBorderStyle borderStyle, Corners roundedCorners)
+		{
+			return new Region(rect);
+		}
+
+		/// <summary>The widths of the border style's borders on all sides.</summary>
+		public static UIElementBorderWidths CalculateBorderWidths(UIElementBorderStyle borderStyle)
+		{
+			return CalculateBorderWidths(borderStyle, Border3DSide.All);
+		}
+
+		/// <summary>The widths of the border style's borders on the given sides.</summary>
+		public static UIElementBorderWidths CalculateBorderWidths(UIElementBorderStyle borderStyle, Border3DSide sides)
+		{
+			int width = BorderWidths.GetWidth(borderStyle);
+			return new UIElementBorderWidths(
+				(sides & Border3DSide.Left) != 0 ? width : 0,
+				(sides & Border3DSide.Top) != 0 ? width : 0,
+				(sides & Border3DSide.Right) != 0 ? width : 0,
+				(sides & Border3DSide.Bottom) != 0 ? width : 0);
+		}
+
+		/// <summary>The widths of a button's borders in the style (one pixel a side; none for no border).</summary>
+		public static UIElementBorderWidths CalculateButtonBorderWidths(UIElementButtonStyle buttonStyle, UIElementButtonState buttonState)
+		{
+			return CalculateButtonBorderWidths(buttonStyle, buttonState, Border3DSide.All, null, true);
+		}
+
+		public static UIElementBorderWidths CalculateButtonBorderWidths(UIElementButtonStyle buttonStyle, UIElementButtonState buttonState, Border3DSide sides, UIElement element, bool includeFocusRect)
+		{
+			return CalculateBorderWidths(buttonStyle == UIElementButtonStyle.Borderless ? UIElementBorderStyle.None : UIElementBorderStyle.Solid, sides);
+		}
+
+		/// <summary>The options the component's text is drawn and measured with (the defaults).</summary>
+		public static GdiDrawStringFlags GetGdiDrawStringFlags(System.ComponentModel.IComponent component)
+		{
+			return GdiDrawStringFlags.None;
+		}
+
 		public static void AdjustHAlign(HAlign align, ref Rectangle rect, Rectangle area)
 		{
 			switch (align)

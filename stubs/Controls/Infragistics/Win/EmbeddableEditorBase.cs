@@ -9,24 +9,184 @@ namespace Infragistics.Win
 	public abstract class EmbeddableEditorBase : IDisposable
 	{
 		private bool disposed;
+		private EmbeddableUIElementBase elementBeingEdited;
+		private object editedValue;
 
 		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
 		{
 		}
 
+		/// <summary>Raised before the editor enters edit mode; setting Cancel keeps it out.</summary>
+		public event System.ComponentModel.CancelEventHandler BeforeEnterEditMode;
+
+		/// <summary>Raised after the editor entered edit mode.</summary>
+		public event EventHandler AfterEnterEditMode;
+
+		/// <summary>Raised before the editor leaves edit mode; setting Cancel keeps it editing (unless the exit is forced).</summary>
+		public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+
+		/// <summary>Raised after the editor left edit mode.</summary>
+		public event EventHandler AfterExitEditMode;
+
+		/// <summary>Raised when the value changed while editing.</summary>
+		public event EventHandler ValueChanged;
+
+		/// <summary>Raised for a key pressed while editing.</summary>
+		public event KeyEventHandler KeyDown;
+
+		/// <summary>Raised for a character typed while editing.</summary>
+		public event KeyPressEventHandler KeyPress;
+
+		/// <summary>Raised for a key released while editing.</summary>
+		public event KeyEventHandler KeyUp;
+
 		/// <summary>Converts the values shown (null for none).</summary>
 		public IEditorDataFilter DataFilter { get; set; }
 
-		/// <summary>Whether the editor is editing a value now (the plain stand-in edits none).</summary>
+		/// <summary>Whether the editor is editing a value now.</summary>
 		public virtual bool IsInEditMode
+		{
+			get { return this.elementBeingEdited != null; }
+		}
+
+		/// <summary>The element whose value is being edited (null when not in edit mode).</summary>
+		public EmbeddableUIElementBase ElementBeingEdited
+		{
+			get { return this.elementBeingEdited; }
+		}
+
+		/// <summary>The value: while editing the edited one, afterwards the last one edited.</summary>
+		public virtual object Value
+		{
+			get { return this.IsInEditMode ? this.GetEditedValue() : this.editedValue; }
+		}
+
+		/// <summary>Whether the edited text is a valid value.</summary>
+		public virtual bool IsValid
+		{
+			get { return true; }
+		}
+
+		/// <summary>The text being edited (the value's text by default).</summary>
+		public virtual string CurrentEditText
+		{
+			get
+			{
+				object value = this.Value;
+				return value == null ? string.Empty : value.ToString();
+			}
+		}
+
+		/// <summary>Whether the editor can take the keyboard focus (not by default).</summary>
+		public virtual bool CanFocus
 		{
 			get { return false; }
 		}
 
-		/// <summary>The value being edited (null when not in edit mode).</summary>
-		public virtual object Value
+		/// <summary>Gives the editor the keyboard focus; false when it cannot take it.</summary>
+		public virtual bool Focus()
 		{
-			get { return null; }
+			return false;
+		}
+
+		public virtual int SelectionStart { get; set; }
+
+		public virtual int SelectionLength { get; set; }
+
+		/// <summary>
+		/// Starts editing the value of the element: raises <see cref="BeforeEnterEditMode"/> (which
+		/// may cancel) and then <see cref="AfterEnterEditMode"/>. False when it did not start.
+		/// </summary>
+		public virtual bool EnterEditMode(EmbeddableUIElementBase element)
+		{
+			if (element == null || this.disposed)
+				return false;
+			if (this.IsInEditMode && !this.ExitEditMode(false, true))
+				return false;
+			System.ComponentModel.CancelEventArgs before = new System.ComponentModel.CancelEventArgs();
+			System.ComponentModel.CancelEventHandler beforeHandler = this.BeforeEnterEditMode;
+			if (beforeHandler != null)
+				beforeHandler(this, before);
+			if (before.Cancel)
+				return false;
+			this.elementBeingEdited = element;
+			this.editedValue = element.Owner == null ? null : this.GetValue(element.Owner, element.OwnerContext);
+			this.OnEnterEditMode(element);
+			EventHandler after = this.AfterEnterEditMode;
+			if (after != null)
+				after(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>
+		/// Stops editing: raises <see cref="BeforeExitEditMode"/> (which may cancel unless
+		/// <paramref name="forceExit"/>, and may turn <paramref name="applyChanges"/> off) and then
+		/// <see cref="AfterExitEditMode"/>. With the changes applied, <see cref="Value"/> keeps the
+		/// edited value. False when the editor stays in edit mode.
+		/// </summary>
+		public virtual bool ExitEditMode(bool forceExit, bool applyChanges)
+		{
+			if (!this.IsInEditMode)
+				return true;
+			BeforeExitEditModeEventArgs before = new BeforeExitEditModeEventArgs(applyChanges);
+			BeforeExitEditModeEventHandler beforeHandler = this.BeforeExitEditMode;
+			if (beforeHandler != null)
+				beforeHandler(this, before);
+			if (before.Cancel && !forceExit)
+				return false;
+			if (before.ApplyChanges)
+				this.editedValue = this.GetEditedValue();
+			EmbeddableUIElementBase element = this.elementBeingEdited;
+			this.elementBeingEdited = null;
+			this.OnExitEditMode(element);
+			EventHandler after = this.AfterExitEditMode;
+			if (after != null)
+				after(this, EventArgs.Empty);
+			return true;
+		}
+
+		/// <summary>The value as edited so far (the value at the start by default).</summary>
+		protected virtual object GetEditedValue()
+		{
+			return this.editedValue;
+		}
+
+		/// <summary>Called when editing starts (shows the edit control in editors that have one).</summary>
+		protected virtual void OnEnterEditMode(EmbeddableUIElementBase element)
+		{
+		}
+
+		/// <summary>Called when editing stopped (removes the edit control in editors that have one).</summary>
+		protected virtual void OnExitEditMode(EmbeddableUIElementBase element)
+		{
+		}
+
+		protected void RaiseValueChanged()
+		{
+			EventHandler handler = this.ValueChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		protected void RaiseKeyDown(KeyEventArgs e)
+		{
+			KeyEventHandler handler = this.KeyDown;
+			if (handler != null)
+				handler(this, e);
+		}
+
+		protected void RaiseKeyPress(KeyPressEventArgs e)
+		{
+			KeyPressEventHandler handler = this.KeyPress;
+			if (handler != null)
+				handler(this, e);
+		}
+
+		protected void RaiseKeyUp(KeyEventArgs e)
+		{
+			KeyEventHandler handler = this.KeyUp;
+			if (handler != null)
+				handler(this, e);
 		}
 
 		public bool Disposed
@@ -57,6 +217,8 @@ namespace Infragistics.Win
 		{
 			if (this.disposed)
 				return;
+			if (this.IsInEditMode)
+				this.ExitEditMode(true, false);
 			this.disposed = true;
 			this.OnDispose();
 		}

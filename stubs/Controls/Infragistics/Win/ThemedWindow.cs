@@ -23,6 +23,12 @@ namespace Infragistics.Win
 			Bottom,
 		}
 
+		/// <summary>Draws a caption button; returns false (no theme is drawn, so the element draws itself plainly).</summary>
+		public bool DrawButton(SystemButtonType buttonType, UIElementButtonState buttonState, bool pressed, ref UIElementDrawParams drawParams, Rectangle rect, Rectangle invalidRect, bool active)
+		{
+			return false;
+		}
+
 		/// <summary>Draws the frame part; returns false (no theme is drawn).</summary>
 		public bool DrawWindowFrame(bool toolWindow, FramePart part, bool active, ref UIElementDrawParams drawParams, Rectangle rect, Rectangle invalidRect)
 		{

@@ -480,6 +480,18 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>The options the element's text is drawn with (the control's).</summary>
+		protected internal virtual GdiDrawStringFlags GdiDrawStringFlags
+		{
+			get { return DrawUtility.GetGdiDrawStringFlags(this.Control); }
+		}
+
+		/// <summary>Whether the element wants to be told about the mouse input at the point (yes by default).</summary>
+		protected virtual bool WantsInputNotification(UIElementInputType inputType, Point point)
+		{
+			return true;
+		}
+
 		/// <summary>Called when the element lost the mouse capture it had taken.</summary>
 		protected internal virtual void OnCaptureAborted()
 		{

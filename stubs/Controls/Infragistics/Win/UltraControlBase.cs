@@ -135,6 +135,88 @@ namespace Infragistics.Win
 				throw new System.ArgumentException();
 		}
 
+		#region Mouse routing
+
+		private UIElement captureElement;
+		private UIElement lastElementEntered;
+
+		/// <summary>
+		/// Hands the mouse down to the innermost element at the point and then to its parents
+		/// until one handles it; the element that asks for the capture gets the mouse up.
+		/// </summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			ControlUIElementBase main = this.ControlUIElement;
+			if (main == null)
+				return;
+			for (UIElement element = main.ElementFromPoint(e.Location); element != null; element = element.Parent)
+			{
+				UIElement capture = null;
+				if (element.OnMouseDown(e, false, ref capture))
+				{
+					this.captureElement = capture;
+					break;
+				}
+			}
+		}
+
+		/// <summary>Hands the mouse up to the element that took the capture.</summary>
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			UIElement capture = this.captureElement;
+			this.captureElement = null;
+			if (capture != null && !capture.Disposed)
+				capture.OnMouseUp(e);
+		}
+
+		/// <summary>Tells the elements the mouse enters and leaves, and the capturing element where the mouse moves.</summary>
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			ControlUIElementBase main = this.ControlUIElement;
+			if (main == null)
+				return;
+			if (this.captureElement != null && !this.captureElement.Disposed)
+			{
+				this.captureElement.OnMouseMove(e);
+				return;
+			}
+			UIElement element = main.ElementFromPoint(e.Location);
+			if (!object.ReferenceEquals(element, this.lastElementEntered))
+			{
+				this.LeaveLastElement();
+				this.lastElementEntered = element;
+				if (element != null)
+				{
+					element.OnMouseEnter();
+					this.OnMouseEnterElement(new UIElementEventArgs(element));
+				}
+			}
+			if (element != null)
+				element.OnMouseMove(e);
+		}
+
+		protected override void OnMouseLeave(System.EventArgs e)
+		{
+			base.OnMouseLeave(e);
+			if (this.captureElement == null)
+				this.LeaveLastElement();
+		}
+
+		private void LeaveLastElement()
+		{
+			UIElement last = this.lastElementEntered;
+			this.lastElementEntered = null;
+			if (last == null || last.Disposed)
+				return;
+			last.OnMouseLeave();
+			this.OnMouseLeaveElement(new UIElementEventArgs(last));
+		}
+
+		#endregion // Mouse routing
+
 		/// <summary>Has the main element perform the key's mapped action when the control did not handle the key.</summary>
 		protected override void OnKeyDown(KeyEventArgs e)
 		{

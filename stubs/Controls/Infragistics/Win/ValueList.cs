@@ -4,8 +4,17 @@ namespace Infragistics.Win
 	/// <summary>
 	/// A list of <see cref="ValueListItem"/>s that maps data values to the texts shown for them.
 	/// </summary>
-	public class ValueList
+	public class ValueList : Infragistics.Shared.SubObjectBase, IValueList
 	{
+		// The control's appearances that the list's appearances are shared with.
+		private AppearancesCollection appearances;
+
+		/// <summary>Hands the list the control's appearances collection.</summary>
+		public void InitAppearances(AppearancesCollection appearances)
+		{
+			this.appearances = appearances;
+		}
+
 		private readonly ValueListItemsCollection valueListItems = new ValueListItemsCollection();
 		private ValueListItem selectedItem;
 

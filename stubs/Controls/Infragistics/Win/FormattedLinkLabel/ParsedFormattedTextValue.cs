@@ -59,10 +59,5 @@ namespace Infragistics.Win.FormattedLinkLabel
 			Size proposed = new Size(width > 0 ? width : int.MaxValue, int.MaxValue);
 			return TextRenderer.MeasureText(graphics, this.text, font, proposed, format);
 		}
-
-		public override string ToString()
-		{
-			return this.text;
-		}
 	}
 }

@@ -1,5 +1,4 @@
 // Stand-in for the absent part of the controls library: the child bands under a grid row.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

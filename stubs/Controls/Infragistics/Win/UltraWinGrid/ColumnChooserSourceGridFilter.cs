@@ -1,6 +1,5 @@
 // Stand-in for the absent part of the controls library: the property-grid converter of a column chooser's source grid (offers the grids on the form).
 using System.ComponentModel;
-using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {

@@ -1,5 +1,4 @@
 // Stand-in for the absent part of the controls library: the rows of one band under one parent row, made from the data source's list.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -1,7 +1,4 @@
 // Stand-in for the absent part of the controls library: the grid's column and row scroll regions (plain: one of each, no splitting).
-using System;
-using Infragistics.Shared;
-
 namespace Infragistics.Win.UltraWinGrid
 {
 	public class ColScrollRegionsCollection

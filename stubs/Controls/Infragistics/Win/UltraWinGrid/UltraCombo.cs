@@ -1,6 +1,4 @@
 // Stand-in for the absent part of the controls library: the drop-down grid combo (its own appearance, which the layout reads).
-using System.Windows.Forms;
-
 namespace Infragistics.Win.UltraWinGrid
 {
 	public class UltraCombo : UltraGridBase

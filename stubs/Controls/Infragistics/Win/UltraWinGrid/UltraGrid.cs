@@ -1,7 +1,6 @@
 // Stand-in for the absent part of the controls library: the grid control. It raises the grid's events and shows its rows in a plain DataGridView.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid

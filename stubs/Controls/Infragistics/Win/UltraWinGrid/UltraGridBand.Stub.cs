@@ -1,7 +1,6 @@
 // Stand-in for the absent part of the controls library: the rest of UltraGridBand (its columns, place among the bands and row-layout members).
 using System;
 using System.Collections;
-using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.Serialization;
 using Infragistics.Shared;

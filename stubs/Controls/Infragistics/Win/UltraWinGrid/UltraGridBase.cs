@@ -1,5 +1,4 @@
 // Stand-in for the absent part of the controls library: the base of the grid controls (layout, data binding, property-change notices, column choosers).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;

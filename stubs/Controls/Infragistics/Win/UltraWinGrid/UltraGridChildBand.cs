@@ -1,5 +1,4 @@
 // Stand-in for the absent part of the controls library: one child band under a grid row, with that row's child rows.
-using System;
 using System.Collections;
 
 namespace Infragistics.Win.UltraWinGrid

@@ -1,5 +1,4 @@
 // Stand-in for the absent part of the controls library: a grid row over one item of the data source's list.
-using System;
 using Infragistics.Win.Layout;
 
 namespace Infragistics.Win.UltraWinGrid

@@ -1,0 +1,21 @@
+// Stand-in for the absent part of the controls library: the corners of a rectangle that are drawn rounded.
+using System;
+
+namespace Infragistics.Win
+{
+	/// <summary>The corners of a rectangle that are drawn rounded (flags).</summary>
+	[Flags]
+	public enum Corners
+	{
+		None = 0,
+		TopLeft = 1,
+		TopRight = 2,
+		BottomLeft = 4,
+		BottomRight = 8,
+		Top = TopLeft | TopRight,
+		Bottom = BottomLeft | BottomRight,
+		Left = TopLeft | BottomLeft,
+		Right = TopRight | BottomRight,
+		All = Top | Bottom,
+	}
+}

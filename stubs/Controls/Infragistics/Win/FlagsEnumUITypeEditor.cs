@@ -1,0 +1,10 @@
+// Stand-in for the absent part of the controls library: the designer's editor of a flags enumeration property.
+using System.Drawing.Design;
+
+namespace Infragistics.Win
+{
+	/// <summary>The designer's editor of a flags enumeration property (the stand-in offers the plain property-grid editing).</summary>
+	public class FlagsEnumUITypeEditor : UITypeEditor
+	{
+	}
+}
