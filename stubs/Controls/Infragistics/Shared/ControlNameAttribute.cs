@@ -7,11 +7,8 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ControlNameAttribute : Attribute
 	{
-		private readonly string name;
-
 		public ControlNameAttribute(string name)
 		{
-			this.name = name;
 		}
 	}
 }

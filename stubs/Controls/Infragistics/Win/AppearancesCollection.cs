@@ -8,18 +8,13 @@ namespace Infragistics.Win
 	[Serializable]
 	public class AppearancesCollection : KeyedSubObjectsCollectionBase
 	{
-		// The owner whose image list the appearances' image indexes refer to (null when none).
-		[NonSerialized]
-		private readonly IImageListProvider imageListProvider;
-
 		public AppearancesCollection()
 		{
 		}
 
-		/// <summary>A collection whose appearances take their images by index from the provider's image list.</summary>
+		/// <summary>A collection of an owner that has an image list (the stand-in draws no images, so it keeps no link to the list).</summary>
 		public AppearancesCollection(IImageListProvider imageListProvider)
 		{
-			this.imageListProvider = imageListProvider;
 		}
 
 		public AppearanceBase this[int index]

@@ -12,7 +12,7 @@ namespace Infragistics.Win
 	/// </summary>
 	public class EditorWithText : EmbeddableEditorBase
 	{
-		private TextBox textBox;
+		private EmbeddableTextBox textBox;
 
 		public EditorWithText() : this(null)
 		{
@@ -86,7 +86,7 @@ namespace Infragistics.Win
 			if (control == null)
 				return;
 			object value = base.GetEditedValue();
-			this.textBox = new TextBox();
+			this.textBox = new EmbeddableTextBox();
 			this.textBox.BorderStyle = BorderStyle.FixedSingle;
 			this.textBox.Bounds = element.Rect;
 			this.textBox.Font = control.Font;
@@ -102,7 +102,7 @@ namespace Infragistics.Win
 		/// <summary>Takes the text box away.</summary>
 		protected override void OnExitEditMode(EmbeddableUIElementBase element)
 		{
-			TextBox box = this.textBox;
+			EmbeddableTextBox box = this.textBox;
 			this.textBox = null;
 			if (box == null)
 				return;

@@ -52,18 +52,6 @@ namespace Infragistics.Win
 			set { this.stateRequired = value; }
 		}
 
-		public SpecialKeys SpecialKeysDisallowed
-		{
-			get { return this.specialKeysDisallowed; }
-			set { this.specialKeysDisallowed = value; }
-		}
-
-		public SpecialKeys SpecialKeysRequired
-		{
-			get { return this.specialKeysRequired; }
-			set { this.specialKeysRequired = value; }
-		}
-
 		/// <summary>Whether the mapping applies to the key, the control's state and the modifier keys held.</summary>
 		internal bool Matches(Keys keyCode, long state, SpecialKeys specialKeys)
 		{

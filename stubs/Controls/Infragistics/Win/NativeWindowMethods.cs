@@ -23,20 +23,9 @@ namespace Infragistics.Win
 		public const int HTBOTTOMLEFT = 16;
 		public const int HTBOTTOMRIGHT = 17;
 
-		/// <summary>The paint data of a window (filled by BeginPaint).</summary>
-		[StructLayout(LayoutKind.Sequential)]
+		/// <summary>The paint data of a window (the stand-in's BeginPaint fills in none, so it holds none).</summary>
 		public struct PAINTSTRUCT
 		{
-			public IntPtr hdc;
-			public bool fErase;
-			public int rcPaintLeft;
-			public int rcPaintTop;
-			public int rcPaintRight;
-			public int rcPaintBottom;
-			public bool fRestore;
-			public bool fIncUpdate;
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-			public byte[] rgbReserved;
 		}
 
 		/// <summary>Would start painting the window; the stand-in paints nothing and returns no device context.</summary>

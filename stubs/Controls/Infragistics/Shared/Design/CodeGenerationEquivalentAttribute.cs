@@ -7,11 +7,8 @@ namespace Infragistics.Shared.Design
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class CodeGenerationEquivalentAttribute : Attribute
 	{
-		private readonly string typeName;
-
 		public CodeGenerationEquivalentAttribute(string typeName)
 		{
-			this.typeName = typeName;
 		}
 	}
 }

@@ -9,15 +9,8 @@ namespace Infragistics.Win.AppStyling
 	/// </summary>
 	public class AppStyledDialogBase : Form
 	{
-		private string styleLibraryName;
-		private string styleSetName;
-		private bool useAppStyling;
-
 		public void SetApplicationStylingProperties(string styleLibraryName, string styleSetName, bool useAppStyling)
 		{
-			this.styleLibraryName = styleLibraryName;
-			this.styleSetName = styleSetName;
-			this.useAppStyling = useAppStyling;
 		}
 	}
 }

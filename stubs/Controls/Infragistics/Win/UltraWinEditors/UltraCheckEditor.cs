@@ -6,5 +6,36 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>A check box; <c>Checked</c> holds its state.</summary>
 	public class UltraCheckEditor : CheckBox
 	{
+		private AppearanceBase appearance;
+		private EditCheckStyle style;
+
+		/// <summary>The appearance of the check editor: its colours are shown.</summary>
+		public new AppearanceBase Appearance
+		{
+			get { return this.appearance; }
+			set
+			{
+				this.appearance = value;
+				Infragistics.Win.Misc.UltraLabel.ApplyColors(this, value);
+			}
+		}
+
+		/// <summary>The back colour the editor is drawn with when its appearance sets none.</summary>
+		public System.Drawing.Color BackColorInternal
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
+		}
+
+		/// <summary>Whether the editor shows a check box or a button that stays pressed while checked.</summary>
+		public EditCheckStyle Style
+		{
+			get { return this.style; }
+			set
+			{
+				this.style = value;
+				base.Appearance = value == EditCheckStyle.Button ? System.Windows.Forms.Appearance.Button : System.Windows.Forms.Appearance.Normal;
+			}
+		}
 	}
 }

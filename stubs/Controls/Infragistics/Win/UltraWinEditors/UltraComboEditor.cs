@@ -56,6 +56,35 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
+		/// <summary>Raised when the user or the code selects another item.</summary>
+		public event EventHandler SelectionChanged;
+
+		/// <summary>The index of the selected item (-1 when none).</summary>
+		public int SelectedIndex
+		{
+			get { return this.comboBox.SelectedIndex; }
+			set { this.comboBox.SelectedIndex = value; }
+		}
+
+		/// <summary>The selected item (null when none).</summary>
+		public ValueListItem SelectedItem
+		{
+			get { return this.comboBox.SelectedIndex < 0 ? null : this.items[this.comboBox.SelectedIndex]; }
+		}
+
+		/// <summary>Whether the user can type a text or only pick an item.</summary>
+		public DropDownStyle DropDownStyle
+		{
+			get { return this.comboBox.DropDownStyle == ComboBoxStyle.DropDownList ? DropDownStyle.DropDownList : DropDownStyle.DropDown; }
+			set { this.comboBox.DropDownStyle = value == DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
+		}
+
+		/// <summary>The handle for resizing the drop-down (kept; the plain drop-down has none).</summary>
+		public DropDownResizeHandleStyle DropDownResizeHandleStyle { get; set; }
+
+		/// <summary>Whether the editor always shows its edit box (it always does).</summary>
+		public bool AlwaysInEditMode { get; set; }
+
 		public override string Text
 		{
 			get { return this.comboBox.Text; }
@@ -91,6 +120,9 @@ namespace Infragistics.Win.UltraWinEditors
 
 		private void OnComboSelectedIndexChanged(object sender, EventArgs e)
 		{
+			EventHandler handler = this.SelectionChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
 			if (this.updating || this.comboBox.SelectedIndex < 0)
 				return;
 			this.SetValue(this.items[this.comboBox.SelectedIndex].DataValue);

@@ -272,12 +272,6 @@ namespace Infragistics.Win.UltraWinGrid
 			set { this.tabStop = value; }
 		}
 
-		public string ColumnChooserCaption
-		{
-			get { return this.columnChooserCaption; }
-			set { this.columnChooserCaption = value; }
-		}
-
 		// The text the column chooser lists: its own caption, else the header's caption.
 		public string ColumnChooserCaptionResolved
 		{
@@ -286,18 +280,6 @@ namespace Infragistics.Win.UltraWinGrid
 				if (!string.IsNullOrEmpty(this.columnChooserCaption))
 					return this.columnChooserCaption;
 				return this.Header.Caption ?? string.Empty;
-			}
-		}
-
-		public ExcludeFromColumnChooser ExcludeFromColumnChooser
-		{
-			get { return this.excludeFromColumnChooser; }
-			set
-			{
-				if (this.excludeFromColumnChooser == value)
-					return;
-				this.excludeFromColumnChooser = value;
-				this.NotifyPropChange(PropertyIds.ExcludeFromColumnChooser);
 			}
 		}
 

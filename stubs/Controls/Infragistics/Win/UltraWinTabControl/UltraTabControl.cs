@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinTabControl
 	public class UltraTabControl : Control, ISupportInitialize
 	{
 		private readonly TabControl tabControl = new TabControl();
+		private Infragistics.Win.UltraWinTabs.TabOrientation tabOrientation = Infragistics.Win.UltraWinTabs.TabOrientation.TopLeft;
 		private readonly UltraTabsCollection tabs;
 		private UltraTab selectedTab;
 		private UltraTabSharedControlsPage sharedControlsPage;
@@ -72,6 +73,37 @@ namespace Infragistics.Win.UltraWinTabControl
 		}
 
 		public UltraTabControlStyle Style { get; set; }
+
+		/// <summary>The side that shows the tabs (the host tab control's alignment follows it).</summary>
+		public Infragistics.Win.UltraWinTabs.TabOrientation TabOrientation
+		{
+			get { return this.tabOrientation; }
+			set
+			{
+				this.tabOrientation = value;
+				switch (value)
+				{
+					case Infragistics.Win.UltraWinTabs.TabOrientation.BottomLeft:
+					case Infragistics.Win.UltraWinTabs.TabOrientation.BottomRight:
+						this.tabControl.Alignment = TabAlignment.Bottom;
+						break;
+					case Infragistics.Win.UltraWinTabs.TabOrientation.LeftTop:
+					case Infragistics.Win.UltraWinTabs.TabOrientation.LeftBottom:
+						this.tabControl.Alignment = TabAlignment.Left;
+						break;
+					case Infragistics.Win.UltraWinTabs.TabOrientation.RightTop:
+					case Infragistics.Win.UltraWinTabs.TabOrientation.RightBottom:
+						this.tabControl.Alignment = TabAlignment.Right;
+						break;
+					default:
+						this.tabControl.Alignment = TabAlignment.Top;
+						break;
+				}
+			}
+		}
+
+		/// <summary>The look of the tabs in the state-buttons style (kept; the host tabs look the same).</summary>
+		public UIElementButtonStyle TabButtonStyle { get; set; }
 
 		public DefaultableBoolean UseFlatMode { get; set; }
 

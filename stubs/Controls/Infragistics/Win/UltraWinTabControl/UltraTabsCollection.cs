@@ -46,7 +46,8 @@ namespace Infragistics.Win.UltraWinTabControl
 			return this.IndexOf(key) >= 0;
 		}
 
-		private int IndexOf(string key)
+		/// <summary>The index of the tab with the key (-1 when none has it).</summary>
+		public int IndexOf(string key)
 		{
 			if (string.IsNullOrEmpty(key))
 				return -1;
@@ -65,6 +66,15 @@ namespace Infragistics.Win.UltraWinTabControl
 			tab.TabControl = this.owner;
 			this.owner.OnTabAdded(tab);
 			return tab;
+		}
+
+		/// <summary>Adds a new tab with the key and caption.</summary>
+		public UltraTab Add(string key, string text)
+		{
+			UltraTab tab = new UltraTab();
+			tab.Key = key;
+			tab.Text = text;
+			return this.Add(tab);
 		}
 
 		public void AddRange(UltraTab[] tabs)

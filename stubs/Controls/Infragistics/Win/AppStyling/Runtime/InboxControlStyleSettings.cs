@@ -4,11 +4,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 	/// <summary>Whether application styles apply to one plain WinForms control.</summary>
 	public class InboxControlStyleSettings
 	{
-		private readonly DefaultableBoolean applyAppStyling;
-
 		public InboxControlStyleSettings(DefaultableBoolean applyAppStyling)
 		{
-			this.applyAppStyling = applyAppStyling;
 		}
 	}
 }
