@@ -304,7 +304,7 @@ namespace VALSALOR.PlmJobManager.CheckBox
 
         private void CompareDouble(string What_p, double Value1_p, double Value2_p, double DevMax_p, string Print1_p, string Print2_p)
         {
-            if (Math.Abs(Value1_p - Value2_p) > DevMax_p) { Dif(ResultStatus_enum.ERR, What_p, Print1_p, Print2_p, String.Format("Dif:[{0}] > Max:[{1}]", Value2_p - Value1_p, DevMax_p)); }
+            if (JF_Math.lengthDifBool(Value1_p, Value2_p, DevMax_p)) { Dif(ResultStatus_enum.ERR, What_p, Print1_p, Print2_p, String.Format("Dif:[{0}] > Max:[{1}]", Value2_p - Value1_p, DevMax_p)); }
         }
 
         private static bool HasValue(Data_cls.Point3D Point_p)
