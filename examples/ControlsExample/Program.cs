@@ -22,7 +22,7 @@ namespace ControlsExample
     {
         private static int failures;
 
-        private static void Check(string what, bool ok)
+        internal static void Check(string what, bool ok)
         {
             Console.WriteLine((ok ? "ok    " : "FAIL  ") + what);
             if (!ok)
