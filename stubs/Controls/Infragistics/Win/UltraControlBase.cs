@@ -22,6 +22,12 @@ namespace Infragistics.Win
 		/// <summary>The control's main UI element.</summary>
 		protected abstract ControlUIElementBase ControlUIElement { get; }
 
+		/// <summary>The handlers of the control's events, kept by event key.</summary>
+		protected System.ComponentModel.EventHandlerList EventsOptimized
+		{
+			get { return this.Events; }
+		}
+
 		UIElement IUltraControlElement.MainUIElement
 		{
 			get { return this.ControlUIElement; }
