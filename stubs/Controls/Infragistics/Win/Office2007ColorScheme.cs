@@ -1,0 +1,10 @@
+// Stand-in for the absent part of the controls library: the colour schemes of the Office 2007 view style.
+namespace Infragistics.Win
+{
+	public enum Office2007ColorScheme
+	{
+		Blue,
+		Black,
+		Silver,
+	}
+}
