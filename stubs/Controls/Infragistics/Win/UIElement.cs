@@ -306,6 +306,18 @@ namespace Infragistics.Win
 			this.OnAfterDraw(ref drawParams);
 		}
 
+		/// <summary>Draws the element (the stand-in draws directly: no double buffer, no alpha blending).</summary>
+		public void Draw(Graphics graphics, Rectangle invalidRect, bool doubleBuffer, AlphaBlendMode alphaBlendMode)
+		{
+			this.Draw(graphics, invalidRect);
+		}
+
+		/// <summary>Draws the element at the size given (the stand-in draws it at its own rect, directly).</summary>
+		public void Draw(Graphics graphics, Rectangle invalidRect, bool doubleBuffer, AlphaBlendMode alphaBlendMode, Size elementSize)
+		{
+			this.Draw(graphics, invalidRect);
+		}
+
 		/// <summary>Draws the child elements.</summary>
 		protected virtual void DrawChildElements(ref UIElementDrawParams drawParams)
 		{

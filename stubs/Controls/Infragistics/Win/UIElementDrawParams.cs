@@ -41,6 +41,12 @@ namespace Infragistics.Win
 			get { return this.element; }
 		}
 
+		/// <summary>How the element is alpha blended (the stand-in never blends).</summary>
+		public AlphaBlendMode AlphaBlendMode
+		{
+			get { return AlphaBlendMode.Disabled; }
+		}
+
 		/// <summary>The colour as drawn (the stand-in applies no alpha blending).</summary>
 		public Color GetAlphaBlendColor(Color color)
 		{

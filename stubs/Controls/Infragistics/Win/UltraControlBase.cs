@@ -15,6 +15,7 @@ namespace Infragistics.Win
 	{
 		private ComponentRole componentRole;
 		private bool componentRoleMade;
+		private AlphaBlendMode alphaBlendMode;
 
 		/// <summary>Raised after a property of the control changed.</summary>
 		public event PropertyChangedEventHandler PropertyChanged;
@@ -31,6 +32,13 @@ namespace Infragistics.Win
 		UIElement IUltraControlElement.MainUIElement
 		{
 			get { return this.ControlUIElement; }
+		}
+
+		/// <summary>How the control's elements are alpha blended when drawn (kept; the stand-in draws without blending).</summary>
+		public AlphaBlendMode AlphaBlendMode
+		{
+			get { return this.alphaBlendMode; }
+			set { this.alphaBlendMode = value; }
 		}
 
 		/// <summary>The style role of the control (made by <see cref="CreateComponentRole"/> on first use).</summary>
