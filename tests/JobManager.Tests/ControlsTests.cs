@@ -158,6 +158,20 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
+		public void TileSettings_WithAppearance_RoundTripThroughBinaryFormatter()
+		{
+			using (UltraTilePanel tilePanel = new UltraTilePanel())
+			{
+				tilePanel.TileSettings.Appearance.BackColor = Color.Gold;
+				MemoryStream stream = new MemoryStream();
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, tilePanel.TileSettings);
+				stream.Position = 0;
+				UltraTileSettings loaded = (UltraTileSettings)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+				Assert.Equal(Color.Gold, loaded.Appearance.BackColor);
+			}
+		}
+
+		[Fact]
 		public void PictureBox_PreferredSizeIsImageSize()
 		{
 			using (Bitmap image = new Bitmap(40, 20))

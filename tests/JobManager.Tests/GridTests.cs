@@ -55,12 +55,43 @@ namespace JobManager.Tests
 				chooser.SourceGrid = grid;
 				chooser.CurrentBand = band;
 				chooser.GetIdealSize();
+				UltraGridColumn shown = chooser.DisplayLayout.Bands[0].Columns[0];
+				shown.Width = 33;
+				chooser.GetIdealSize();
+				Assert.Equal(33, shown.Width); // measuring restores the chooser's layout
 				DataGridView view = ViewOf(chooser);
 				Assert.Equal(3, view.Rows.Count);
 
 				band.Columns["State"].Hidden = true;
 				DataGridViewRow stateRow = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells.Cast<DataGridViewCell>().Any(c => c.Value != null && c.Value.ToString() == "State"));
 				Assert.Contains(stateRow.Cells.Cast<DataGridViewCell>(), c => false.Equals(c.Value));
+			}
+		}
+
+		[Fact]
+		public void Layout_CloneAndCopyFromKeepOverrideAndColumns()
+		{
+			using (UltraGrid grid = new UltraGrid())
+			{
+				grid.SetDataBinding(Jobs(), null);
+				UltraGridLayout layout = grid.DisplayLayout;
+				UltraGridColumn name = layout.Bands[0].Columns["Name"];
+				layout.Override.HeaderClickAction = HeaderClickAction.Select;
+				name.Width = 55;
+				name.Hidden = true;
+
+				UltraGridLayout copy = layout.Clone();
+				layout.Override.HeaderClickAction = HeaderClickAction.Default;
+				name.Width = 200;
+				name.Hidden = false;
+				Assert.Equal(HeaderClickAction.Select, copy.Override.HeaderClickAction);
+				Assert.Equal(55, copy.Bands[0].Columns["Name"].Width);
+
+				layout.CopyFrom(copy);
+				Assert.Equal(HeaderClickAction.Select, layout.Override.HeaderClickAction);
+				Assert.Equal(55, name.Width);
+				Assert.True(name.Hidden);
+				Assert.Equal(3, layout.Bands[0].Columns.Count);
 			}
 		}
 

@@ -268,6 +268,10 @@ namespace JobManager.Tests
                 Assert.Equal("JobServer", lines[0]);
                 Assert.StartsWith(new string('-', 68) + " [", lines[1]);
                 Assert.Equal("hello log", lines[2]);
+                info.Print("a", true, false);  // printed, no line end
+                info.Print("b", false, true);
+                info.Print(" ", false, true);  // blank and not asked for: nothing
+                Assert.Equal(new[] { "hello log", "ab", "" }, panel.InfoSys_TextBox.Lines.Skip(2));
 
                 info.Dispose();
                 string log = settings.ServerSettings.ServerSysLog_DPNE("InfoSys_TextBox");

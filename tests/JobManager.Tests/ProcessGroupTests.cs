@@ -121,6 +121,8 @@ namespace JobManager.Tests
         [InlineData("D.OK", 0, 155, 0, "White")]
         [InlineData("d", 0, 143, 0, "White")]
         [InlineData("X.WRN", 255, 97, 0, "White")]
+        [InlineData("M", 255, 97, 0, "White")]     // the plain manual state
+        [InlineData("M*", 158, 117, 68, "White")]  // a longer name: the wildcard manual state
         [InlineData("Q.WRN", 255, 208, 62, "Black")]
         [InlineData("Q.ERR", 236, 0, 11, "White")]
         [InlineData("?", 237, 135, 37, "Black")]

@@ -108,11 +108,18 @@ namespace JobManager.Tests
         [Theory]
         [InlineData("", "IN", "A,B*,C", "(Col IN ('A','C') OR Col LIKE 'B%')")]
         [InlineData("", "IN", "A;B!NOT!C", "((Col IN ('A','B')) AND NOT (Col LIKE 'C'))")]
-        [InlineData("", "IN", ",!NOT!C*", "(NOT Col LIKE 'C%')")]
+        [InlineData("", "IN", "!NOT!C*", "(NOT Col LIKE 'C%')")]
         [InlineData("X=1", "=", "x", "X=1 AND Col = 'x'")]
         public void L11_SqlFilter_InWildcardAndNot(string sqlCur, string op, string values, string expected)
         {
             Assert.Equal(expected, JF_ToolsSql.Filter_AddFilter_GenericSql(sqlCur, "Col", op, values));
+        }
+
+        [Fact]
+        public void L11_SqlFilter_NothingToAdd_KeepsCurrentFilter()
+        {
+            Assert.Equal("A=1", JF_ToolsSql.Filter_AddFilter_GenericSql("A=1", "AND", ""));
+            Assert.Equal("A=1 OR B=2", JF_ToolsSql.Filter_AddFilter_GenericSql("A=1", "OR", "B=2"));
         }
 
         [Fact]

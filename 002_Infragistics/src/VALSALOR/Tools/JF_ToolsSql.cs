@@ -107,7 +107,7 @@ namespace VALSALOR.Tools {
         public static string Filter_AddFilter_GenericSql(string filterCur_p, string AndOrVerknuepfen_p, string SqlToAddToFilterCur_p) {
             string result = "";
             if (Operators.CompareString(SqlToAddToFilterCur_p, "", true) == 0) {
-                return result;
+                return filterCur_p;
             }
             if (Operators.CompareString(filterCur_p, "", true) != 0) {
                 result = filterCur_p + " " + AndOrVerknuepfen_p + " ";
@@ -121,7 +121,7 @@ namespace VALSALOR.Tools {
             string SqlSigned = "";
             string SqlUnSigned = "";
             WhereSelect_Values_p = Sql_SelectValueFormat(WhereSelect_Values_p).Replace("\r\n", ";").Replace("\t", "");
-            string[] arrNotUsingOnly = WhereSelect_Values_p.Split(new string[] { "!NOT!", "!not!", "!NO!", "!no!" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] arrNotUsingOnly = WhereSelect_Values_p.Split(new string[] { "!NOT!", "!not!", "!NO!", "!no!" }, StringSplitOptions.None);
             string filterWhereInListSigned;
             string filterWhereInListUnsigned;
             if (arrNotUsingOnly.Length == 2) {

@@ -29,7 +29,7 @@ namespace Infragistics.Win
 
 		protected AppearancesManager(SerializationInfo info, StreamingContext context)
 		{
-			this.propIds = (Enum[])info.GetValue("PropIds", typeof(Enum[]));
+			this.propIds = Array.ConvertAll((object[])info.GetValue("PropIds", typeof(object[])), id => (Enum)id);
 			this.appearances = new AppearanceBase[this.propIds.Length];
 			foreach (SerializationEntry entry in info)
 			{
@@ -121,7 +121,8 @@ namespace Infragistics.Win
 
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			info.AddValue("PropIds", this.propIds, typeof(Enum[]));
+			// The ids go as boxed values: an Enum[] (an array of an abstract type) does not load under mono.
+			info.AddValue("PropIds", Array.ConvertAll(this.propIds, id => (object)id), typeof(object[]));
 			for (int i = 0; i < this.appearances.Length; i++)
 			{
 				if (this.ShouldSerializeAppearance(i))

@@ -790,9 +790,9 @@ namespace VALSALOR.PlmJobManager.JobServer
 
         public void Print(string TextLine_p, bool PrintIfEmpty, bool NewLineYes)
         {
-            if (!PrintIfEmpty & !(string.Compare(TextLine_p.Trim(), "", false) == 0))
+            if (PrintIfEmpty | !(string.Compare(TextLine_p.Trim(), "", false) == 0))
             {
-                Print(TextLine_p, true);
+                Print(TextLine_p, NewLineYes);
             }
         }
 

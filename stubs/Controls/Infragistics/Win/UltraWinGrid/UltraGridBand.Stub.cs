@@ -83,6 +83,28 @@ namespace Infragistics.Win.UltraWinGrid
 			this.SerializeTag(info);
 		}
 
+		// Copies the band's settings, its override and its columns' settings; a column this band
+		// lacks is added.
+		internal void InitializeFrom(UltraGridBand source)
+		{
+			this.Hidden = source.hidden;
+			this.headerVisible = source.headerVisible;
+			this.indentation = source.indentation;
+			this.rowLayoutStyle = source.rowLayoutStyle;
+			this.rowLayoutLabelStyle = source.rowLayoutLabelStyle;
+			this.rowLayoutLabelPosition = source.rowLayoutLabelPosition;
+			this.excludeFromColumnChooser = source.excludeFromColumnChooser;
+			this.cardView = source.cardView;
+			if (source.overrideObj != null)
+				this.Override.InitializeFrom(source.overrideObj);
+			foreach (UltraGridColumn sourceColumn in source.columns)
+			{
+				if (!this.columns.Exists(sourceColumn.Key))
+					this.columns.Add(sourceColumn.PropertyDescriptor != null ? new UltraGridColumn(this, sourceColumn.PropertyDescriptor) : new UltraGridColumn(sourceColumn.Key));
+				this.columns[sourceColumn.Key].InitializeFrom(sourceColumn);
+			}
+		}
+
 		internal void InitLayout(UltraGridLayout layout, bool calledFromEndInit)
 		{
 			this.layout = layout;

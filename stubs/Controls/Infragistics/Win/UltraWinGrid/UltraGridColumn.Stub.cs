@@ -524,6 +524,29 @@ namespace Infragistics.Win.UltraWinGrid
 			this.defaultEditorDirtyFlag = true;
 		}
 
+		// Copies the column's size, visibility and display settings and its header's caption and position.
+		internal void InitializeFrom(UltraGridColumn source)
+		{
+			this.Hidden = source.hidden;
+			this.Width = source.width;
+			this.minWidth = source.minWidth;
+			this.maxWidth = source.maxWidth;
+			this.lockedWidth = source.lockedWidth;
+			this.format = source.format;
+			this.nullText = source.nullText;
+			this.columnChooserCaption = source.columnChooserCaption;
+			this.excludeFromColumnChooser = source.excludeFromColumnChooser;
+			this.cellActivation = source.cellActivation;
+			this.maxLength = source.maxLength;
+			this.sortIndicator = source.sortIndicator;
+			if (source.header != null)
+			{
+				if (source.header.HasCaption)
+					this.Header.Caption = source.header.Caption;
+				this.Header.VisiblePosition = source.header.VisiblePosition;
+			}
+		}
+
 		public override void Reset()
 		{
 			base.Reset();

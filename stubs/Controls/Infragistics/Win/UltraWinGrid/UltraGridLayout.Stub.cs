@@ -288,7 +288,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		#region Clone and copy
 
-		// A copy of the layout's own settings (not its bands or rows).
+		// A copy of the layout's settings, override, appearances and bands (not its rows).
 		public UltraGridLayout Clone()
 		{
 			UltraGridLayout clone = new UltraGridLayout();
@@ -306,6 +306,26 @@ namespace Infragistics.Win.UltraWinGrid
 			this.maxColScrollRegions = source.maxColScrollRegions;
 			this.maxRowScrollRegions = source.maxRowScrollRegions;
 			this.interBandSpacing = source.interBandSpacing;
+			if (source.overrideObj != null)
+				this.Override.InitializeFrom(source.overrideObj);
+			for (int i = 0; source.appearanceHolders != null && i < source.appearanceHolders.Length; i++)
+			{
+				if (source.appearanceHolders[i] != null && source.appearanceHolders[i].HasAppearance)
+					this.GetAppearanceHolder((LayoutAppearanceIndex)i, true).Appearance = (AppearanceBase)source.appearanceHolders[i].Appearance.Clone();
+			}
+			// Bands match by position (the root band's key may be empty); a band this layout lacks
+			// is added under the copy of its parent band and column.
+			for (int i = 0; i < source.bands.Count; i++)
+			{
+				UltraGridBand sourceBand = source.bands[i];
+				if (i == this.bands.Count)
+				{
+					UltraGridBand parentBand = sourceBand.ParentBand != null ? this.bands[source.bands.IndexOf(sourceBand.ParentBand)] : null;
+					UltraGridColumn parentColumn = parentBand != null ? parentBand.Columns[sourceBand.ParentColumn.Key] : null;
+					this.bands.Add(new UltraGridBand(this, sourceBand.Key, parentBand, parentColumn));
+				}
+				this.bands[i].InitializeFrom(sourceBand);
+			}
 		}
 
 		#endregion Clone and copy

@@ -153,6 +153,45 @@ namespace Infragistics.Win.UltraWinGrid
 			set { this.Set(ref this.cellClickAction, value, PropertyIds.CellClickAction); }
 		}
 
+		// Copies the override's settings and its appearances (each as a copy).
+		internal void InitializeFrom(UltraGridOverride source)
+		{
+			this.rowSelectorHeaderStyle = source.rowSelectorHeaderStyle;
+			this.rowSelectorWidth = source.rowSelectorWidth;
+			this.borderStyleRowSelector = source.borderStyleRowSelector;
+			this.borderStyleTemplateAddRow = source.borderStyleTemplateAddRow;
+			this.allowRowLayoutCellSizing = source.allowRowLayoutCellSizing;
+			this.allowRowLayoutLabelSizing = source.allowRowLayoutLabelSizing;
+			this.columnAutoSizeMode = source.columnAutoSizeMode;
+			this.cellDisplayStyle = source.cellDisplayStyle;
+			this.fixedHeaderIndicator = source.fixedHeaderIndicator;
+			this.fixedCellSeparatorColor = source.fixedCellSeparatorColor;
+			this.templateAddRowSpacingBefore = source.templateAddRowSpacingBefore;
+			this.templateAddRowSpacingAfter = source.templateAddRowSpacingAfter;
+			this.minRowHeight = source.minRowHeight;
+			this.showInkButton = source.showInkButton;
+			this.showCalculatingText = source.showCalculatingText;
+			this.formulaRowIndexSource = source.formulaRowIndexSource;
+			this.headerStyle = source.headerStyle;
+			this.expansionIndicator = source.expansionIndicator;
+			this.headerClickAction = source.headerClickAction;
+			this.rowSelectors = source.rowSelectors;
+			this.allowColMoving = source.allowColMoving;
+			this.allowColSizing = source.allowColSizing;
+			this.rowSizing = source.rowSizing;
+			this.cellPadding = source.cellPadding;
+			this.selectTypeCol = source.selectTypeCol;
+			this.selectTypeRow = source.selectTypeRow;
+			this.selectTypeCell = source.selectTypeCell;
+			this.cellClickAction = source.cellClickAction;
+			for (int i = 0; source.appearanceHolders != null && i < source.appearanceHolders.Length; i++)
+			{
+				if (source.appearanceHolders[i] != null && source.appearanceHolders[i].HasAppearance)
+					this.SetAppearance((OverrideAppearanceIndex)i, (AppearanceBase)source.appearanceHolders[i].Appearance.Clone());
+			}
+			this.NotifyPropChange(PropertyIds.Override);
+		}
+
 		private void Set<T>(ref T field, T value, PropertyIds propId)
 		{
 			if (object.Equals(field, value))

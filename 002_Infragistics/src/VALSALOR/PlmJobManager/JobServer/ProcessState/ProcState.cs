@@ -430,7 +430,7 @@ namespace VALSALOR.PlmJobManager.JobServer.ProcessState
 			else if (procStateName.StartsWith("X")) { return X_Excluded; }
 
 
-			else if (procStateName.StartsWith("M")) { return M_Manual(procStateName.Length > 0); }
+			else if (procStateName.StartsWith("M")) { return M_Manual(procStateName.Length > 1); }
 
 
 			else if (procStateName.StartsWith("P")) { return P_InProcess; }
