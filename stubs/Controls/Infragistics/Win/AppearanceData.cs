@@ -34,6 +34,7 @@ namespace Infragistics.Win
 		private BackHatchStyle backHatchStyleValue;
 		private Alpha imageAlpha;
 		private Alpha foregroundAlpha;
+		private FontData fontData;
 
 		public Color BackColor
 		{
@@ -283,10 +284,36 @@ namespace Infragistics.Win
 			set { this.foregroundAlpha = value; }
 		}
 
+		/// <summary>The font settings (made on first use; its setters mark the font properties as set).</summary>
+		public FontData FontData
+		{
+			get
+			{
+				if (this.fontData == null)
+					this.fontData = new FontData();
+				return this.fontData;
+			}
+		}
+
+		/// <summary>Whether any font setting has been set.</summary>
+		public bool HasFontData
+		{
+			get { return this.fontData != null && this.fontData.SetProps != 0; }
+		}
+
+		/// <summary>A new font like <paramref name="baseFont"/> with the set font settings applied (null when none is set).</summary>
+		public Font CreateFont(Font baseFont)
+		{
+			return this.fontData == null ? null : this.fontData.CreateFont(baseFont);
+		}
+
 		/// <summary>Whether every property in <paramref name="props"/> has been set.</summary>
 		public bool HasPropertyBeenSet(AppearancePropFlags props)
 		{
-			return (this.setProps & props) == props;
+			AppearancePropFlags set = this.setProps;
+			if (this.fontData != null)
+				set |= this.fontData.SetProps;
+			return (set & props) == props;
 		}
 
 		/// <summary>The back colour for the enabled or disabled state (the disabled colour when set, else the back colour).</summary>

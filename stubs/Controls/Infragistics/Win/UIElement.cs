@@ -18,6 +18,7 @@ namespace Infragistics.Win
 		private UIElement parent;
 		private Rectangle rect;
 		private bool disposed;
+		private bool enabled = true;
 		private bool childElementsDirty = true;
 		private Border3DSide borderSides = Border3DSide.All;
 		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
@@ -98,9 +99,11 @@ namespace Infragistics.Win
 			get { return this.disposed; }
 		}
 
+		/// <summary>Whether the element is enabled: set to false to disable it; an element in a disabled parent is disabled too.</summary>
 		public virtual bool Enabled
 		{
-			get { return this.parent == null || this.parent.Enabled; }
+			get { return this.enabled && (this.parent == null || this.parent.Enabled); }
+			set { this.enabled = value; }
 		}
 
 		/// <summary>The sides of the element on which borders are drawn.</summary>

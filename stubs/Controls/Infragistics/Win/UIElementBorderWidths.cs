@@ -4,9 +4,9 @@ namespace Infragistics.Win
 	/// <summary>The widths of an element's four borders.</summary>
 	public struct UIElementBorderWidths
 	{
-		private readonly int left;
-		private readonly int top;
-		private readonly int right;
+		private int left;
+		private int top;
+		private int right;
 		private readonly int bottom;
 
 		public UIElementBorderWidths(int left, int top, int right, int bottom)
@@ -20,16 +20,19 @@ namespace Infragistics.Win
 		public int Left
 		{
 			get { return this.left; }
+			set { this.left = value; }
 		}
 
 		public int Top
 		{
 			get { return this.top; }
+			set { this.top = value; }
 		}
 
 		public int Right
 		{
 			get { return this.right; }
+			set { this.right = value; }
 		}
 
 		public int Bottom

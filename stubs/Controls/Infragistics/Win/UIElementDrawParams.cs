@@ -53,6 +53,12 @@ namespace Infragistics.Win
 			return color;
 		}
 
+		/// <summary>A cached pen of the kind and colour (the caller must not dispose it).</summary>
+		public Pen GetPen(DrawCache.PenType penType, Color color)
+		{
+			return DrawCache.GetPen(penType, color);
+		}
+
 		public Brush CreateSolidBrush(Color color)
 		{
 			return new SolidBrush(color);
