@@ -29,6 +29,12 @@ namespace Infragistics.Win
 			return false;
 		}
 
+		/// <summary>The theme's colour (the stand-in has no theme: the system colour of the same name).</summary>
+		public Color GetThemeSystemColor(SystemColor color)
+		{
+			return color == SystemColor.ActiveCaptionText ? SystemColors.ActiveCaptionText : SystemColors.InactiveCaptionText;
+		}
+
 		/// <summary>Draws the frame part; returns false (no theme is drawn).</summary>
 		public bool DrawWindowFrame(bool toolWindow, FramePart part, bool active, ref UIElementDrawParams drawParams, Rectangle rect, Rectangle invalidRect)
 		{
