@@ -66,6 +66,12 @@ namespace Infragistics.Shared
 			info.AddValue(TagSerializationName, this.tag, typeof(object));
 		}
 
+		/// <summary>Writes the tag into the serialization data under <paramref name="name"/>.</summary>
+		protected void SerializeTag(SerializationInfo info, string name)
+		{
+			info.AddValue(name, this.tag, typeof(object));
+		}
+
 		/// <summary>Reads the tag back from its serialization entry.</summary>
 		protected void DeserializeTag(SerializationEntry entry)
 		{

@@ -151,6 +151,12 @@ namespace Infragistics.Win
 
 		#endregion // Notifications
 
+		/// <summary>The ink provider registered for the control (none: the stand-in registers none).</summary>
+		public IInkProvider GetInkProvider()
+		{
+			return null;
+		}
+
 		/// <summary>The glyphs the control draws for the glyph type (false, none, by default).</summary>
 		protected internal virtual bool GetGlyphInfo(GlyphType glyphType, out GlyphInfoBase glyphInfo)
 		{

@@ -82,6 +82,11 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The region of the rectangle (the stand-in draws corners square).</summary>
+		public static Region CreateBorderRegion(Rectangle rect, UIElementBorderStyle borderStyle)
+		{
+			return CreateBorderRegion(rect, borderStyle, Corners.None);
+		}
+
 		public static Region CreateBorderRegion(Rectangle rect, UIElementBorderStyle borderStyle, Corners roundedCorners)
 		{
 			return new Region(rect);

@@ -200,6 +200,36 @@ namespace Infragistics.Win
 		/// <summary>The element that shows the value (the previous one again when it fits).</summary>
 		public abstract EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, EmbeddableUIElementBase previousElement);
 
+		/// <summary>The element that shows the value; the button and focus flags do not change the plain element.</summary>
+		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawAsActive, EmbeddableUIElementBase previousElement)
+		{
+			return this.GetEmbeddableElement(parentElement, owner, ownerContext, previousElement);
+		}
+
+		/// <summary>The type of the element <see cref="GetEmbeddableElement(UIElement, EmbeddableEditorOwnerBase, object, EmbeddableUIElementBase)"/> makes.</summary>
+		public virtual Type GetEmbeddableElementType()
+		{
+			return typeof(EmbeddableUIElementBase);
+		}
+
+		/// <summary>Whether the editor can edit values of the type (text by default).</summary>
+		public virtual bool CanEditType(Type type)
+		{
+			return type == typeof(string);
+		}
+
+		/// <summary>Whether the editor's edit control has the focus.</summary>
+		public virtual bool Focused
+		{
+			get { return false; }
+		}
+
+		/// <summary>Whether the editor handles the key itself while editing (not by default).</summary>
+		public virtual bool IsInputKey(Keys keyData)
+		{
+			return false;
+		}
+
 		/// <summary>The accessible object of the editor inside <paramref name="parent"/>.</summary>
 		public virtual AccessibleObject CreateAccessibilityInstance(AccessibleObject parent, EmbeddableEditorOwnerBase owner, object ownerContext)
 		{

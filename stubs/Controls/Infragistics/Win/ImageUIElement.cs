@@ -19,6 +19,9 @@ namespace Infragistics.Win
 			set { this.image = value; }
 		}
 
+		/// <summary>Whether the image is drawn at the element's size.</summary>
+		public bool Scaled { get; set; }
+
 		/// <summary>The colour maps applied to the image when it is drawn.</summary>
 		public ColorMap[] ColorMaps { get; set; }
 	}

@@ -7,5 +7,8 @@ namespace Infragistics.Win
 		public OptionButtonUIElement(UIElement parent) : base(parent)
 		{
 		}
+
+		/// <summary>Where the button sits in the element.</summary>
+		public System.Drawing.ContentAlignment CheckAlign { get; set; }
 	}
 }

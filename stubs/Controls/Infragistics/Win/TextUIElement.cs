@@ -57,6 +57,9 @@ namespace Infragistics.Win
 			set { this.wrapText = value; }
 		}
 
+		/// <summary>The vertical alignment of the text.</summary>
+		public VAlign TextVAlign { get; set; }
+
 		/// <summary>The horizontal alignment of the text (Default: the resolved appearance's).</summary>
 		public HAlign TextHAlign
 		{

@@ -23,6 +23,7 @@ namespace Infragistics.Win
 		private Border3DSide borderSides = Border3DSide.All;
 		private UIElementBorderStyle borderStyle = UIElementBorderStyle.Default;
 		private IToolTipItem toolTipItem;
+		private object primaryContext;
 
 		/// <summary>The child elements; set to null to have a fresh collection made on the next access.</summary>
 		protected UIElementsCollection childElementsCollection;
@@ -183,8 +184,17 @@ namespace Infragistics.Win
 			return this.GetContext(null, false);
 		}
 
+		/// <summary>The object the element stands for; <see cref="GetContext(Type, bool)"/> finds it by its type.</summary>
+		public object PrimaryContext
+		{
+			get { return this.primaryContext; }
+			set { this.primaryContext = value; }
+		}
+
 		public virtual object GetContext(Type type, bool checkParentElementContexts)
 		{
+			if (this.primaryContext != null && (type == null || type.IsInstanceOfType(this.primaryContext)))
+				return this.primaryContext;
 			if (checkParentElementContexts && this.parent != null)
 				return this.parent.GetContext(type, true);
 			return null;
@@ -369,6 +379,27 @@ namespace Infragistics.Win
 		{
 			this.childElementsDirty = true;
 			this.Invalidate();
+		}
+
+		/// <summary>Marks the child elements for a new layout; <paramref name="invalidate"/> also repaints.</summary>
+		public void DirtyChildElements(bool invalidate)
+		{
+			this.childElementsDirty = true;
+			if (invalidate)
+				this.Invalidate();
+		}
+
+		/// <summary>Lays out the child elements if marked; <paramref name="recursive"/> does the same for their children.</summary>
+		public void VerifyChildElements(bool recursive)
+		{
+			this.VerifyChildElements();
+			if (!recursive)
+				return;
+			foreach (UIElement child in this.ChildElements)
+			{
+				if (child != null)
+					child.VerifyChildElements(true);
+			}
 		}
 
 		/// <summary>Has the control repaint the element's rectangle.</summary>

@@ -26,6 +26,27 @@ namespace Infragistics.Win
 			this.AppearanceData = appearanceData;
 		}
 
+		/// <summary>The check box and option button glyphs of the Office 2007 and scenic ribbon view styles (none: plain glyphs are drawn).</summary>
+		public static GlyphInfoBase Office2007CheckBoxGlyphInfo
+		{
+			get { return null; }
+		}
+
+		public static GlyphInfoBase Office2007RadioButtonGlyphInfo
+		{
+			get { return null; }
+		}
+
+		public static GlyphInfoBase ScenicRibbonCheckBoxGlyphInfo
+		{
+			get { return null; }
+		}
+
+		public static GlyphInfoBase ScenicRibbonRadioButtonGlyphInfo
+		{
+			get { return null; }
+		}
+
 		public Graphics Graphics
 		{
 			get { return this.graphics; }

@@ -69,6 +69,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 		}
 
 		/// <summary>The scroll position, kept between <see cref="Minimum"/> and <see cref="Maximum"/>.</summary>
+		/// <summary>The largest value the thumb can be dragged to (the maximum less a page).</summary>
+		public int MaximumDragValue
+		{
+			get { return System.Math.Max(this.Minimum, this.Maximum - this.LargeChange + 1); }
+		}
+
 		public int Value
 		{
 			get { return this.value; }

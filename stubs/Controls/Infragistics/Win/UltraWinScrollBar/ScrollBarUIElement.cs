@@ -10,11 +10,18 @@ namespace Infragistics.Win.UltraWinScrollBar
 	/// </summary>
 	public class ScrollBarUIElement : UIElement
 	{
-		private readonly ScrollBarInfo scrollBarInfo;
+		private ScrollBarInfo scrollBarInfo;
 
 		public ScrollBarUIElement(UIElement parent, ScrollBarInfo scrollBarInfo) : base(parent)
 		{
 			this.scrollBarInfo = scrollBarInfo;
+		}
+
+		/// <summary>Shows the scroll bar of <paramref name="scrollBarInfo"/> from now on (none when null).</summary>
+		public void Reset(ScrollBarInfo scrollBarInfo)
+		{
+			this.scrollBarInfo = scrollBarInfo;
+			this.Invalidate();
 		}
 
 		public Orientation Orientation
