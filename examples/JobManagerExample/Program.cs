@@ -26,7 +26,7 @@ using LogOnOff = VALSALOR.PlmJobManager.JobServer.JF_Appl_DebugSetting_cls.JF_Lo
 
 namespace JobManagerExample
 {
-    /// <summary>Runs the job-manager library's jobs (L1-L3, L5-L17) once each on data written to a temporary folder.</summary>
+    /// <summary>Runs the job-manager library's jobs (L1-L17) once each on data written to a temporary folder.</summary>
     public static class Program
     {
         private static void Show(string job, string text) { Console.WriteLine(job.PadRight(5) + text); }
@@ -103,6 +103,7 @@ namespace JobManagerExample
             var wrong = new MyAppl_ServerSettings_cls { Licence_Customer_NameShort = "ABC", Licence_Key = "ABC-000000-000000-000000-000000",
                 Licence_validUntil_Date = DateTime.Now.AddDays(30) };
             Show("", "wrong licence key: check=" + wrong.Licence_Check() + " (" + wrong.Licence_Check_MSG.Split('\n')[0].Trim() + ")");
+            DatabaseExample.Run(settings, dir); // L4 database setup through the osql stand-in
 
             // L5 placeholders in a text and a file.
             var computer = new JobComputer_cls { ComputerName = "JC01", OsUser = "dom\\job" };

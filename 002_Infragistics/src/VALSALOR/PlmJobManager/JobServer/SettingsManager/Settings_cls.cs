@@ -321,8 +321,8 @@ namespace VALSALOR.PlmJobManager.JobServer.SettingsManager {
                 string ExcuteDatabaseScriptCmd;
                 // Builds one cmd line: set the console colour, set a title naming the script and
                 // database, then run osql with the stored connection arguments on the transformed
-                // copy. The paths are not quoted, so a temp path containing spaces splits into
-                // several osql arguments.
+                // copy. The copy's path is quoted, so a path containing spaces stays one osql
+                // argument.
                 ExcuteDatabaseScriptCmd = ("cmd /C color A0& title \""
                             + GlobalInststances.MyAppl_TitleShort 
                             + " exec Script:["
@@ -330,7 +330,7 @@ namespace VALSALOR.PlmJobManager.JobServer.SettingsManager {
                             + "] on DB:[" + InternalTools.MyAppl_Settings.ServerSettings.MSSQL_DB_Name 
                             + "\"]& osql " 
                             + InternalTools.MyAppl_Settings.ServerSettings.MSSQL_OSQL_DBConnectionString 
-                            + " -n -i " + TSQLScriptTransformTemp_DPNE);
+                            + " -n -i \"" + TSQLScriptTransformTemp_DPNE + "\"");
                 if ((StopAfterTsqlExcute == Microsoft.VisualBasic.MsgBoxResult.Yes)) {
                     // Appending a pause keeps the console open until a key is pressed, and because
                     // Shell waits, the whole setup run waits too.
