@@ -1706,7 +1706,7 @@ namespace Infragistics.Win.UltraWinListView
 					case "FormatProvider":  this.formatProvider = ( IFormatProvider )Utils.DeserializeProperty( entry, typeof( IFormatProvider ), this.formatProvider ); break;
 					// The holder is restored without its event hook. OnDeserialization adds the
 					// hook afterwards.
-					case "HeaderAppearance": this.headerAppearanceHolder = ( Infragistics.Win.UltraWinListView.AppearanceHolder )Utils.DeserializeProperty( entry, typeof( Infragistics.Win.UltraWinListView.AppearanceHolder ), null ); break;
+					case "HeaderAppearance": this.headerAppearanceHolder = ( AppearanceHolder )Utils.DeserializeProperty( entry, typeof( AppearanceHolder ), null ); break;
                     case "Key":				this.Key = ( string )Utils.DeserializeProperty( entry, typeof( string ), this.Key ); break;
                     case "NullText":		this.nullText = ( string )Utils.DeserializeProperty( entry, typeof( string ), this.nullText ); break;
                     case "ShowSortIndicators":   this.showSortIndicators = ( DefaultableBoolean )Utils.DeserializeProperty( entry, typeof( DefaultableBoolean ), this.showSortIndicators ); break;

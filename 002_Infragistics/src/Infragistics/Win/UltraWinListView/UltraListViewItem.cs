@@ -700,7 +700,7 @@ namespace Infragistics.Win.UltraWinListView
 				if ( null == this.subItems )
 				{
 					this.subItems = new UltraListViewSubItemsCollection( this );
-					this.subItems.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.subItems.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.subItems;
@@ -724,7 +724,7 @@ namespace Infragistics.Win.UltraWinListView
 			if ( null != this.subItems )
 			{
 				this.subItems.Reset();
-				this.subItems.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.subItems.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.subItems = null;
 			}
 		}
@@ -2132,7 +2132,7 @@ namespace Infragistics.Win.UltraWinListView
 			if ( null != this.subItems )
 			{
 				this.subItems.InitParentItem( this );
-				this.subItems.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.subItems.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			}
 
 			// We need to dirty the versionnumbers as otherwise the values could go out of sync.
@@ -2197,7 +2197,7 @@ namespace Infragistics.Win.UltraWinListView
             if (this.subItems != null)
             {
                 this.subItems.Dispose();
-                this.subItems.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+                this.subItems.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
                 this.subItems = null;
             }
         }

@@ -6,10 +6,10 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
 
 using Infragistics.Shared;
-using Serialization = Infragistics.Shared.Serialization;
 
 namespace Infragistics.Win.UltraWinListView
 {
+	using Serialization = Infragistics.Shared.Serialization;
 	/// <summary>
 	/// Encapsulates a group of settings related to items in the view area.
 	/// </summary>

@@ -5,7 +5,6 @@ using System.Security.Permissions;
 
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-using Infragistics.Win.ValueEditors;
 using Infragistics.Win;
 
 namespace Infragistics.Win.UltraWinListView
@@ -80,7 +79,7 @@ namespace Infragistics.Win.UltraWinListView
 				if ( this.itemAppearanceHolder == null )
 				{
 					this.itemAppearanceHolder = new AppearanceHolder();
-					this.itemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.itemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The holder may have been created, or deserialized, before the column had a
@@ -99,7 +98,7 @@ namespace Infragistics.Win.UltraWinListView
 				if ( this.itemAppearanceHolder == null )
 				{
 					this.itemAppearanceHolder = new AppearanceHolder();
-					this.itemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.itemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( itemAppearanceHolder.Collection == null && this.Control != null )
@@ -319,7 +318,7 @@ namespace Infragistics.Win.UltraWinListView
 			// This step pairs with the constructor. Without it, edits made to a deserialized
 			// appearance would raise no ItemAppearance notification.
 			if ( this.itemAppearanceHolder != null)
-				this.itemAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.itemAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 			base.OnDeserialization( sender );
 		}
@@ -334,7 +333,7 @@ namespace Infragistics.Win.UltraWinListView
 				// The handler is detached before the holder is dropped. A holder shared through
 				// the control's appearances would otherwise keep calling into this disposed
 				// column.
-				this.itemAppearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.itemAppearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.itemAppearanceHolder = null;
 			}
 

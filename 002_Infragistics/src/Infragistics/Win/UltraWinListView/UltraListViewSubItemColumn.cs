@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Security.Permissions;
 	
 using Infragistics.Shared;
-using Infragistics.Win.ValueEditors;
 using Infragistics.Shared.Serialization;
 
 using Infragistics.Win;
@@ -185,7 +184,7 @@ namespace Infragistics.Win.UltraWinListView
 				if ( this.subItemAppearanceHolder == null )
 				{
 					this.subItemAppearanceHolder = new AppearanceHolder();
-					this.subItemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.subItemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The collection is attached on the first access after the column has joined a
@@ -202,7 +201,7 @@ namespace Infragistics.Win.UltraWinListView
 				if ( this.subItemAppearanceHolder == null )
 				{
 					this.subItemAppearanceHolder = new AppearanceHolder();
-					this.subItemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.subItemAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( subItemAppearanceHolder.Collection == null && this.Control != null )
@@ -726,7 +725,7 @@ namespace Infragistics.Win.UltraWinListView
 			// Without this subscription, changes made to a deserialized sub-item appearance would
 			// not be re-raised as SubItemAppearance.
 			if ( this.subItemAppearanceHolder != null)
-				this.subItemAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.subItemAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 			
 			base.OnDeserialization( sender );
@@ -741,7 +740,7 @@ namespace Infragistics.Win.UltraWinListView
 			{
 				// The handler is detached before the holder is released, so the holder stops
 				// calling back into this disposed column.
-				this.subItemAppearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.subItemAppearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.subItemAppearanceHolder = null;
 			}
 
