@@ -11,6 +11,12 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The control on whose thread the accessible object is asked (null when none).</summary>
+		/// <summary>The accessible object that is handed to the accessibility clients (this one).</summary>
+		public AccessibleObject AccessibleObject
+		{
+			get { return this; }
+		}
+
 		protected virtual Control GetMarshallingControl()
 		{
 			return null;

@@ -38,6 +38,18 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The size of the text in the font.</summary>
+		public static SizeF MeasureString(Graphics graphics, string text, Font font)
+		{
+			return graphics.MeasureString(text ?? string.Empty, font);
+		}
+
+		/// <summary>The size of the text in the font, wrapped to the width.</summary>
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, int width)
+		{
+			return graphics.MeasureString(text ?? string.Empty, font, width);
+		}
+
+		/// <summary>The size of the text in the font.</summary>
 		public static SizeF MeasureString(Graphics graphics, string text, Font font, GdiDrawStringFlags flags)
 		{
 			return graphics.MeasureString(text ?? string.Empty, font);

@@ -9,6 +9,10 @@ namespace Infragistics.Win
 	/// </summary>
 	public class EditorWithCombo : EmbeddableEditorBase
 	{
+		public EditorWithCombo() : this(null)
+		{
+		}
+
 		public EditorWithCombo(EmbeddableEditorOwnerBase defaultOwner) : base(defaultOwner)
 		{
 			this.ButtonDisplayStyle = ButtonDisplayStyle.Always;

@@ -59,6 +59,46 @@ namespace Infragistics.Win
 		public virtual object Value
 		{
 			get { return this.IsInEditMode ? this.GetEditedValue() : this.editedValue; }
+			set { this.editedValue = value; }
+		}
+
+		/// <summary>Whether the editor's text can be selected (not by default).</summary>
+		public virtual bool SupportsSelectableText
+		{
+			get { return false; }
+		}
+
+		/// <summary>Whether the editor can show a value of the type (any by default).</summary>
+		public virtual bool CanRenderType(Type type)
+		{
+			return true;
+		}
+
+		/// <summary>Whether values are compared as they are rather than by their text (when they are comparable).</summary>
+		public virtual bool ComparesByValue(EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return true;
+		}
+
+		/// <summary>The value as the owner shows it: formatted with the owner's format, "" for none.</summary>
+		public virtual string DataValueToText(object valueToConvert, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			if (valueToConvert == null || valueToConvert is DBNull)
+				return string.Empty;
+			string format = null;
+			IFormatProvider provider = null;
+			if (owner != null)
+				owner.GetFormatInfo(ownerContext, out format, out provider);
+			IFormattable formattable = valueToConvert as IFormattable;
+			if (formattable != null && !string.IsNullOrEmpty(format))
+				return formattable.ToString(format, provider);
+			return Convert.ToString(valueToConvert, provider);
+		}
+
+		/// <summary>The edited value as the owner keeps it (as it is by default).</summary>
+		public virtual object ValueToDataValue(object valueToConvert, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			return valueToConvert;
 		}
 
 		/// <summary>Whether the edited text is a valid value.</summary>

@@ -13,6 +13,10 @@ namespace Infragistics.Win
 	/// </summary>
 	public class EmbeddableImageRenderer : EmbeddableEditorBase
 	{
+		public EmbeddableImageRenderer() : this(null)
+		{
+		}
+
 		public EmbeddableImageRenderer(EmbeddableEditorOwnerBase defaultOwner) : base(defaultOwner)
 		{
 			this.BorderShadowDepth = 5;

@@ -5,6 +5,6 @@ namespace Infragistics.Win
 	public interface IUltraControlElement
 	{
 		/// <summary>The main element (null when it is not made yet).</summary>
-		UIElement MainUIElement { get; }
+		ControlUIElementBase MainUIElement { get; }
 	}
 }

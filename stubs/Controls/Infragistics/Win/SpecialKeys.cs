@@ -10,6 +10,7 @@ namespace Infragistics.Win
 		Ctrl = 2,
 		Shift = 4,
 		AltCtrl = Alt | Ctrl,
+		AltShift = Alt | Shift,
 		All = Alt | Ctrl | Shift
 	}
 }

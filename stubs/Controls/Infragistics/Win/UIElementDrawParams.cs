@@ -47,6 +47,12 @@ namespace Infragistics.Win
 			get { return null; }
 		}
 
+		/// <summary>The size of a glyph (13 x 13 pixels, the size of a standard check box).</summary>
+		public static Size GetGlyphSize(GlyphType glyphType, Graphics graphics, GlyphInfoBase glyphInfo, UIElement element)
+		{
+			return new Size(13, 13);
+		}
+
 		public Graphics Graphics
 		{
 			get { return this.graphics; }

@@ -29,7 +29,7 @@ namespace Infragistics.Win
 			get { return this.Events; }
 		}
 
-		UIElement IUltraControlElement.MainUIElement
+		ControlUIElementBase IUltraControlElement.MainUIElement
 		{
 			get { return this.ControlUIElement; }
 		}

@@ -164,6 +164,17 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.band; }
 		}
 
+		System.Windows.Forms.Control IValueListsCollectionProvider.Control
+		{
+			get { return this.Layout == null ? null : this.Layout.Grid; }
+		}
+
+		/// <summary>The value lists of the column's editors (none: the grid stand-in keeps no value lists).</summary>
+		ValueListsCollection IValueListsCollectionProvider.ValueLists
+		{
+			get { return null; }
+		}
+
 		public UltraGridLayout Layout
 		{
 			get { return this.band != null ? this.band.Layout : null; }
