@@ -68,12 +68,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 			get { return this.largeChange; }
 		}
 
-		/// <summary>The highest position a drag of the thumb reaches (the maximum less a large change, plus one).</summary>
-		public int MaximumDragValue
-		{
-			get { return System.Math.Max(this.Minimum, this.Maximum - this.LargeChange + 1); }
-		}
-
 		/// <summary>The scroll position, kept between <see cref="Minimum"/> and <see cref="Maximum"/>.</summary>
 		/// <summary>The largest value the thumb can be dragged to (the maximum less a page).</summary>
 		public int MaximumDragValue
