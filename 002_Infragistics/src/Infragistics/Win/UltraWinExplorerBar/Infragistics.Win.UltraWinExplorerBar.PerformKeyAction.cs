@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// Represents an Outlook-style user control for managing group and item navigation.
 	/// </summary>
 	public partial
-		class UltraExplorerBar : UltraControlBase, Infragistics.Shared.IUltraLicensedComponent, Infragistics.Win.UltraWinExplorerBar.IImageListProvider, System.ComponentModel.ISupportInitialize, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, ISelectionManager, IItemContainer, System.Configuration.IPersistComponentSettings, IValidatorClient
+		class UltraExplorerBar : UltraControlBase, Infragistics.Shared.IUltraLicensedComponent, Infragistics.Win.IImageListProvider, System.ComponentModel.ISupportInitialize, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, ISelectionManager, IItemContainer, System.Configuration.IPersistComponentSettings, IValidatorClient
 	{
 		#region ExplorerBar Action Handling
 

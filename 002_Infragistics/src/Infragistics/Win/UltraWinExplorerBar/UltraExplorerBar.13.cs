@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>
 	/// Represents an UltraExplorerBar control which is used to show a group of items using UltraExplorerBarGroup.
 	/// </summary>
-	public partial class UltraExplorerBar	: Infragistics.Win.UltraWinExplorerBar.UltraControlBase, 
+	public partial class UltraExplorerBar	: Infragistics.Win.UltraControlBase, 
 									Infragistics.Shared.IUltraLicensedComponent,
 									Infragistics.Win.IImageListProvider,
 									System.ComponentModel.ISupportInitialize,
@@ -1059,7 +1059,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					// another style is refused unless a handler allows it.
 					bool allowDrop = ( this.ItemDragDropInfo.DragItem.SettingsResolved.Style == dropGroup.DefaultItemStyle );
 
-					if ( ShowChildItemsAs.Default != this.ItemDragDropInfo.DragItem.Settings.Style )
+					if ( ItemStyle.Default != this.ItemDragDropInfo.DragItem.Settings.Style )
 						allowDrop = true;
 
 					ItemDragAction dragAction = item.DragOperationType == ItemDragOperation.Move 

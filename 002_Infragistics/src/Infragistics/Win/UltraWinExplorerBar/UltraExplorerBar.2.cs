@@ -34,13 +34,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <seealso cref="UltraExplorerBarEventArgs"/> 
 	/// <seealso cref="UltraExplorerBarGroupImageSize"/>
 	/// </remarks>
-	[LicenseProvider( typeof( Infragistics.Shared.UltraLicenseProvider ) )]
-	[ToolboxBitmap( typeof( UltraExplorerBar ), "ToolboxBitmaps.CLR2.UltraExplorerBar.png" )]
-	[Designer("Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarDesigner, Infragistics2.Win.v12.1.Design, Version=12.1.20121.2082, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
-	[DefaultProperty( "Groups" )]
-	[DesignerSerializer(	"Infragistics.Win.UltraWinExplorerBar.ExplorerBarCodeDomSerializer, Infragistics2.Win.v12.1.Design, Version=12.1.20121.2082, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" )]
-    [DefaultEvent("ItemClick")]
-    [Infragistics.Shared.LocalizedDescriptionAttribute("LD_UltraExplorerBar")]
 	public partial class UltraExplorerBar : UltraControlBase, Infragistics.Shared.IUltraLicensedComponent, IImageListProvider, ISupportInitialize, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, ISelectionManager, IItemContainer, IPersistComponentSettings, IValidatorClient
 	{
 		#region OnNavigationPaneCollapsing

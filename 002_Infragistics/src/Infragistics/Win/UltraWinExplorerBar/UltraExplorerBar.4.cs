@@ -266,7 +266,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if ( null == this.appearanceHolder )
 				{
 					this.appearanceHolder = new AppearanceHolder( );
-					this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 				
 				// The collection is reassigned on every read. The holder therefore always refers
@@ -288,7 +288,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					if (this.appearanceHolder == null)
 					{
 						this.appearanceHolder = new AppearanceHolder();
-						this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					// The collection is attached before the appearance is assigned, so the holder
@@ -367,7 +367,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				{
 					// Pass in ourself for image lists.
 					this.appearances = new AppearancesCollection( (IImageListProvider)this );
-					this.appearances.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearances.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.appearances;
@@ -380,12 +380,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if ( value != this.appearances )
 				{
 					if ( null != this.appearances )
-						this.appearances.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearances.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					this.appearances = value;
 
 					if ( null != this.appearances )
-						this.appearances.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearances.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 			}
 		}
@@ -412,7 +412,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			{
 				// Unhook from the existing one.
 				//
-				this.appearances.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.appearances.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.appearances = null;
 			}
 		}
@@ -1112,7 +1112,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 					// Hook into the prop change notifications.
 					// 
-					this.groups.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.groups.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.groups;

@@ -22,13 +22,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// Groups.
 	/// </summary>
 	[CodeGenerationEquivalent("UltraExplorerBar")]
-	[ToolboxBitmap(typeof(Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar), "ToolboxBitmaps.CLR2.UltraExplorerBar.png")]
-	[Designer("Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarDesigner, Infragistics2.Win.v12.1.Design, Version=12.1.20121.2082, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb")]
-	[DefaultEvent("ItemClick")]
-	[Infragistics.Shared.LocalizedDescription("LD_UltraExplorerBar")]
-	[DefaultProperty("Groups")]
-	[LicenseProvider(typeof(UltraLicenseProvider))]
-	[DesignerSerializer("Infragistics.Win.UltraWinExplorerBar.ExplorerBarCodeDomSerializer, Infragistics2.Win.v12.1.Design, Version=12.1.20121.2082, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", "System.ComponentModel.Design.Serialization.CodeDomSerializer, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	public partial class UltraExplorerBar : UltraControlBase, IUltraLicensedComponent, IImageListProvider, ISupportInitialize, ICodeDomSerializableEX, ICodeDomSerializable, ISelectionManager, IItemContainer, IPersistComponentSettings, IValidatorClient
 	{
 		#region UltraExplorerBar Members
@@ -661,7 +654,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if( this.navigationOverflowButtonAreaAppearanceHolder == null )
 				{
 					this.navigationOverflowButtonAreaAppearanceHolder = new AppearanceHolder();
-					this.navigationOverflowButtonAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.navigationOverflowButtonAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The collection is reassigned on every access so the holder always resolves
@@ -680,7 +673,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					if ( this.navigationOverflowButtonAreaAppearanceHolder == null )
 					{
 						this.navigationOverflowButtonAreaAppearanceHolder = new AppearanceHolder();
-						this.navigationOverflowButtonAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.navigationOverflowButtonAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// Collection is set before Appearance so the new value is resolved against
@@ -807,7 +800,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if (this.navigationSplitterAppearanceHolder == null)
 				{
 					this.navigationSplitterAppearanceHolder = new AppearanceHolder();
-					this.navigationSplitterAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.navigationSplitterAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				this.navigationSplitterAppearanceHolder.Collection = this.Appearances;
@@ -824,7 +817,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					if (this.navigationSplitterAppearanceHolder == null)
 					{
 						this.navigationSplitterAppearanceHolder = new AppearanceHolder();
-						this.navigationSplitterAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.navigationSplitterAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					this.navigationSplitterAppearanceHolder.Collection = this.Appearances;

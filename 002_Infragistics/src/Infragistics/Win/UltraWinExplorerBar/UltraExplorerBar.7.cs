@@ -968,7 +968,7 @@ namespace Infragistics.Win.UltraWinExplorerBar {
 			get
 			{
 				if (null == this.settings)
-					this.settings = new UltraExplorerBar.UltraExplorerBarApplicationSettings(this, UltraExplorerBar.settingsKey);
+					this.settings = new UltraExplorerBar.UltraExplorerBarApplicationSettings(this, this.settingsKey);
 				return this.settings;
 			}
 		}

@@ -291,9 +291,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
             // The same resolution path serves the quick-customize button by swapping the style
             // role.
-            StyleUtils.Role role = StyleUtils.Role.NavigationPaneOverflowButton;
+            StyleUtils.Role role = StyleUtils.Role.NavigationOverflowButton;
             if (resolveAsQuickCustomizeButton)
-                role = StyleUtils.Role.NavigationPaneOptionsButton;
+                role = StyleUtils.Role.NavigationOverflowQuickCustomizeButton;
 
 			if ( roi.UseStyleBefore && applyButtonBasedAppStyling)
 			{

@@ -137,8 +137,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
             // innerArea selects which style role is used, so the same phase logic serves both the
             // item area and the outer group area.
             StyleUtils.Role role = innerArea 
-                ? StyleUtils.Role.GroupItemArea
-                : StyleUtils.Role.GroupArea;
+                ? StyleUtils.Role.GroupItemAreaInner
+                : StyleUtils.Role.GroupItemAreaOuter;
 
             // UseStyleBefore
             //

@@ -278,7 +278,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					this.appearancesSmall = new UltraExplorerBarItemAppearances( this );
 					// The handler is attached only when this getter creates the object, so changes
 					// inside the appearances reach OnSubObjectPropChanged.
-					this.appearancesSmall.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearancesSmall.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.appearancesSmall;
@@ -316,7 +316,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					// The object is created lazily, as with AppearancesSmall. Calling this getter
 					// always makes HasAppearancesLarge true from then on.
 					this.appearancesLarge = new UltraExplorerBarItemAppearances( this );
-					this.appearancesLarge.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearancesLarge.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.appearancesLarge;

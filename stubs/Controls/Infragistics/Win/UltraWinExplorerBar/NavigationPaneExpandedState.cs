@@ -1,0 +1,12 @@
+// Stand-in for the absent part of the controls library: whether the navigation pane is expanded or collapsed.
+using System;
+
+namespace Infragistics.Win.UltraWinExplorerBar
+{
+	/// <summary>Whether the navigation pane is expanded or collapsed.</summary>
+	public enum NavigationPaneExpandedState
+	{
+		Expanded,
+		Collapsed,
+	}
+}
