@@ -1,0 +1,25 @@
+// Stand-in for the absent part of the controls library: the data of the event raised before a group leaves edit mode (renaming).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinExplorerBar
+{
+	/// <summary>The data of the event raised before a group leaves edit mode (renaming).</summary>
+	public class CancelableGroupExitingEditModeEventArgs : CancelableGroupEventArgs
+	{
+		private readonly string newText;
+
+		public CancelableGroupExitingEditModeEventArgs(UltraExplorerBarGroup group, bool cancel, string newText) : base(group, cancel)
+		{
+			this.newText = newText;
+		}
+
+		/// <summary>The text the user typed.</summary>
+		public string NewText
+		{
+			get { return this.newText; }
+		}
+	}
+}

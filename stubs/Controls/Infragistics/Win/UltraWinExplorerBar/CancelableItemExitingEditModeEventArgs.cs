@@ -1,0 +1,25 @@
+// Stand-in for the absent part of the controls library: the data of the event raised before an item leaves edit mode (renaming).
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinExplorerBar
+{
+	/// <summary>The data of the event raised before an item leaves edit mode (renaming).</summary>
+	public class CancelableItemExitingEditModeEventArgs : CancelableItemEventArgs
+	{
+		private readonly string newText;
+
+		public CancelableItemExitingEditModeEventArgs(UltraExplorerBarItem item, bool cancel, string newText) : base(item, cancel)
+		{
+			this.newText = newText;
+		}
+
+		/// <summary>The text the user typed.</summary>
+		public string NewText
+		{
+			get { return this.newText; }
+		}
+	}
+}

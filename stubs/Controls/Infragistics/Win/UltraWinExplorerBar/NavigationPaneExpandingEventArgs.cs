@@ -1,0 +1,15 @@
+// Stand-in for the absent part of the controls library: the data of the event raised before the navigation pane expands.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace Infragistics.Win.UltraWinExplorerBar
+{
+	/// <summary>The data of the event raised before the navigation pane expands.</summary>
+	public class NavigationPaneExpandingEventArgs : CancelEventArgs
+	{
+		public NavigationPaneExpandingEventArgs()
+		{
+		}
+	}
+}
