@@ -1,0 +1,14 @@
+// Stand-in for the absent part of the controls library: SKELETON GroupsItemsTypeEditor.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Shared;
+
+namespace Infragistics.Win.UltraWinExplorerBar
+{
+	internal class GroupsItemsTypeEditor : System.Drawing.Design.UITypeEditor
+	{
+	}
+}
