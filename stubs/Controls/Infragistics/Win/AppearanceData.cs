@@ -307,6 +307,61 @@ namespace Infragistics.Win
 			return this.fontData == null ? null : this.fontData.CreateFont(baseFont);
 		}
 
+		private GradientAlignment backGradientAlignmentValue;
+		private Image imageBackgroundValue;
+		private ImageBackgroundOrigin imageBackgroundOriginValue;
+
+		public GradientAlignment BackGradientAlignment
+		{
+			get { return this.backGradientAlignmentValue; }
+			set
+			{
+				this.backGradientAlignmentValue = value;
+				this.setProps |= AppearancePropFlags.BackGradientAlignment;
+			}
+		}
+
+		public Image ImageBackground
+		{
+			get { return this.imageBackgroundValue; }
+			set
+			{
+				this.imageBackgroundValue = value;
+				this.setProps |= AppearancePropFlags.ImageBackground;
+			}
+		}
+
+		public ImageBackgroundOrigin ImageBackgroundOrigin
+		{
+			get { return this.imageBackgroundOriginValue; }
+			set
+			{
+				this.imageBackgroundOriginValue = value;
+				this.setProps |= AppearancePropFlags.ImageBackgroundOrigin;
+			}
+		}
+
+		/// <summary>The background image for the enabled or disabled state (one image for both).</summary>
+		public Image GetImageBackground(bool enabled)
+		{
+			return this.imageBackgroundValue;
+		}
+
+		/// <summary>The image: <see cref="Image"/> itself when it is an image, else the image of the list at that index or key (null when none).</summary>
+		public Image GetImage(ImageList imageList)
+		{
+			Image image = this.imageValue as Image;
+			if (image != null || imageList == null)
+				return image;
+			if (this.imageValue is int)
+			{
+				int index = (int)this.imageValue;
+				return index >= 0 && index < imageList.Images.Count ? imageList.Images[index] : null;
+			}
+			string key = this.imageValue as string;
+			return key != null && imageList.Images.ContainsKey(key) ? imageList.Images[key] : null;
+		}
+
 		/// <summary>Whether every property in <paramref name="props"/> has been set.</summary>
 		public bool HasPropertyBeenSet(AppearancePropFlags props)
 		{

@@ -22,6 +22,18 @@ namespace Infragistics.Win
 		/// <summary>Whether the image is drawn at the element's size.</summary>
 		public bool Scaled { get; set; }
 
+		/// <summary>Whether the image is drawn with a shadow (drawing is plain: no shadow).</summary>
+		public bool Shadowed { get; set; }
+
+		/// <summary>Whether room for a shadow is kept around the image.</summary>
+		public bool ReserveShadowSpace { get; set; }
+
+		/// <summary>The rectangle the image is drawn in (the element's rectangle inside its borders).</summary>
+		public System.Drawing.Rectangle ImageRect
+		{
+			get { return this.RectInsideBorders; }
+		}
+
 		/// <summary>The colour maps applied to the image when it is drawn.</summary>
 		public ColorMap[] ColorMaps { get; set; }
 	}
