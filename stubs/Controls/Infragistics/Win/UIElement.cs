@@ -39,6 +39,12 @@ namespace Infragistics.Win
 			get { return this.parent; }
 		}
 
+		/// <summary>The element that holds this one, as the derived elements name it.</summary>
+		protected UIElement parentElement
+		{
+			get { return this.parent; }
+		}
+
 		/// <summary>The control that shows the element (found through the parents).</summary>
 		public virtual Control Control
 		{

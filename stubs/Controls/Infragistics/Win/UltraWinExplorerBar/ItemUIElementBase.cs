@@ -1,14 +1,42 @@
-// Stand-in for the absent part of the controls library: SKELETON ItemUIElementBase.
-using System;
-using System.Collections;
-using System.ComponentModel;
+// Stand-in for the absent part of the controls library: the base of the elements of items (items and separators).
 using System.Drawing;
-using System.Windows.Forms;
-using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
+	/// <summary>The base of the elements that show an item (an item or a separator).</summary>
 	public abstract class ItemUIElementBase : UIElement
 	{
+		protected ItemUIElementBase(UIElement parent, UltraExplorerBarItem item) : base(parent)
+		{
+			this.InitializeElement(item);
+		}
+
+		/// <summary>Makes the element show the item.</summary>
+		internal void InitializeElement(UltraExplorerBarItem item)
+		{
+			this.PrimaryContext = item;
+		}
+
+		public UltraExplorerBarItem Item
+		{
+			get { return (UltraExplorerBarItem)this.PrimaryContext; }
+		}
+
+		public UltraExplorerBar ExplorerBar
+		{
+			get { return this.Item.ExplorerBar; }
+		}
+
+		/// <summary>The part of the element that shows (its rectangle within its parent's).</summary>
+		internal Rectangle ClipRect
+		{
+			get { return this.Parent != null ? Rectangle.Intersect(this.Rect, this.Parent.Rect) : this.Rect; }
+		}
+
+		/// <summary>Whether a drop at the point lands on the item: anywhere on its rectangle, or only on the part that shows.</summary>
+		internal bool IsPointInDropArea(bool includeWholeItem, Point point)
+		{
+			return includeWholeItem ? this.Rect.Contains(point) : this.ClipRect.Contains(point);
+		}
 	}
 }

@@ -1,14 +1,53 @@
-// Stand-in for the absent part of the controls library: SKELETON UltraExplorerBarUIElement.
-using System;
-using System.Collections;
-using System.ComponentModel;
+// Stand-in for the absent part of the controls library: the main element of an explorer bar.
 using System.Drawing;
-using System.Windows.Forms;
-using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
+	/// <summary>
+	/// The main element of an <see cref="UltraExplorerBar"/>: it holds the group area, which fills
+	/// the control inside its borders (less the scroll bar's width when one is needed).
+	/// </summary>
 	public class UltraExplorerBarUIElement : ControlUIElementBase
 	{
+		public UltraExplorerBarUIElement(UltraExplorerBar explorerBar) : base(explorerBar, explorerBar)
+		{
+		}
+
+		public UltraExplorerBar ExplorerBar
+		{
+			get { return (UltraExplorerBar)this.Control; }
+		}
+
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return this.ExplorerBar.BorderStyle; }
+		}
+
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			UltraExplorerBar explorerBar = this.ExplorerBar;
+			if (explorerBar.HasAppearance)
+				explorerBar.Appearance.MergeData(ref appearance, ref requestedProps);
+			UltraExplorerBarUtility.SetAppearanceColor(ref appearance, ref requestedProps, AppearancePropFlags.BackColor, explorerBar.BackColor);
+			UltraExplorerBarUtility.SetAppearanceColor(ref appearance, ref requestedProps, AppearancePropFlags.ForeColor, explorerBar.ForeColor);
+		}
+
+		protected override void PositionChildElements()
+		{
+			UIElementsCollection oldElements = this.ChildElements;
+			this.childElementsCollection = null;
+
+			GroupAreaUIElement groupArea = UIElement.ExtractExistingElement(oldElements, typeof(GroupAreaUIElement), true) as GroupAreaUIElement;
+			if (groupArea == null)
+				groupArea = new GroupAreaUIElement(this);
+
+			Rectangle rect = this.RectInsideBorders;
+			UltraExplorerBar explorerBar = this.ExplorerBar;
+			explorerBar.VisibleGroupsManager.VerifyVisibleGroups();
+			if (explorerBar.CurrentStyleSupportsScrollableGroups)
+				rect.Width = System.Math.Max(0, rect.Width - explorerBar.ScrollBarWidth);
+			groupArea.Rect = rect;
+			this.ChildElements.Add(groupArea);
+		}
 	}
 }
