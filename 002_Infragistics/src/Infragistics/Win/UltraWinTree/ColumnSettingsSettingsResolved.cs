@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// Resolves the effective value of column settings whose own value may be left at Default,
 	/// filling in a built-in fallback.
 	/// </summary>
-	internal class ColumnSettingsSettingsResolved
+	internal partial class ColumnSettingsSettingsResolved
 	{
         #region Private Members
 

@@ -11,9 +11,6 @@ using System.Security.Permissions;
 using Infragistics.Win.UltraWinTree.Design;
 
 using Infragistics.Win;
-using Infragistics.Win.UIElementDrawFilters;
-using Infragistics.Win.ValueLists;
-using Infragistics.Win.BestFit;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Shared;
 

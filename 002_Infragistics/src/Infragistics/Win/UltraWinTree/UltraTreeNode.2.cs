@@ -888,22 +888,22 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				// Deserialization does not carry event subscriptions across, so the change
 				// handlers are attached again here for each child object that is present.
-				this.nodes.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.nodes.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 
 			if ( this.overrideObj != null )
 			{
-				this.overrideObj.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.overrideObj.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 
 			if ( this.leftImages != null )
 			{
-				this.leftImages.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.leftImages.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 
 			if ( this.rightImages != null )
 			{
-				this.rightImages.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.rightImages.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 
 			// Setting one less than the control's MetricsVersion makes the node look out of date,

@@ -7,7 +7,6 @@ using System.ComponentModel.Design.Serialization;
 
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.UIElementDrivers;
 using System.Windows.Forms;
 using System.Drawing;
 

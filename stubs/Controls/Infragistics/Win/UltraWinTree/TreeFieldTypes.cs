@@ -1,0 +1,35 @@
+// Stand-in for the absent part of the controls library: the tree's helpers that only the absent part uses (settings, drag manager, data-source descriptors, key messages).
+namespace Infragistics.Win.UltraWinTree
+{
+	/// <summary>The tree's saved settings (the stand-in keeps none).</summary>
+	internal class UltraTreeApplicationSettings
+	{
+	}
+
+	/// <summary>Drags column layout items of the tree (the stand-in drags none).</summary>
+	internal class UltraTreeGridBagLayoutDragManager
+	{
+	}
+
+	/// <summary>The property descriptors of the tree's data source (the stand-in binds none).</summary>
+	internal class PropertyDescriptorManager
+	{
+	}
+
+	/// <summary>The descriptors of a bound node's data (the stand-in binds none).</summary>
+	internal class PropertyDescriptorInfo
+	{
+		internal bool HasChapteredColumns
+		{
+			get { return false; }
+		}
+	}
+
+	/// <summary>The kind of the last key message the tree processed.</summary>
+	internal enum KeyMessageType
+	{
+		None,
+		KeyDown,
+		KeyPress,
+	}
+}
