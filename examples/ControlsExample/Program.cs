@@ -35,6 +35,7 @@ namespace ControlsExample
             Application.EnableVisualStyles();
             using (ExampleForm form = new ExampleForm())
                 Application.Run(form);
+            ListViewExample.Run();
             Console.WriteLine(failures == 0 ? "all checks passed" : failures + " check(s) failed");
             return failures == 0 ? 0 : 1;
         }

@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// is refused). While a column sorts, the items are kept in its order.
 	/// </summary>
 	[Serializable]
-	public class UltraListViewItemsCollection : KeyedSubObjectsCollectionBase
+	public class UltraListViewItemsCollection : KeyedSubObjectsCollectionBase, IEnumerable
 	{
 		[NonSerialized]
 		private UltraListView control;
