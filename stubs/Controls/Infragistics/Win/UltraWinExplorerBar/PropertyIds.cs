@@ -106,5 +106,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		UseLargeNavigationOverflowButtonImages,
 		UseMnemonics,
 		ViewStyle,
+		Text,
+		ToolTipText,
+		Visible,
 	}
 }
