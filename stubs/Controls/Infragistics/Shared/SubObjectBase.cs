@@ -46,6 +46,13 @@ namespace Infragistics.Shared
 			get { return this.disposed; }
 		}
 
+		/// <summary>The tag, as the derived objects name it when they copy one another.</summary>
+		protected object tagValue
+		{
+			get { return this.tag; }
+			set { this.tag = value; }
+		}
+
 		/// <summary>The name under which <see cref="Tag"/> is kept in serialization data.</summary>
 		protected const string TagSerializationName = "Tag";
 

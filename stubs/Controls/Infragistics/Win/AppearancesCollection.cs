@@ -17,6 +17,11 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Attaches the collection (read back from serialization data) to its owner (no link is kept: see the constructor).</summary>
+		public void Initialize(IImageListProvider imageListProvider)
+		{
+		}
+
 		public AppearanceBase this[int index]
 		{
 			get { return (AppearanceBase)this.GetItem(index); }

@@ -171,6 +171,27 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>The options the element's text is drawn and measured with (the defaults).</summary>
+		public static GdiDrawStringFlags GetGdiDrawStringFlags(UIElement element)
+		{
+			return GdiDrawStringFlags.None;
+		}
+
+		/// <summary>Fills the rectangle with the back colour, for a control (the gradient, hatch and alpha blending are not drawn).</summary>
+		public static void DrawBackColor(Control control, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled, AlphaBlendMode alphaBlendMode)
+		{
+			DrawBackColor((UIElement)null, graphics, ref appearance, rect, invalidRect, enabled);
+		}
+
+		/// <summary>Draws the background image into the element's rectangle (stretched; the origin and clip are not applied).</summary>
+		public static void DrawImageBackground(Graphics graphics, ref AppearanceData appearance, AlphaBlendMode alphaBlendMode, Rectangle invalidRect, UIElement element, Region clipRegion)
+		{
+			Image image = appearance.GetImageBackground(element == null || element.Enabled);
+			if (graphics == null || image == null || element == null)
+				return;
+			graphics.DrawImage(image, element.Rect);
+		}
+
 		/// <summary>Fills the rectangle with the back colour (the gradient and hatch are not drawn).</summary>
 		public static void DrawBackColor(UIElement element, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled)
 		{

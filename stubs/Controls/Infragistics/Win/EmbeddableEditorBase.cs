@@ -237,11 +237,26 @@ namespace Infragistics.Win
 		/// <summary>The size the editor needs to show the owner's value.</summary>
 		public abstract Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeBorders, bool includePadding);
 
+		/// <summary>The size the editor needs to show the owner's value within <paramref name="width"/> (no wider than it when it is positive).</summary>
+		public Size GetSize(EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool includeBorders, bool includePadding, int width)
+		{
+			Size size = this.GetSize(owner, ownerContext, valueOnly, includeBorders, includePadding);
+			if (width > 0 && size.Width > width)
+				size.Width = width;
+			return size;
+		}
+
 		/// <summary>The element that shows the value (the previous one again when it fits).</summary>
 		public abstract EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, EmbeddableUIElementBase previousElement);
 
 		/// <summary>The element that shows the value; the button and focus flags do not change the plain element.</summary>
 		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawAsActive, EmbeddableUIElementBase previousElement)
+		{
+			return this.GetEmbeddableElement(parentElement, owner, ownerContext, previousElement);
+		}
+
+		/// <summary>The element that shows the value; the button, focus and ink flags do not change the plain element.</summary>
+		public EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawAsActive, bool showInkButton, EmbeddableUIElementBase previousElement)
 		{
 			return this.GetEmbeddableElement(parentElement, owner, ownerContext, previousElement);
 		}

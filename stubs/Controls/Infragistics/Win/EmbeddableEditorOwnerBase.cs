@@ -18,6 +18,12 @@ namespace Infragistics.Win
 
 		public abstract EmbeddableEditorBase GetEditor(object ownerContext);
 
+		/// <summary>Whether the owner's value is shown on several lines (not by default).</summary>
+		public virtual bool IsMultiLine(object ownerContext)
+		{
+			return false;
+		}
+
 		public abstract object GetValue(object ownerContext);
 
 		/// <summary>Fills in the appearance asked for; returns whether anything was resolved.</summary>

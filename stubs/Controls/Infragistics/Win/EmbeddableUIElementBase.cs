@@ -30,6 +30,18 @@ namespace Infragistics.Win
 			get { return this.ownerContext; }
 		}
 
+		/// <summary>Whether the element's value is being edited.</summary>
+		public bool IsInEditMode
+		{
+			get { return this.editor != null && this.editor.IsInEditMode && this.editor.ElementBeingEdited == this; }
+		}
+
+		/// <summary>Whether the whole value shows in the element (the plain element does not measure: it says it does).</summary>
+		public virtual bool IsDataFullyVisible
+		{
+			get { return true; }
+		}
+
 		/// <summary>Sets the owner and context again when the element is reused.</summary>
 		public void Initialize(EmbeddableEditorOwnerBase owner, object ownerContext)
 		{

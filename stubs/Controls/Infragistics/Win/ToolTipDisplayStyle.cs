@@ -8,5 +8,6 @@ namespace Infragistics.Win
 		Office,
 		Formatted,
 		None,
+		Office2007,
 	}
 }

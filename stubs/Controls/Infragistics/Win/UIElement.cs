@@ -245,6 +245,25 @@ namespace Infragistics.Win
 			return null;
 		}
 
+		/// <summary>Like <see cref="ExtractExistingElement(System.Collections.ArrayList, Type, bool)"/>, taking only an element whose context is <paramref name="context"/>.</summary>
+		public static UIElement ExtractExistingElement(System.Collections.ArrayList oldElements, Type type, bool removeFromOldElements, object context)
+		{
+			if (oldElements == null)
+				return null;
+			for (int i = 0; i < oldElements.Count; i++)
+			{
+				UIElement element = oldElements[i] as UIElement;
+				if (element == null || element.Disposed || element.GetType() != type)
+					continue;
+				if (context != null && element.GetContext(context.GetType(), false) != context)
+					continue;
+				if (removeFromOldElements)
+					oldElements[i] = null;
+				return element;
+			}
+			return null;
+		}
+
 		/// <summary>The nearest element above this one of the given type (null when none).</summary>
 		public UIElement GetAncestor(Type type)
 		{
@@ -414,6 +433,18 @@ namespace Infragistics.Win
 			Control control = this.Control;
 			if (control != null && !control.IsDisposed)
 				control.Invalidate(this.rect);
+		}
+
+		/// <summary>Has the control repaint the element's rectangle (its children lie inside it).</summary>
+		public void Invalidate(bool invalidateChildren)
+		{
+			this.Invalidate();
+		}
+
+		/// <summary>Moves the element and (always, in the stand-in) its children.</summary>
+		public void Offset(int deltaX, int deltaY, bool offsetChildren)
+		{
+			this.Offset(deltaX, deltaY);
 		}
 
 		/// <summary>Moves the element and its children.</summary>

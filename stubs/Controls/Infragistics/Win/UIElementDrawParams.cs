@@ -1,6 +1,7 @@
 // Stand-in for the absent part of the controls library: what an element draws with.
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace Infragistics.Win
@@ -101,6 +102,35 @@ namespace Infragistics.Win
 				return;
 			using (Brush brush = new SolidBrush(color))
 				this.graphics.FillRectangle(brush, Rectangle.Intersect(rect, invalidRect));
+		}
+
+		/// <summary>The opacity (0-255) of the drawing pass (opaque: the stand-in draws in one pass).</summary>
+		public int DrawPhaseAlphaLevel
+		{
+			get { return 255; }
+		}
+
+		/// <summary>Draws the image into the rectangle (scaled to it, or at its own size at the rectangle's corner).</summary>
+		public void DrawImage(Image image, Rectangle rect, bool scaled, ImageAttributes attributes)
+		{
+			if (this.graphics == null || image == null)
+				return;
+			Rectangle target = scaled ? rect : new Rectangle(rect.Location, image.Size);
+			if (attributes == null)
+				this.graphics.DrawImage(image, target);
+			else
+				this.graphics.DrawImage(image, target, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+		}
+
+		/// <summary>Draws the element's borders (plainly: a one-pixel frame in the border colour, when the element has a border style).</summary>
+		public void DrawBorders()
+		{
+			if (this.graphics == null || this.element == null || this.element.BorderStyle == UIElementBorderStyle.None)
+				return;
+			Color color = this.AppearanceData.HasPropertyBeenSet(AppearancePropFlags.BorderColor) ? this.AppearanceData.BorderColor : SystemColors.ControlDark;
+			Rectangle rect = this.element.Rect;
+			using (Pen pen = new Pen(color))
+				this.graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
 		}
 
 		/// <summary>Draws a focus rectangle.</summary>

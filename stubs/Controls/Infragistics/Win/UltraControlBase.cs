@@ -41,6 +41,12 @@ namespace Infragistics.Win
 			set { this.alphaBlendMode = value; }
 		}
 
+		/// <summary>Whether the control draws flat (not in the stand-in: its elements keep their 3-D edges).</summary>
+		public bool UseFlatModeResolved
+		{
+			get { return false; }
+		}
+
 		/// <summary>The style role of the control (made by <see cref="CreateComponentRole"/> on first use).</summary>
 		public ComponentRole ComponentRole
 		{
