@@ -452,83 +452,83 @@ namespace Infragistics.Win.UltraWinListView
 				{
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateFirst,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateLast,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateFirstNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateLastNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateNext,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivatePrevious,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateNextNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivatePreviousNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 						
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateAbove,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateBelow,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 						
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateAboveNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.ActivateBelowNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 						
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.PageUp,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.PageDown,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.PageUpNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode ),
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) ),
 
 					new KeyActionMappingsBase.ActionStateMapping(
 					UltraListViewAction.PageDownNoSelect,
-					(long)( UltraListViewStates.ItemActive ),
-					(long)UltraListViewStates.ItemInEditMode )
+					(long)UltraListViewStates.ItemInEditMode,
+					(long)( UltraListViewStates.ItemActive ) )
 
 				};
 

@@ -593,6 +593,8 @@ namespace Infragistics.Win.UltraWinListView
 
 		private void OnSettingsPropChanged(PropChangeInfo propChange)
 		{
+			this.items.DirtySort();
+			this.visibleItems.IsDirty = true;
 			this.metrics.DirtyCache();
 			this.DirtyView();
 		}
