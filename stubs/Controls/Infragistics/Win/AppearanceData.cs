@@ -362,6 +362,14 @@ namespace Infragistics.Win
 			return key != null && imageList.Images.ContainsKey(key) ? imageList.Images[key] : null;
 		}
 
+		/// <summary>The content alignment of the horizontal and vertical alignments (Default: left, top).</summary>
+		public static ContentAlignment ContentAlignmentFromHVAlign(HAlign hAlign, VAlign vAlign)
+		{
+			int column = hAlign == HAlign.Center ? 1 : hAlign == HAlign.Right ? 2 : 0;
+			int row = vAlign == VAlign.Middle ? 1 : vAlign == VAlign.Bottom ? 2 : 0;
+			return (ContentAlignment)(1 << (row * 4 + column));
+		}
+
 		/// <summary>Whether every property in <paramref name="props"/> has been set.</summary>
 		public bool HasPropertyBeenSet(AppearancePropFlags props)
 		{

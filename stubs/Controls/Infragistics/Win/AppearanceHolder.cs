@@ -56,6 +56,22 @@ namespace Infragistics.Win
 			get { return this.appearance != null; }
 		}
 
+		/// <summary>
+		/// A new holder of the same collection with a copy of the held appearance; an appearance of
+		/// the shared collection stays shared (the copy holds the same one).
+		/// </summary>
+		public AppearanceHolder Clone()
+		{
+			AppearanceHolder clone = new AppearanceHolder();
+			clone.collection = this.collection;
+			if (this.appearance != null)
+			{
+				bool shared = this.collection != null && this.collection.Contains(this.appearance);
+				clone.Appearance = shared ? this.appearance : (AppearanceBase)this.appearance.Clone();
+			}
+			return clone;
+		}
+
 		public override bool ShouldSerialize()
 		{
 			return this.appearance != null && this.appearance.ShouldSerialize();

@@ -49,6 +49,17 @@ namespace Infragistics.Win
 			set { this.appearancesCollection = value; }
 		}
 
+		/// <summary>
+		/// Hands the manager the control's shared appearances and its property ids again (after it
+		/// was read from a stream); ids of another count are ignored.
+		/// </summary>
+		public void Initialize(AppearancesCollection appearances, Enum[] propIds)
+		{
+			this.appearancesCollection = appearances;
+			if (propIds != null && propIds.Length == this.propIds.Length)
+				Array.Copy(propIds, this.propIds, propIds.Length);
+		}
+
 		/// <summary>The appearance with the index (made on first use).</summary>
 		public AppearanceBase GetAppearance(int index)
 		{

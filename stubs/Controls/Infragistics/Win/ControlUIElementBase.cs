@@ -39,6 +39,47 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The style role of the control (null when it has none).</summary>
+		/// <summary>The control element whose control holds the mouse capture now (null when none).</summary>
+		public static ControlUIElementBase ControlElementWithMouseCapture
+		{
+			get { return controlElementWithMouseCapture; }
+		}
+
+		private static ControlUIElementBase controlElementWithMouseCapture;
+
+		/// <summary>The element of this control that holds the mouse capture (null when none).</summary>
+		public UIElement ElementWithMouseCapture
+		{
+			get { return this.elementWithMouseCapture; }
+			internal set
+			{
+				this.elementWithMouseCapture = value;
+				if (value != null)
+					controlElementWithMouseCapture = this;
+				else if (controlElementWithMouseCapture == this)
+					controlElementWithMouseCapture = null;
+			}
+		}
+
+		private UIElement elementWithMouseCapture;
+
+		/// <summary>Ends the mouse capture: the capturing element is told its capture was aborted.</summary>
+		public void TerminateCapture()
+		{
+			UIElement element = this.elementWithMouseCapture;
+			this.ElementWithMouseCapture = null;
+			if (this.control != null && this.control.Capture)
+				this.control.Capture = false;
+			if (element != null && !element.Disposed)
+				element.OnCaptureAborted();
+		}
+
+		/// <summary>Whether the element tree is being drawn for printing (no: the stand-in does not print).</summary>
+		public bool IsPrint
+		{
+			get { return false; }
+		}
+
 		public ComponentRole ComponentRole
 		{
 			get

@@ -28,6 +28,21 @@ namespace Infragistics.Win
 				graphics.Dispose();
 		}
 
+		/// <summary>A new image of the size with the source rectangle of the image drawn scaled into it.</summary>
+		public static Image CreateScaledImage(Image image, Size size, Rectangle sourceRect)
+		{
+			Bitmap scaled = new Bitmap(size.Width, size.Height);
+			using (Graphics g = Graphics.FromImage(scaled))
+				g.DrawImage(image, new Rectangle(Point.Empty, size), sourceRect, GraphicsUnit.Pixel);
+			return scaled;
+		}
+
+		/// <summary>A new, greyed copy of the image (the caller disposes it; the transparent colour and attributes are not applied).</summary>
+		public static Image CreateDisabledImage(Image image, Color transparentColor, System.Drawing.Imaging.ImageAttributes attributes)
+		{
+			return ToolStripRenderer.CreateDisabledImage(image);
+		}
+
 		/// <summary>Starts a run of measurements that may share a graphics object (the stand-in makes one per call).</summary>
 		public static void BeginGraphicsCaching()
 		{

@@ -14,6 +14,19 @@ namespace Infragistics.Win
 
 		public event InvalidOperationEventHandler InvalidOperation;
 
+		public EditorWithMask() : this(null)
+		{
+		}
+
+		/// <summary>When the spin buttons show (kept; the plain editor shows none).</summary>
+		public SpinButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
+
+		/// <summary>Whether the character may stand for an empty mask position (any printable character).</summary>
+		public static bool IsValidPromptChar(char c)
+		{
+			return !char.IsControl(c);
+		}
+
 		public EditorWithMask(EmbeddableEditorOwnerBase defaultOwner) : base(defaultOwner)
 		{
 		}

@@ -6,5 +6,7 @@ namespace Infragistics.Win
 	{
 		Default,
 		Button,
+		Text,
+		Fill,
 	}
 }

@@ -11,6 +11,7 @@ namespace Infragistics.Win
 		private bool disposed;
 		private EmbeddableUIElementBase elementBeingEdited;
 		private object editedValue;
+		private bool isEnteringEditMode;
 
 		protected EmbeddableEditorBase(EmbeddableEditorOwnerBase defaultOwner)
 		{
@@ -39,6 +40,28 @@ namespace Infragistics.Win
 
 		/// <summary>Raised for a key released while editing.</summary>
 		public event KeyEventHandler KeyUp;
+
+		/// <summary>
+		/// Raised before the drop-down of an editor that has one opens, after it opened and after it
+		/// closed, and when the selected text changes while editing. The stand-in's editors show no
+		/// drop-down and no selection of their own, so these are not raised.
+		/// </summary>
+		public event System.ComponentModel.CancelEventHandler BeforeDropDown;
+		public event EventHandler AfterDropDown;
+		public event EventHandler AfterCloseUp;
+		public event EventHandler SelectionChanged;
+
+		/// <summary>Whether the editor has a drop-down (no, by default).</summary>
+		public virtual bool SupportsDropDown
+		{
+			get { return false; }
+		}
+
+		/// <summary>Whether the editor is entering edit mode now (between the start and the end of <see cref="EnterEditMode"/>).</summary>
+		public bool IsEnteringEditMode
+		{
+			get { return this.isEnteringEditMode; }
+		}
 
 		/// <summary>Converts the values shown (null for none).</summary>
 		public IEditorDataFilter DataFilter { get; set; }
@@ -151,10 +174,18 @@ namespace Infragistics.Win
 				return false;
 			this.elementBeingEdited = element;
 			this.editedValue = element.Owner == null ? null : this.GetValue(element.Owner, element.OwnerContext);
-			this.OnEnterEditMode(element);
-			EventHandler after = this.AfterEnterEditMode;
-			if (after != null)
-				after(this, EventArgs.Empty);
+			this.isEnteringEditMode = true;
+			try
+			{
+				this.OnEnterEditMode(element);
+				EventHandler after = this.AfterEnterEditMode;
+				if (after != null)
+					after(this, EventArgs.Empty);
+			}
+			finally
+			{
+				this.isEnteringEditMode = false;
+			}
 			return true;
 		}
 

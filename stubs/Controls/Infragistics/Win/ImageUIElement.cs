@@ -20,6 +20,9 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Whether the image is drawn at the element's size.</summary>
+		/// <summary>Whether the image is centred in the element (kept; the stand-in draws plainly).</summary>
+		public bool CenterImage { get; set; }
+
 		public bool Scaled { get; set; }
 
 		/// <summary>Whether the image is drawn with a shadow (drawing is plain: no shadow).</summary>

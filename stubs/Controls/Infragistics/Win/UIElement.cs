@@ -57,6 +57,18 @@ namespace Infragistics.Win
 			get { return this.parent == null ? this as ControlUIElementBase : this.parent.ControlElement; }
 		}
 
+		/// <summary>The part of the element's rectangle that lies inside all of its parents' rectangles.</summary>
+		public Rectangle ClipRect
+		{
+			get
+			{
+				Rectangle clip = this.rect;
+				for (UIElement p = this.parent; p != null; p = p.Parent)
+					clip.Intersect(p.Rect);
+				return clip;
+			}
+		}
+
 		/// <summary>The element's rectangle in the control's client coordinates.</summary>
 		public virtual Rectangle Rect
 		{

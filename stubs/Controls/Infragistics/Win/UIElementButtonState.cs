@@ -14,5 +14,7 @@ namespace Infragistics.Win
 		StateButtonDown = 4,
 		Inactive = 8,
 		ChangingState = 16,
+		Pushed = 32,
+		Checked = 64,
 	}
 }

@@ -69,6 +69,24 @@ namespace Infragistics.Win
 			get { return this.element; }
 		}
 
+		/// <summary>The main element of the control the element is drawn in (null when there is no element).</summary>
+		public ControlUIElementBase ControlElement
+		{
+			get { return this.element == null ? null : this.element.ControlElement; }
+		}
+
+		/// <summary>Fills the rectangle with the resolved back colour of the element.</summary>
+		public void DrawBackColor(Rectangle rect)
+		{
+			this.DrawBackColor(ref this.AppearanceData, rect, this.invalidRect, this.element == null || this.element.Enabled, null);
+		}
+
+		/// <summary>Fills the rectangle with the back colour of the appearance.</summary>
+		public void DrawBackColor(ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled)
+		{
+			this.DrawBackColor(ref appearance, rect, invalidRect, enabled, null);
+		}
+
 		/// <summary>How the element is alpha blended (the stand-in never blends).</summary>
 		public AlphaBlendMode AlphaBlendMode
 		{

@@ -157,8 +157,23 @@ namespace Infragistics.Win
 
 		#region Mouse routing
 
-		private UIElement captureElement;
 		private UIElement lastElementEntered;
+
+		/// <summary>The element that took the mouse capture (kept by the control element, which can end it).</summary>
+		private UIElement CaptureElement
+		{
+			get
+			{
+				ControlUIElementBase main = this.ControlUIElement;
+				return main == null ? null : main.ElementWithMouseCapture;
+			}
+			set
+			{
+				ControlUIElementBase main = this.ControlUIElement;
+				if (main != null)
+					main.ElementWithMouseCapture = value;
+			}
+		}
 
 		/// <summary>
 		/// Hands the mouse down to the innermost element at the point and then to its parents
@@ -175,7 +190,7 @@ namespace Infragistics.Win
 				UIElement capture = null;
 				if (element.OnMouseDown(e, false, ref capture))
 				{
-					this.captureElement = capture;
+					this.CaptureElement = capture;
 					break;
 				}
 			}
@@ -185,8 +200,8 @@ namespace Infragistics.Win
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			base.OnMouseUp(e);
-			UIElement capture = this.captureElement;
-			this.captureElement = null;
+			UIElement capture = this.CaptureElement;
+			this.CaptureElement = null;
 			if (capture != null && !capture.Disposed)
 				capture.OnMouseUp(e);
 		}
@@ -198,9 +213,9 @@ namespace Infragistics.Win
 			ControlUIElementBase main = this.ControlUIElement;
 			if (main == null)
 				return;
-			if (this.captureElement != null && !this.captureElement.Disposed)
+			if (this.CaptureElement != null && !this.CaptureElement.Disposed)
 			{
-				this.captureElement.OnMouseMove(e);
+				this.CaptureElement.OnMouseMove(e);
 				return;
 			}
 			UIElement element = main.ElementFromPoint(e.Location);
@@ -221,7 +236,7 @@ namespace Infragistics.Win
 		protected override void OnMouseLeave(System.EventArgs e)
 		{
 			base.OnMouseLeave(e);
-			if (this.captureElement == null)
+			if (this.CaptureElement == null)
 				this.LeaveLastElement();
 		}
 

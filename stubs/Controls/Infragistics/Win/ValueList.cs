@@ -9,6 +9,18 @@ namespace Infragistics.Win
 		// The control's appearances that the list's appearances are shared with.
 		private AppearancesCollection appearances;
 
+		public ValueList()
+		{
+		}
+
+		/// <summary>Makes a list with the identifier a designer gives it (the stand-in does not use it).</summary>
+		public ValueList(int id)
+		{
+		}
+
+		/// <summary>The least width of the drop-down list (0: the width of the owner).</summary>
+		public int DropDownListMinWidth { get; set; }
+
 		/// <summary>Hands the list the control's appearances collection.</summary>
 		public void InitAppearances(AppearancesCollection appearances)
 		{

@@ -13,6 +13,10 @@ namespace Infragistics.Win
 			this.displayText = displayText;
 		}
 
+		public ValueListItem() : this(null, null)
+		{
+		}
+
 		public ValueListItem(object dataValue) : this(dataValue, null)
 		{
 		}

@@ -10,6 +10,13 @@ namespace Infragistics.Win.UltraWinEditors
 		private EditCheckStyle style;
 
 		/// <summary>The appearance of the check editor: its colours are shown.</summary>
+		/// <summary>Whether an ampersand in the text marks the mnemonic character.</summary>
+		public bool UseMnemonics
+		{
+			get { return this.UseMnemonic; }
+			set { this.UseMnemonic = value; }
+		}
+
 		public new AppearanceBase Appearance
 		{
 			get { return this.appearance; }

@@ -29,6 +29,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 		private Label label;
 		private ProgressBar progressBar;
 
+		/// <summary>Whether the text wraps to more lines (kept; the plain label shows one line).</summary>
+		public DefaultableBoolean WrapText { get; set; }
+
 		public UltraStatusPanel()
 		{
 		}

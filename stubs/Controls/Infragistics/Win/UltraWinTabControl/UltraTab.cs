@@ -45,6 +45,29 @@ namespace Infragistics.Win.UltraWinTabControl
 			}
 		}
 
+		/// <summary>The place of the tab in its tab control's tabs (-1 when it is in none).</summary>
+		public int Index
+		{
+			get
+			{
+				if (this.tabControl == null)
+					return -1;
+				UltraTabsCollection tabs = this.tabControl.Tabs;
+				for (int i = 0; i < tabs.Count; i++)
+				{
+					if (tabs[i] == this)
+						return i;
+				}
+				return -1;
+			}
+		}
+
+		/// <summary>The accessible object of the tab (that of the plain tab page that shows it).</summary>
+		public AccessibleObject AccessibilityObject
+		{
+			get { return this.HostPage.AccessibilityObject; }
+		}
+
 		/// <summary>Any object the application keeps with the tab.</summary>
 		public object Tag { get; set; }
 

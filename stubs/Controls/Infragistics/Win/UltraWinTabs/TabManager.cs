@@ -24,6 +24,18 @@ namespace Infragistics.Win.UltraWinTabs
 		}
 
 		/// <summary>The owner of the tabs.</summary>
+		/// <summary>The border style of the tab page (the stand-in lays out no tab area: the default).</summary>
+		public UIElementBorderStyle TabPageBorderStyle
+		{
+			get { return UIElementBorderStyle.Default; }
+		}
+
+		/// <summary>The size the tab items take (the stand-in lays out no tab area: empty).</summary>
+		public Size TabAreaSize
+		{
+			get { return Size.Empty; }
+		}
+
 		public ITabProvider TabProvider
 		{
 			get { return this.tabProvider; }
