@@ -78,7 +78,9 @@ namespace JobManager.Tests
 					.Invoke(shown, new object[] { new MouseEventArgs(MouseButtons.Left, 2, second.X + 30, second.Y + second.Height / 2, 0) });
 				Assert.Same(listView.Items[1], doubleClicked);
 
-				listView.SelectedItems.Add(listView.Items[1]);
+				shown.Items[1].Selected = true;
+				Application.DoEvents();
+				Assert.Equal(2, shown.Items.Count);
 				object selected = listView.SelectedItems.All.Single();
 				Assert.Equal(@"C:\cb\b.cgm", NewLateBinding.LateGet(selected, null, "tag", new object[0], null, null, null));
 				Assert.Throws<ArgumentException>(() => listView.SubItemColumns.Add("SIZE"));

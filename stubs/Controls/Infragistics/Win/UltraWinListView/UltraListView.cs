@@ -59,6 +59,7 @@ namespace Infragistics.Win.UltraWinListView
 		private int initializing;
 		private bool syncing;
 		private bool viewSyncPending;
+		private bool viewStatesOnly;
 
 		public UltraListView()
 		{
@@ -282,7 +283,7 @@ namespace Infragistics.Win.UltraWinListView
 				this.activeItem = value;
 				if (value != null)
 					this.eventManager.FireEvent(UltraListViewEventIds.ItemActivated, new ItemActivatedEventArgs(value));
-				this.DirtyView();
+				this.DirtyViewStates();
 			}
 		}
 
@@ -536,12 +537,12 @@ namespace Infragistics.Win.UltraWinListView
 			this.eventManager.FireEvent(UltraListViewEventIds.ItemSelectionChanging, changing);
 			if (changing.Cancel)
 			{
-				this.DirtyView();
+				this.DirtyViewStates();
 				return false;
 			}
 			this.selectedItems.SetItems(changing.SelectedItems.All);
 			this.eventManager.FireEvent(UltraListViewEventIds.ItemSelectionChanged, new ItemSelectionChangedEventArgs(this));
-			this.DirtyView();
+			this.DirtyViewStates();
 			return true;
 		}
 
@@ -549,14 +550,14 @@ namespace Infragistics.Win.UltraWinListView
 		internal void NotifyCheckStateChanged()
 		{
 			this.checkedItems.IsDirty = true;
-			this.DirtyView();
+			this.DirtyViewStates();
 		}
 
 		/// <summary>Called when an item enters or leaves a state that its display depends on.</summary>
 		internal void OnItemStateChange(UltraListViewItem item, ItemStates state)
 		{
 			if (item != null)
-				this.DirtyView();
+				this.DirtyViewStates();
 		}
 
 		/// <summary>Called after a column's sorting changed: the items are sorted again.</summary>
@@ -586,6 +587,11 @@ namespace Infragistics.Win.UltraWinListView
 
 		private void OnItemsPropChanged(PropChangeInfo propChange)
 		{
+			if (propChange.PropId is PropertyIds && (PropertyIds)propChange.PropId == PropertyIds.CheckState)
+			{
+				this.DirtyViewStates();
+				return;
+			}
 			this.visibleItems.IsDirty = true;
 			this.versionNumberManager.DirtyVersionNumber(ref this.versionNumberManager.ItemTextSizeVersion);
 			this.DirtyView();
@@ -768,21 +774,48 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>Shows the items again in the plain view (at the next idle moment of the UI thread).</summary>
 		private void DirtyView()
 		{
+			this.viewStatesOnly = false;
+			this.PostViewSync();
+		}
+
+		/// <summary>Shows the selected, checked and active states again in the plain view (rows, order and texts are unchanged).</summary>
+		private void DirtyViewStates()
+		{
+			if (!this.viewSyncPending && this.IsHandleCreated && !this.IsUpdating)
+				this.viewStatesOnly = true;
+			this.PostViewSync();
+		}
+
+		private void PostViewSync()
+		{
 			if (this.syncing || this.viewSyncPending || !this.IsHandleCreated || this.IsUpdating || this.IsDisposingOrDisposed)
 				return;
 			this.viewSyncPending = true;
 			this.BeginInvoke(new MethodInvoker(this.SyncView));
 		}
 
-		/// <summary>Fills the plain view with the visible columns and the visible items in their order.</summary>
+		/// <summary>Fills the plain view with the visible columns and the visible items in their order (or only sets the rows' states again).</summary>
 		internal void SyncView()
 		{
 			this.viewSyncPending = false;
 			if (this.IsDisposingOrDisposed)
 				return;
+			bool statesOnly = this.viewStatesOnly;
+			this.viewStatesOnly = false;
 			this.syncing = true;
 			try
 			{
+				if (statesOnly)
+				{
+					foreach (ListViewItem shown in this.plainView.Items)
+					{
+						UltraListViewItem item = (UltraListViewItem)shown.Tag;
+						shown.Checked = item.CheckState == CheckState.Checked;
+						shown.Selected = item.IsSelected;
+						shown.Focused = item.IsActive;
+					}
+					return;
+				}
 				System.Windows.Forms.ListView view = this.plainView;
 				view.BeginUpdate();
 				view.Items.Clear();
@@ -839,7 +872,7 @@ namespace Infragistics.Win.UltraWinListView
 				return;
 			item.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
 			if ((item.CheckState == CheckState.Checked) != e.Item.Checked)
-				this.DirtyView();
+				this.DirtyViewStates();
 		}
 
 		private void OnPlainViewSelectedIndexChanged(object sender, EventArgs e)
@@ -870,6 +903,7 @@ namespace Infragistics.Win.UltraWinListView
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
+			this.viewStatesOnly = false;
 			this.SyncView();
 		}
 
