@@ -91,12 +91,12 @@ namespace Infragistics.Win
 
 		#region Keys
 
-		/// <summary>The control's key-to-action mappings (null: the control maps no keys).</summary>
 		/// <summary>Checks that the element the mouse last entered is still there (the plain elements keep no such state).</summary>
 		public void ValidateLastElementEntered()
 		{
 		}
 
+		/// <summary>The control's key-to-action mappings (null: the control maps no keys).</summary>
 		protected virtual KeyActionMappingsBase KeyActionMappings
 		{
 			get { return null; }

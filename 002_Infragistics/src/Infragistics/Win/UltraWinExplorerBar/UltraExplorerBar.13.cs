@@ -19,7 +19,6 @@ using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.Misc;
 using Infragistics.Win.IGControls;
 using Infragistics.Shared.Serialization;
-using Infragistics.Win.Drawing;
 using Infragistics.Win.Serialization;
 
 #endregion

@@ -13,7 +13,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
     using Infragistics.Shared;
     using Infragistics.Shared.Serialization;
     using System.Runtime.CompilerServices;
-    using Infragistics.Win.ImageAnimation;
     using Infragistics.Win.AppStyling;
     using System.Configuration;
     using System.Drawing.Design;
@@ -1173,7 +1172,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				{
 					this.groupSettings = new UltraExplorerBarGroupSettings( this );
 
-					this.groupSettings.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.groupSettings.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.groupSettings;

@@ -9,17 +9,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>The data of the event raised before a group leaves edit mode (renaming).</summary>
 	public class CancelableGroupExitingEditModeEventArgs : CancelableGroupEventArgs
 	{
-		private readonly string newText;
+		private readonly string editedText;
 
-		public CancelableGroupExitingEditModeEventArgs(UltraExplorerBarGroup group, bool cancel, string newText) : base(group, cancel)
+		public CancelableGroupExitingEditModeEventArgs(UltraExplorerBarGroup group, bool cancel, string editedText) : base(group, cancel)
 		{
-			this.newText = newText;
+			this.editedText = editedText;
 		}
 
 		/// <summary>The text the user typed.</summary>
-		public string NewText
+		public string EditedText
 		{
-			get { return this.newText; }
+			get { return this.editedText; }
 		}
 	}
 }

@@ -9,17 +9,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>The data of the event raised before an item leaves edit mode (renaming).</summary>
 	public class CancelableItemExitingEditModeEventArgs : CancelableItemEventArgs
 	{
-		private readonly string newText;
+		private readonly string editedText;
 
-		public CancelableItemExitingEditModeEventArgs(UltraExplorerBarItem item, bool cancel, string newText) : base(item, cancel)
+		public CancelableItemExitingEditModeEventArgs(UltraExplorerBarItem item, bool cancel, string editedText) : base(item, cancel)
 		{
-			this.newText = newText;
+			this.editedText = editedText;
 		}
 
 		/// <summary>The text the user typed.</summary>
-		public string NewText
+		public string EditedText
 		{
-			get { return this.newText; }
+			get { return this.editedText; }
 		}
 	}
 }

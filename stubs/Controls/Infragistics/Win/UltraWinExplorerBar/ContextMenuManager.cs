@@ -1,14 +1,23 @@
-// Stand-in for the absent part of the controls library: SKELETON ContextMenuManager.
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Infragistics.Shared;
-
+// Stand-in for the absent part of the controls library: the explorer bar's designer verbs.
 namespace Infragistics.Win.UltraWinExplorerBar
 {
+	/// <summary>
+	/// Keeps the explorer bar's designer verbs (add or remove a group or an item…) enabled as they
+	/// apply. The verbs exist only in the designer, which is not part of the stand-in, so there is
+	/// nothing to enable at run time.
+	/// </summary>
 	internal class ContextMenuManager
 	{
+		private readonly UltraExplorerBar explorerBar;
+
+		public ContextMenuManager(UltraExplorerBar explorerBar)
+		{
+			this.explorerBar = explorerBar;
+		}
+
+		/// <summary>Enables the designer verbs that apply to the active group or item (none at run time).</summary>
+		internal void SetVerbsEnabledStatus()
+		{
+		}
 	}
 }

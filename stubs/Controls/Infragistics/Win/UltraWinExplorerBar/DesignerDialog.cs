@@ -1,14 +1,19 @@
-// Stand-in for the absent part of the controls library: SKELETON DesignerDialog.
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Drawing;
+// Stand-in for the absent part of the controls library: the explorer bar's designer dialog.
 using System.Windows.Forms;
-using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
-	internal class DesignerDialog : System.Windows.Forms.Form
+	/// <summary>The explorer bar's designer dialog: a property grid of the explorer bar (its groups and items are edited through it).</summary>
+	internal class DesignerDialog : Form
 	{
+		public DesignerDialog(UltraExplorerBar explorerBar, DesignerDialogTab initialTab)
+		{
+			PropertyGrid grid = new PropertyGrid();
+			grid.Dock = DockStyle.Fill;
+			grid.SelectedObject = explorerBar;
+			this.Controls.Add(grid);
+			this.Text = explorerBar.Name;
+			this.StartPosition = FormStartPosition.CenterParent;
+		}
 	}
 }

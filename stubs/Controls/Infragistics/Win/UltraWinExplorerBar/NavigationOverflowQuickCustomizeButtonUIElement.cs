@@ -1,14 +1,27 @@
-// Stand-in for the absent part of the controls library: SKELETON NavigationOverflowQuickCustomizeButtonUIElement.
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Infragistics.Shared;
-
+// Stand-in for the absent part of the controls library: the quick customize button of the navigation pane's overflow area.
 namespace Infragistics.Win.UltraWinExplorerBar
 {
-	public class NavigationOverflowQuickCustomizeButtonUIElement : UIElement
+	/// <summary>The quick customize button at the right of the navigation pane's overflow area: a click shows the quick customize menu. Drawing is plain.</summary>
+	public class NavigationOverflowQuickCustomizeButtonUIElement : ButtonUIElementBase
 	{
+		public NavigationOverflowQuickCustomizeButtonUIElement(UIElement parent) : base(parent)
+		{
+		}
+
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			UltraExplorerBar explorerBar = this.Control as UltraExplorerBar;
+			if (explorerBar != null)
+				explorerBar.ResolveNavigationOverflowQuickCustomizeButtonAppearance(ref appearance, ref requestedProps, this.IsMouseOver);
+		}
+
+		protected override bool ButtonClick()
+		{
+			UltraExplorerBar explorerBar = this.Control as UltraExplorerBar;
+			if (explorerBar == null)
+				return false;
+			explorerBar.ShowNavigationOverflowButtonAreaQuickCustomizeMenu();
+			return true;
+		}
 	}
 }

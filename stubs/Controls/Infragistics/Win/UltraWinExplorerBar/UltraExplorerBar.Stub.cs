@@ -26,6 +26,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			set { this.designerChangeNotificationsDisabled = value; }
 		}
 
+		/// <summary>Sets the navigation pane's expanded state without going through the expansion manager (which calls this).</summary>
+		internal void InternalSetNavigationPaneExpandedState(NavigationPaneExpandedState state)
+		{
+			this.navigationPaneExpandedState = state;
+		}
+
 		/// <summary>Whether the operating system's themes are used (the stand-in draws plainly: never).</summary>
 		internal bool UseOsThemesResolved
 		{

@@ -760,6 +760,42 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.activateableIndex = activateableIndex;
 		}
 
+		/// <summary>The first activateable item shown in the item area (at the item scroll position outside the explorer bar style).</summary>
+		internal UltraExplorerBarItem FirstVisibleItem
+		{
+			get
+			{
+				foreach (UltraExplorerBarItem item in this.ActivateableItems)
+				{
+					if (item.VirtualRow >= this.itemScrollPosition)
+						return item;
+				}
+				return null;
+			}
+		}
+
+		/// <summary>The last activateable item that shows completely in the item area.</summary>
+		internal UltraExplorerBarItem LastFullyVisibleItem
+		{
+			get
+			{
+				System.Collections.ArrayList rows = this.VisibleItemsManager.RowHeights;
+				UltraExplorerBarItem last = null;
+				foreach (UltraExplorerBarItem item in this.ActivateableItems)
+				{
+					if (item.VirtualRow < this.itemScrollPosition)
+						continue;
+					int bottom = 0;
+					for (int i = this.itemScrollPosition; i <= item.VirtualRow && i < rows.Count; i++)
+						bottom += (int)rows[i];
+					if (this.itemAreaHeight > 0 && bottom > this.itemAreaHeight)
+						break;
+					last = item;
+				}
+				return last;
+			}
+		}
+
 		/// <summary>Makes the checked item, else the first item, the first one shown.</summary>
 		internal void EnsureCheckedItemOrFirstItemVisible()
 		{
@@ -1174,6 +1210,32 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		}
 
 		#endregion // Container control
+
+		#region ISelectableItem
+
+		// The group takes the focus rectangle as the active group; it is not selected or dragged through a selection manager.
+
+		bool ISelectableItem.IsSelected
+		{
+			get { return this.Active; }
+		}
+
+		bool ISelectableItem.IsSelectable
+		{
+			get { return this.IsActivateable; }
+		}
+
+		bool ISelectableItem.IsDraggable
+		{
+			get { return false; }
+		}
+
+		bool ISelectableItem.IsTabStop
+		{
+			get { return this.IsActivateable; }
+		}
+
+		#endregion // ISelectableItem
 
 		#region Accessibility
 

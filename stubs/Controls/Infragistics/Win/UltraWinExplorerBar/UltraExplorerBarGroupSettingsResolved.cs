@@ -66,6 +66,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			get { return this.Resolve(s => s.AllowItemUncheck, false); }
 		}
 
+		/// <summary>Whether the user may hide the group in the navigation pane (through its quick customize menu).</summary>
+		public bool NavigationAllowHide
+		{
+			get { return this.Resolve(s => s.NavigationAllowHide, true); }
+		}
+
 		public bool HeaderVisible
 		{
 			get { return this.Resolve(s => s.HeaderVisible, true); }

@@ -264,6 +264,44 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			get { return this.IsLabel; }
 		}
 
+		internal bool IsStateButtonStyle
+		{
+			get { return this.SettingsResolved.Style == ItemStyle.StateButton; }
+		}
+
+		/// <summary>Whether the item's text is edited with an editor of its own (not the explorer bar's text editor).</summary>
+		internal bool HasCustomEditor
+		{
+			get
+			{
+				UltraExplorerBar explorerBar = this.ExplorerBar;
+				return explorerBar != null && this.SettingsResolved.Editor != explorerBar.DefaultEditor;
+			}
+		}
+
+		/// <summary>Whether the item shows an ink button (no ink provider in the stand-in: never).</summary>
+		internal bool IsDisplayingInkButton
+		{
+			get { return false; }
+		}
+
+		/// <summary>Whether the item shows an image: its resolved image, or room for one (a default or reserved image).</summary>
+		internal bool IsDisplayingImage
+		{
+			get
+			{
+				UltraExplorerBarGroup group = this.Group;
+				if (group == null || group.SettingsResolved.Style == GroupStyle.ControlContainer)
+					return false;
+				if (this.SettingsResolved.UseDefaultImage || this.SettingsResolved.ReserveImageSpace)
+					return true;
+				AppearanceData appearance = new AppearanceData();
+				AppearancePropFlags flags = AppearancePropFlags.Image;
+				this.ResolveAppearance(ref appearance, ref flags);
+				return appearance.Image != null;
+			}
+		}
+
 		internal bool IsSeparatorStyle
 		{
 			get { return this.SettingsResolved.Style == ItemStyle.Separator; }
@@ -401,6 +439,67 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			explorerBar.FireEvent(UltraExplorerBarEventIds.ItemClick, new ItemEventArgs(this));
 		}
 
+		/// <summary>Whether the mouse is on the item.</summary>
+		internal bool IsPointInClickArea()
+		{
+			UltraExplorerBar explorerBar = this.ExplorerBar;
+			return explorerBar != null && this.IsPointInClickArea(explorerBar.PointToClient(Control.MousePosition));
+		}
+
+		/// <summary>Called when a mouse button goes down on the item: the item becomes the active item.</summary>
+		internal void DoMouseDown(MouseEventArgs e)
+		{
+			UltraExplorerBar explorerBar = this.ExplorerBar;
+			if (explorerBar != null && this.IsActivateable && (e.Button & MouseButtons.Left) == MouseButtons.Left)
+				explorerBar.ActiveItem = this;
+		}
+
+		/// <summary>Moves the item before or after <paramref name="target"/> (into its group), or to the start or end of that group.</summary>
+		internal void Reposition(UltraExplorerBarItem target, ItemPosition position)
+		{
+			UltraExplorerBarGroup targetGroup = target != null ? target.Group : null;
+			if (targetGroup == null || target == this)
+				return;
+			this.isBeingRepositioned = true;
+			try
+			{
+				UltraExplorerBarItemsCollection from = this.parentCollection;
+				if (from != null)
+					from.Remove(this);
+				int index = target.Index;
+				switch (position)
+				{
+					case ItemPosition.First:
+						index = 0;
+						break;
+					case ItemPosition.Last:
+						index = targetGroup.Items.Count;
+						break;
+					case ItemPosition.Next:
+						index++;
+						break;
+				}
+				targetGroup.Items.Insert(Math.Max(0, Math.Min(index, targetGroup.Items.Count)), this);
+			}
+			finally
+			{
+				this.isBeingRepositioned = false;
+			}
+		}
+
+		/// <summary>A copy of the item (text, tool tip, checked state, visibility, settings and tag; no key, so it can join the same group).</summary>
+		internal UltraExplorerBarItem Clone()
+		{
+			UltraExplorerBarItem clone = new UltraExplorerBarItem();
+			clone.text = this.text;
+			clone.toolTipText = this.toolTipText;
+			clone.visible = this.visible;
+			clone.Tag = this.Tag;
+			if (this.settings != null)
+				clone.Settings.InitializeFrom(this.settings);
+			return clone;
+		}
+
 		/// <summary>Whether the point (in the explorer bar's coordinates) is on the item.</summary>
 		internal bool IsPointInClickArea(Point point)
 		{
@@ -511,6 +610,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			get { return UIElementBorderStyle.None; }
 		}
 
+		internal UIElementBorderStyle BorderStyleItemArea
+		{
+			get { return UIElementBorderStyle.None; }
+		}
+
 		internal UIElementBorderStyle BorderStyleItemTextArea
 		{
 			get { return UIElementBorderStyle.None; }
@@ -588,6 +692,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.ResolveAppearanceHelper(ref appearance, ref requestedProps, this.IsInEditMode, this.isHotTracking, this.Active, this.CheckedResolved, this.IsDisplayingLargeImages, false);
 		}
 
+		/// <summary>Resolves the item's appearance in the states given.</summary>
+		public void ResolveAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool isEditing, bool isHotTracking, bool isActive, bool isChecked, bool largeImages)
+		{
+			this.ResolveAppearanceHelper(ref appearance, ref requestedProps, isEditing, isHotTracking, isActive, isChecked, largeImages, false);
+		}
+
 		/// <summary>
 		/// Resolves the item's appearance: the state appearances (edit, hot-tracked, active,
 		/// checked) and then the normal one, of the item's settings, its group's ItemSettings and
@@ -652,10 +762,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			get
 			{
 				if (this.accessibilityObject == null)
-				{
-					UltraExplorerBar explorerBar = this.ExplorerBar;
 					this.accessibilityObject = new ExplorerBarItemAccessibleObject(this).AccessibleObject;
-				}
 				return this.accessibilityObject;
 			}
 		}

@@ -81,6 +81,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			get { return this.Resolve(s => s.HotTrackBorderStyle, UIElementBorderStyle.Default, UIElementBorderStyle.Solid); }
 		}
 
+		/// <summary>The border style of the item while the mouse is over it (none when it is not hot-tracked).</summary>
+		public UIElementBorderStyle GetHotTrackBorderStyle(bool hotTracking)
+		{
+			return hotTracking && this.HotTracking && this.HotTrackStyle == ItemHotTrackStyle.HighlightEntireItem ? this.HotTrackBorderStyle : UIElementBorderStyle.None;
+		}
+
 		public ItemDragStyle AllowDragCopy
 		{
 			get { return this.Resolve(s => s.AllowDragCopy, ItemDragStyle.Default, ItemDragStyle.Default); }

@@ -1,14 +1,13 @@
-// Stand-in for the absent part of the controls library: SKELETON UltraExplorerBarRole.
-using System;
-using System.Collections;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Infragistics.Shared;
+// Stand-in for the absent part of the controls library: the explorer bar's application-styling role.
+using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
-	internal class UltraExplorerBarRole : Infragistics.Win.AppStyling.ComponentRole
+	/// <summary>The style role of the explorer bar. No application style is loaded by the stand-in, so it sets nothing.</summary>
+	internal class UltraExplorerBarRole : ComponentRole
 	{
+		public UltraExplorerBarRole(UltraExplorerBar explorerBar) : base(explorerBar, "UltraExplorerBar")
+		{
+		}
 	}
 }

@@ -32,6 +32,21 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			UltraExplorerBarUtility.SetAppearanceColor(ref appearance, ref requestedProps, AppearancePropFlags.ForeColor, explorerBar.ForeColor);
 		}
 
+		protected override KeyActionMappingsBase KeyActionMappings
+		{
+			get { return this.ExplorerBar.KeyActionMappings; }
+		}
+
+		protected override long CurrentState
+		{
+			get { return (long)this.ExplorerBar.CurrentState; }
+		}
+
+		protected override bool PerformKeyAction(System.Enum actionCode, bool shiftKeyDown, bool ctlKeyDown)
+		{
+			return this.ExplorerBar.PerformKeyAction((UltraExplorerBarAction)actionCode, shiftKeyDown, ctlKeyDown);
+		}
+
 		protected override void PositionChildElements()
 		{
 			UIElementsCollection oldElements = this.ChildElements;
