@@ -52,5 +52,7 @@ namespace Infragistics.Win
 		AllRenderAndCursor = AllRender | Cursor,
 		Cached = 1L << 38,
 		IncludeNormalState = 1L << 39,
+		/// <summary>The resolved font values are cached (the bit is taken out with the font flags).</summary>
+		Cached_Font_Data = 1L << 40,
 	}
 }

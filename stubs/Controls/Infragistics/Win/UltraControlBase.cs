@@ -42,6 +42,21 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Whether the control draws flat (not in the stand-in: its elements keep their 3-D edges).</summary>
+		/// <summary>Whether the control draws its parts with the system theme when one is active (kept; the stand-in draws no theme).</summary>
+		public bool SupportThemes
+		{
+			get { return this.supportThemes; }
+			set { this.supportThemes = value; }
+		}
+
+		private bool supportThemes = true;
+
+		/// <summary>Whether the control draws flat (as <see cref="UseFlatModeResolved"/>).</summary>
+		public bool IsFlatMode
+		{
+			get { return this.UseFlatModeResolved; }
+		}
+
 		public bool UseFlatModeResolved
 		{
 			get { return false; }

@@ -13,6 +13,16 @@ namespace Infragistics.Win.Misc
 		private GroupBoxUIElement element;
 		private AppearanceBase appearance;
 
+		bool IUltraControl.SupportThemes
+		{
+			get { return false; }
+		}
+
+		bool IUltraControl.IsFlatMode
+		{
+			get { return false; }
+		}
+
 		/// <summary>The appearance of the group box: its colours are shown.</summary>
 		public AppearanceBase Appearance
 		{
