@@ -86,6 +86,11 @@ namespace Infragistics.Win.UltraWinListView
 		/// <summary>The item's own appearance (its Image may be an index into the view's image list).</summary>
 		public AppearanceBase Appearance
 		{
+			get { return this.AppearanceHolder.Appearance; }
+		}
+
+		private AppearanceHolder AppearanceHolder
+		{
 			get
 			{
 				if (this.appearanceHolder == null)
@@ -96,7 +101,7 @@ namespace Infragistics.Win.UltraWinListView
 				UltraListView control = this.Control;
 				if (this.appearanceHolder.Collection == null && control != null)
 					this.appearanceHolder.Collection = control.Appearances;
-				return this.appearanceHolder.Appearance;
+				return this.appearanceHolder;
 			}
 		}
 
@@ -133,10 +138,7 @@ namespace Infragistics.Win.UltraWinListView
 			this.itemValue = source.itemValue;
 			this.tagValue = source.tagValue;
 			if (source.HasAppearance)
-			{
-				AppearanceBase appearance = this.Appearance;
-				this.appearanceHolder.Appearance = (AppearanceBase)source.appearanceHolder.Appearance.Clone();
-			}
+				this.AppearanceHolder.Appearance = (AppearanceBase)source.appearanceHolder.Appearance.Clone();
 		}
 
 		/// <summary>Writes the value, tag and appearance into the serialization data.</summary>

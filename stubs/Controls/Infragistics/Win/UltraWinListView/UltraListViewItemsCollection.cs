@@ -75,24 +75,11 @@ namespace Infragistics.Win.UltraWinListView
 			return this.List.Count - 1;
 		}
 
-		public void AddRange(UltraListViewItem[] items)
-		{
-			if (items == null)
-				throw new ArgumentNullException("items");
-			foreach (UltraListViewItem item in items)
-				this.Add(item);
-		}
-
 		public void Remove(UltraListViewItem item)
 		{
 			if (item == null || !this.Contains(item))
 				return;
 			this.InternalRemove(item);
-		}
-
-		public void RemoveAt(int index)
-		{
-			this.Remove(this[index]);
 		}
 
 		public void Clear()

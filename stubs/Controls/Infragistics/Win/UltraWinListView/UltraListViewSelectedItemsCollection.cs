@@ -63,27 +63,6 @@ namespace Infragistics.Win.UltraWinListView
 			this.ListView.SetSelectedItems(items);
 		}
 
-		/// <summary>Selects the items (they must belong to the control).</summary>
-		public void AddRange(UltraListViewItem[] items)
-		{
-			if (items == null)
-				throw new ArgumentNullException("items");
-			ArrayList all = new ArrayList(this.All);
-			foreach (UltraListViewItem item in items)
-			{
-				this.CheckItem(item);
-				if (!all.Contains(item))
-					all.Add(item);
-			}
-			if (this.isMainControlInstance)
-				this.ListView.SetSelectedItems((UltraListViewItem[])all.ToArray(typeof(UltraListViewItem)));
-			else
-			{
-				this.List.Clear();
-				this.List.AddRange(all);
-			}
-		}
-
 		public void Remove(UltraListViewItem item)
 		{
 			if (!this.Contains(item))

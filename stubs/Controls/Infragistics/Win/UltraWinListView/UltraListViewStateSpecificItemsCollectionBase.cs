@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// collection rebuilds <see cref="List"/> in <see cref="VerifyCollection"/> when it is
 	/// <see cref="IsDirty"/>; every read verifies it first.
 	/// </summary>
-	public abstract class UltraListViewStateSpecificItemsCollectionBase : SubObjectBase, IEnumerable
+	public abstract class UltraListViewStateSpecificItemsCollectionBase : SubObjectBase
 	{
 		private readonly UltraListView listView;
 		private readonly ArrayList list = new ArrayList();
@@ -52,25 +52,10 @@ namespace Infragistics.Win.UltraWinListView
 			}
 		}
 
-		public UltraListViewItem this[int index]
-		{
-			get
-			{
-				this.VerifyCollection();
-				return (UltraListViewItem)this.list[index];
-			}
-		}
-
 		public bool Contains(UltraListViewItem item)
 		{
 			this.VerifyCollection();
 			return this.list.Contains(item);
-		}
-
-		public int IndexOf(UltraListViewItem item)
-		{
-			this.VerifyCollection();
-			return this.list.IndexOf(item);
 		}
 
 		/// <summary>The items, in an array.</summary>
@@ -81,11 +66,6 @@ namespace Infragistics.Win.UltraWinListView
 				this.VerifyCollection();
 				return (UltraListViewItem[])this.list.ToArray(typeof(UltraListViewItem));
 			}
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return this.All.GetEnumerator();
 		}
 	}
 }

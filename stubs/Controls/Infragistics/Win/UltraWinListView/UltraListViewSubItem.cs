@@ -22,18 +22,6 @@ namespace Infragistics.Win.UltraWinListView
 		{
 		}
 
-		/// <summary>The item the sub-item belongs to (null when none).</summary>
-		public UltraListViewItem Item
-		{
-			get { return this.item; }
-		}
-
-		/// <summary>The column of the sub-item (null when none).</summary>
-		public UltraListViewSubItemColumn Column
-		{
-			get { return this.column; }
-		}
-
 		public override UltraListView Control
 		{
 			get { return this.item == null ? null : this.item.Control; }

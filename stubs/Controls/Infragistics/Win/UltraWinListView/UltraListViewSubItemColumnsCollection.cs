@@ -53,16 +53,6 @@ namespace Infragistics.Win.UltraWinListView
 			return this.Count - 1;
 		}
 
-		public void Remove(UltraListViewSubItemColumn column)
-		{
-			if (column == null || !this.Contains(column))
-				return;
-			column.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalRemove(column);
-			if (this.control != null)
-				this.control.OnColumnsChanged();
-		}
-
 		protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
 		{
 			this.PassOnPropChange(propChange);

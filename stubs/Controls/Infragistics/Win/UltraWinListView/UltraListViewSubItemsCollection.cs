@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinListView
 	/// column is first asked for.
 	/// </summary>
 	[Serializable]
-	public class UltraListViewSubItemsCollection : SubObjectBase, IEnumerable
+	public class UltraListViewSubItemsCollection : SubObjectBase
 	{
 		private readonly ArrayList list = new ArrayList();
 		[NonSerialized]
@@ -58,12 +58,6 @@ namespace Infragistics.Win.UltraWinListView
 					throw new InvalidOperationException("The item belongs to no list view.");
 				return this[control.SubItemColumns[key]];
 			}
-		}
-
-		/// <summary>The sub-item at the column index (null when there is none).</summary>
-		public UltraListViewSubItem this[int index]
-		{
-			get { return (UltraListViewSubItem)this.list[index]; }
 		}
 
 		/// <summary>Whether the column has a sub-item yet.</summary>
@@ -150,11 +144,6 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			this.Reset();
 			base.OnDispose();
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return this.list.GetEnumerator();
 		}
 	}
 }
