@@ -16,5 +16,6 @@ namespace Infragistics.Win
 		ImageVAlign,
 		TextHAlign,
 		TextVAlign,
+		BackColor2,
 	}
 }

@@ -7,5 +7,11 @@ namespace Infragistics.Win
 		public FormattedTextUIElement(UIElement parent) : base(parent)
 		{
 		}
+
+		/// <summary>Whether the text wraps to more lines (kept; the stand-in lays out no runs).</summary>
+		public DefaultableBoolean WrapText { get; set; }
+
+		/// <summary>The text (or formatted value) shown.</summary>
+		public object Value { get; set; }
 	}
 }

@@ -1,4 +1,9 @@
 // Stand-in for the absent part of the controls library: an element that shows an image and a text.
+using System;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Windows.Forms;
+
 namespace Infragistics.Win
 {
 	/// <summary>An element that shows an image and the text of its provider (drawing is plain).</summary>
@@ -22,6 +27,34 @@ namespace Infragistics.Win
 		public string Text
 		{
 			get { return this.provider == null || this.provider.Text == null ? string.Empty : this.provider.Text; }
+		}
+
+		/// <summary>The size of the text in the appearance's font (the control's font with the set font values).</summary>
+		public static Size CalculateTextSize(string text, HotkeyPrefix hotkeyPrefix, bool vertical, Control control, ref AppearanceData appearance)
+		{
+			Font baseFont = control == null ? Control.DefaultFont : control.Font;
+			Font font = appearance.CreateFont(baseFont);
+			TextFormatFlags flags = hotkeyPrefix == HotkeyPrefix.Show ? TextFormatFlags.Default : TextFormatFlags.NoPrefix;
+			Size size = TextRenderer.MeasureText(text ?? string.Empty, font ?? baseFont, Size.Empty, flags);
+			if (font != null)
+				font.Dispose();
+			return vertical ? new Size(size.Height, size.Width) : size;
+		}
+
+		/// <summary>
+		/// The size an image and a text take with their paddings and borders: stacked when the
+		/// alignment is top or bottom centre (or <paramref name="vertical"/>), else side by side.
+		/// </summary>
+		public static Size CalculateImageAndTextSize(Size imageSize, Size textSize, Size imagePadding, Size textPadding, Size extraSize, bool vertical, UIElementBorderStyle borderStyle, System.Windows.Forms.Border3DSide borderSides, ContentAlignment alignment)
+		{
+			Size image = imageSize.IsEmpty ? Size.Empty : imageSize + imagePadding;
+			Size text = textSize.IsEmpty ? Size.Empty : textSize + textPadding;
+			bool stacked = vertical || alignment == ContentAlignment.TopCenter || alignment == ContentAlignment.BottomCenter;
+			Size size = stacked
+				? new Size(Math.Max(image.Width, text.Width), image.Height + text.Height)
+				: new Size(image.Width + text.Width, Math.Max(image.Height, text.Height));
+			UIElementBorderWidths borders = DrawUtility.CalculateBorderWidths(borderStyle, borderSides);
+			return new Size(size.Width + extraSize.Width + borders.Left + borders.Right, size.Height + extraSize.Height + borders.Top + borders.Bottom);
 		}
 
 		/// <summary>The element that shows the image (made on first use).</summary>

@@ -6,11 +6,19 @@ namespace Infragistics.Win
 	/// <summary>A scroll button (drawing is plain); its click scrolls in the direction of <see cref="ScrollButton"/>.</summary>
 	public class ScrollButtonUIElement : ButtonUIElementBase
 	{
-		private readonly ScrollButton scrollButton;
-		private readonly int repeatDelay;
-		private readonly int initialDelay;
+		private ScrollButton scrollButton;
+		private int repeatDelay;
+		private int initialDelay;
 
 		public ScrollButtonUIElement(UIElement parent, ScrollButton scrollButton, int repeatDelay, int initialDelay) : base(parent)
+		{
+			this.scrollButton = scrollButton;
+			this.repeatDelay = repeatDelay;
+			this.initialDelay = initialDelay;
+		}
+
+		/// <summary>Sets the direction and the delays again (when the element is reused).</summary>
+		public void Initialize(ScrollButton scrollButton, int repeatDelay, int initialDelay)
 		{
 			this.scrollButton = scrollButton;
 			this.repeatDelay = repeatDelay;

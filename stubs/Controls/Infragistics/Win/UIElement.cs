@@ -28,6 +28,17 @@ namespace Infragistics.Win
 		/// <summary>The child elements; set to null to have a fresh collection made on the next access.</summary>
 		protected UIElementsCollection childElementsCollection;
 
+		/// <summary>Makes an element without a parent yet (see <see cref="SetParent"/>).</summary>
+		protected UIElement() : this(null)
+		{
+		}
+
+		/// <summary>Puts the element under another parent (for an element made before its parent or moved to another one).</summary>
+		protected internal void SetParent(UIElement parent)
+		{
+			this.parent = parent;
+		}
+
 		protected UIElement(UIElement parent)
 		{
 			this.parent = parent;

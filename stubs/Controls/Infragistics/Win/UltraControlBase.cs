@@ -62,6 +62,14 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
+		/// <summary>
+		/// Draws a contained control into the graphics (for a transition or a drop shadow). The
+		/// stand-in shows contained controls as themselves, so it draws nothing.
+		/// </summary>
+		protected void DrawControl(Control control, System.Drawing.Graphics graphics, System.Drawing.Rectangle rect, System.Drawing.Rectangle clipRect, float opacity)
+		{
+		}
+
 		/// <summary>The style role of the control (made by <see cref="CreateComponentRole"/> on first use).</summary>
 		public ComponentRole ComponentRole
 		{

@@ -363,7 +363,7 @@ namespace Infragistics.Win.UltraWinTabs
 		}
 
 		/// <summary>The accessible object of one tab.</summary>
-		public class TabItemAccessibleObject : AccessibleObject
+		public class TabItemAccessibleObject : AccessibleObjectWrapper
 		{
 			private readonly ITabItem tabItem;
 			private readonly TabManager tabManager;
@@ -378,6 +378,12 @@ namespace Infragistics.Win.UltraWinTabs
 			{
 				get { return this.tabItem == null ? null : this.tabItem.Text; }
 				set { }
+			}
+
+			/// <summary>The tab item the object stands for.</summary>
+			public ITabItem TabItem
+			{
+				get { return this.tabItem; }
 			}
 
 			public override AccessibleRole Role
