@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
@@ -116,6 +117,12 @@ namespace JobManager.Tests
 			}
 		}
 
+		private static void PressKey(UltraTree tree, Keys key)
+		{
+			TreeView view = tree.Controls.OfType<TreeView>().Single();
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(key) });
+		}
+
 		[Fact]
 		public void KeyActions_AllowedOnlyInTheirState()
 		{
@@ -126,11 +133,23 @@ namespace JobManager.Tests
 				Assert.False(tree.PerformAction(UltraTreeAction.ExpandNode, false, false)); // already expanded
 				Assert.False(tree.PerformAction(UltraTreeAction.ParentNode, false, false)); // a root node
 				Assert.False(tree.PerformAction(UltraTreeAction.Cut, false, false)); // cutting not allowed
-				Assert.True(tree.KeyActionMappings.IsKeyMapped(Keys.Left, (long)tree.CurrentState));
-				Assert.True(tree.PerformAction(UltraTreeAction.CollapseNode, false, false));
+
+				PressKey(tree, Keys.Right); // expanded: to the first child
+				Assert.Equal("export", tree.ActiveNode.Key);
+				PressKey(tree, Keys.Left); // a child: to its parent
+				PressKey(tree, Keys.Left); // expanded: collapse
+				Assert.Equal("jobs", tree.ActiveNode.Key);
 				Assert.False(jobs.Expanded);
-				Assert.False(tree.PerformAction(UltraTreeAction.CollapseNode, false, false));
 				Assert.Equal(UltraTreeState.IsExpandable, tree.CurrentState & (UltraTreeState.IsExpandable | UltraTreeState.IsCollapsible));
+				Assert.False(tree.PerformAction(UltraTreeAction.CollapseNode, false, false));
+				PressKey(tree, Keys.Right); // collapsed: expand
+				Assert.True(jobs.Expanded);
+
+				jobs.Override.NodeStyle = NodeStyle.CheckBox;
+				tree.Nodes["logs"].Selected = true;
+				PressKey(tree, Keys.Space); // clears the selection, selects the active node, toggles its check box
+				Assert.Equal(new[] { "jobs" }, tree.SelectedNodes.Cast<UltraTreeNode>().Select(n => n.Key));
+				Assert.Equal(CheckState.Checked, jobs.CheckedState);
 
 				tree.ActiveNode = null;
 				Assert.False(tree.PerformAction(UltraTreeAction.NextNode, false, false));

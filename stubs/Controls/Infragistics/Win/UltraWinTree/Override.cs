@@ -196,11 +196,6 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		public bool ShouldSerializeSelectionType()
-		{
-			return this.selectionType != SelectType.Default;
-		}
-
 		/// <summary>Whether the nodes may be copied.</summary>
 		public DefaultableBoolean AllowCopy
 		{
@@ -392,11 +387,6 @@ namespace Infragistics.Win.UltraWinTree
 				this.nodeStyle = value;
 				this.NotifyPropChange("NodeStyle");
 			}
-		}
-
-		public bool ShouldSerializeNodeStyle()
-		{
-			return this.nodeStyle != NodeStyle.Default;
 		}
 
 		public AppearanceBase NodeAppearance

@@ -10,12 +10,5 @@ namespace Infragistics.Win.UltraWinTree
 			: base(keyCode, actionCode, (long)stateDisallowed, (long)stateRequired, (Infragistics.Win.SpecialKeys)specialKeysDisallowed, (Infragistics.Win.SpecialKeys)specialKeysRequired)
 		{
 		}
-
-		/// <summary>The action performed for the key.</summary>
-		public new UltraTreeAction ActionCode
-		{
-			get { return (UltraTreeAction)base.ActionCode; }
-			set { base.ActionCode = value; }
-		}
 	}
 }

@@ -22,12 +22,6 @@ namespace Infragistics.Win.UltraWinTree
 			this.parentNode = parentNode;
 		}
 
-		/// <summary>The node that holds the collection (null for the tree's root nodes).</summary>
-		public UltraTreeNode ParentNode
-		{
-			get { return this.parentNode; }
-		}
-
 		public UltraTreeNode this[int index]
 		{
 			get { return (UltraTreeNode)this.GetItem(index); }
@@ -47,17 +41,6 @@ namespace Infragistics.Win.UltraWinTree
 		internal UltraTreeNode GetNodeWithoutVerification(int index)
 		{
 			return this[index];
-		}
-
-		/// <summary>Adds a node without key and text.</summary>
-		public UltraTreeNode Add()
-		{
-			return this.Add(null, null);
-		}
-
-		public UltraTreeNode Add(string key)
-		{
-			return this.Add(key, null);
 		}
 
 		/// <summary>Adds a new node with the key and text.</summary>
@@ -106,18 +89,6 @@ namespace Infragistics.Win.UltraWinTree
 			node.OnRemovedFromTree();
 			if (tree != null)
 				tree.OnNodesChanged();
-		}
-
-		public void RemoveAt(int index)
-		{
-			this.Remove(this[index]);
-		}
-
-		/// <summary>Removes every node of the collection.</summary>
-		public void Clear()
-		{
-			for (int i = this.Count - 1; i >= 0; i--)
-				this.Remove(this[i]);
 		}
 
 		public int IndexOf(UltraTreeNode node)

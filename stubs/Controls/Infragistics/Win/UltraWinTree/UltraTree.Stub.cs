@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal static readonly object EVENT_AFTERCELLEXITEDITMODE = new object();
 		internal static readonly object EVENT_CELLVALUECHANGED = new object();
 		internal static readonly object EVENT_DATAERROR = new object();
-		private readonly TreeView view;
+		private readonly PlainTreeView view;
 		private bool syncingView;
 		private int metricsVersion = 1;
 		private int canBeSelectedVersion = 1;
@@ -89,13 +89,12 @@ namespace Infragistics.Win.UltraWinTree
 			{
 			}
 
-			this.view = new TreeView();
+			this.view = new PlainTreeView(this);
 			this.view.Dock = DockStyle.Fill;
 			this.view.HideSelection = false;
 			this.view.BeforeExpand += this.OnViewBeforeExpand;
 			this.view.BeforeCollapse += this.OnViewBeforeCollapse;
 			this.view.BeforeSelect += this.OnViewBeforeSelect;
-			this.view.KeyDown += this.OnViewKeyDown;
 			this.Controls.Add(this.view);
 		}
 
@@ -1527,12 +1526,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region The plain view
 
-		/// <summary>The WinForms tree view that shows the nodes.</summary>
-		internal TreeView View
-		{
-			get { return this.view; }
-		}
-
 		/// <summary>Builds the view's nodes anew from the tree's nodes (not while the tree is updating or being set up).</summary>
 		private void RefreshView()
 		{
@@ -1666,14 +1659,52 @@ namespace Infragistics.Win.UltraWinTree
 				e.Cancel = true;
 		}
 
-		/// <summary>Keys pressed in the view perform the tree's mapped key actions.</summary>
-		private void OnViewKeyDown(object sender, KeyEventArgs e)
+		/// <summary>
+		/// Performs, in their order, the actions of every key-action mapping that applies to the
+		/// key in the tree's state before the key (Space, for example, clears the selection,
+		/// selects the active node and toggles its check box). False when no mapping applies.
+		/// </summary>
+		internal bool ProcessKeyActions(Keys keyData)
 		{
-			KeyActionMappingBase mapping = this.KeyActionMappings.GetMatchingMapping(e.KeyData, (long)this.CurrentState);
-			if (mapping == null)
-				return;
-			this.PerformKeyAction(mapping.ActionCode, e.Shift, e.Control);
-			e.Handled = true;
+			long state = (long)this.CurrentState;
+			Keys keyCode = keyData & Keys.KeyCode;
+			Infragistics.Win.SpecialKeys special = 0;
+			if ((keyData & Keys.Alt) != 0)
+				special |= Infragistics.Win.SpecialKeys.Alt;
+			if ((keyData & Keys.Control) != 0)
+				special |= Infragistics.Win.SpecialKeys.Ctrl;
+			if ((keyData & Keys.Shift) != 0)
+				special |= Infragistics.Win.SpecialKeys.Shift;
+			bool matched = false;
+			foreach (TreeKeyActionMapping mapping in this.KeyActionMappings)
+			{
+				if (!mapping.Matches(keyCode, state, special))
+					continue;
+				matched = true;
+				this.PerformKeyAction(mapping.ActionCode, (keyData & Keys.Shift) != 0, (keyData & Keys.Control) != 0);
+			}
+			return matched;
+		}
+
+		/// <summary>The WinForms tree view that shows the nodes; keys mapped to the tree's key actions perform those and nothing else.</summary>
+		private sealed class PlainTreeView : TreeView
+		{
+			private readonly UltraTree tree;
+
+			internal PlainTreeView(UltraTree tree)
+			{
+				this.tree = tree;
+			}
+
+			protected override void OnKeyDown(KeyEventArgs e)
+			{
+				if (this.tree.ProcessKeyActions(e.KeyData))
+				{
+					e.Handled = true;
+					return;
+				}
+				base.OnKeyDown(e);
+			}
 		}
 
 		#endregion // The plain view

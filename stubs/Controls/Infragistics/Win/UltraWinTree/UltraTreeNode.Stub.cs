@@ -253,11 +253,6 @@ namespace Infragistics.Win.UltraWinTree
 			this.visibleIndex = -1;
 		}
 
-		protected override void OnAddedToCollection(KeyedSubObjectsCollectionBase collection)
-		{
-			base.OnAddedToCollection(collection);
-		}
-
 		#endregion // Place in the tree
 
 		#region Text, visibility, enabled
@@ -805,16 +800,6 @@ namespace Infragistics.Win.UltraWinTree
 			{
 				this.node = node;
 				this.includeChildNodes = includeChildNodes;
-			}
-
-			internal UltraTreeNode Node
-			{
-				get { return this.node; }
-			}
-
-			internal bool IncludeChildNodes
-			{
-				get { return this.includeChildNodes; }
 			}
 		}
 

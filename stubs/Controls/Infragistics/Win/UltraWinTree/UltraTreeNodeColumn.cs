@@ -13,7 +13,6 @@ namespace Infragistics.Win.UltraWinTree
 		[NonSerialized]
 		private UltraTreeColumnSet columnSet;
 		private string text = string.Empty;
-		private Type dataType = typeof(string);
 		private bool visible = true;
 		private NodeLayoutLabelPosition labelPosition = NodeLayoutLabelPosition.Default;
 		[NonSerialized]
@@ -43,13 +42,6 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get { return this.text; }
 			set { this.text = value ?? string.Empty; }
-		}
-
-		/// <summary>The type of the column's cell values.</summary>
-		public Type DataType
-		{
-			get { return this.dataType; }
-			set { this.dataType = value ?? typeof(string); }
 		}
 
 		/// <summary>Whether the column is shown.</summary>
