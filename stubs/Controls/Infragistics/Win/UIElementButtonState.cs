@@ -14,7 +14,5 @@ namespace Infragistics.Win
 		StateButtonDown = 4,
 		Inactive = 8,
 		ChangingState = 16,
-		Pushed = 32,
-		Checked = 64,
 	}
 }
