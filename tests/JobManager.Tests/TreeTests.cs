@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -62,7 +63,7 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
-		public void Nodes_KeysUniqueInTree_PlaceFollowsMovesAndRemoves()
+		public void Nodes_KeysUniqueInTree_PlaceFollowsMovesSavesAndRemoves()
 		{
 			using (UltraTree tree = JobsTree())
 			{
@@ -82,6 +83,16 @@ namespace JobManager.Tests
 				Assert.Null(step.Parent);
 				Assert.Equal(new[] { "step1", "jobs", "logs" }, tree.Nodes.Cast<UltraTreeNode>().Select(n => n.Key));
 				Assert.Equal(2, tree.Nodes["logs"].Index);
+
+				IPersistComponentSettings persist = tree;
+				tree.SettingsKey = "TreeTests.Nodes";
+				persist.SaveComponentSettings();
+				tree.Nodes["jobs"].Nodes.Add("extra", "Extra");
+				persist.LoadComponentSettings();
+				persist.ResetComponentSettings();
+				Assert.Null(tree.GetNodeByKey("extra"));
+				Assert.Equal(1, tree.GetNodeByKey("import").Level);
+				Assert.Equal("Step 1", tree.Nodes["step1"].Text);
 
 				tree.ActiveNode = tree.GetNodeByKey("export");
 				tree.Nodes["jobs"].Remove();

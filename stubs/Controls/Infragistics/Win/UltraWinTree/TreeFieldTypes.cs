@@ -1,9 +1,19 @@
 // Stand-in for the absent part of the controls library: the tree's helpers that only the absent part uses (settings, drag manager, data-source descriptors, key messages).
 namespace Infragistics.Win.UltraWinTree
 {
-	/// <summary>The tree's saved settings (the stand-in keeps none).</summary>
-	internal class UltraTreeApplicationSettings
+	/// <summary>The tree's nodes kept in the application's user settings, by settings key.</summary>
+	internal class UltraTreeApplicationSettings : System.Configuration.ApplicationSettingsBase
 	{
+		public UltraTreeApplicationSettings(string settingsKey) : base(settingsKey)
+		{
+		}
+
+		[System.Configuration.UserScopedSetting]
+		public byte[] BinaryData
+		{
+			get { return (byte[])this["BinaryData"]; }
+			set { this["BinaryData"] = value; }
+		}
 	}
 
 	/// <summary>Drags column layout items of the tree (the stand-in drags none).</summary>

@@ -9,10 +9,14 @@ namespace Infragistics.Win.UltraWinTree
 	/// unique in the whole tree: adding a node whose key another node of the tree has is refused
 	/// with an <see cref="ArgumentException"/>.
 	/// </summary>
-	public class TreeNodesCollection : KeyedSubObjectsCollectionBase
+	[Serializable]
+	public class TreeNodesCollection : KeyedSubObjectsCollectionBase, System.Runtime.Serialization.ISerializable
 	{
+		[NonSerialized]
 		private UltraTree control;
+		[NonSerialized]
 		private readonly UltraTreeNode parentNode;
+		private UltraTreeNode[] deserializedNodes;
 		private Override overrideObj;
 		private int checkedOptionButtonIndex = -1;
 
@@ -20,6 +24,28 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			this.control = control;
 			this.parentNode = parentNode;
+		}
+
+		/// <summary>Reads the nodes written by <see cref="System.Runtime.Serialization.ISerializable.GetObjectData"/>; they join a tree through <see cref="TakeDeserializedNodes"/>.</summary>
+		protected TreeNodesCollection(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			this.deserializedNodes = (UltraTreeNode[])info.GetValue("Nodes", typeof(UltraTreeNode[]));
+		}
+
+		void System.Runtime.Serialization.ISerializable.GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			UltraTreeNode[] nodes = new UltraTreeNode[this.Count];
+			for (int i = 0; i < nodes.Length; i++)
+				nodes[i] = this[i];
+			info.AddValue("Nodes", nodes);
+		}
+
+		/// <summary>The nodes read from serialization data (once; empty afterwards).</summary>
+		internal UltraTreeNode[] TakeDeserializedNodes()
+		{
+			UltraTreeNode[] nodes = this.deserializedNodes ?? new UltraTreeNode[0];
+			this.deserializedNodes = null;
+			return nodes;
 		}
 
 		public UltraTreeNode this[int index]
@@ -63,6 +89,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if (node == null)
 				throw new ArgumentNullException("node");
+			node.AddDeserializedChildren();
 			if (node == this.parentNode || (this.parentNode != null && this.parentNode.IsDescendantOf(node)))
 				throw new ArgumentException("A node can't be put under itself.", "node");
 			if (this.control != null)
@@ -89,6 +116,13 @@ namespace Infragistics.Win.UltraWinTree
 			node.OnRemovedFromTree();
 			if (tree != null)
 				tree.OnNodesChanged();
+		}
+
+		/// <summary>Removes every node of the collection.</summary>
+		public void Clear()
+		{
+			for (int i = this.Count - 1; i >= 0; i--)
+				this.Remove(this[i]);
 		}
 
 		public int IndexOf(UltraTreeNode node)

@@ -76,6 +76,7 @@ namespace Infragistics.Win.UltraWinTree
 		private int metricsVersion = 1;
 		private int canBeSelectedVersion = 1;
 		private System.Windows.Forms.Timer mouseDownTimerField;
+		private string settingsKey;
 
 		/// <summary>Makes an empty tree. The licence is checked as for the library's other controls.</summary>
 		public UltraTree()
@@ -169,29 +170,64 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		/// <summary>Whether the tree keeps its settings (the stand-in keeps none).</summary>
+		/// <summary>Whether the tree's nodes are kept in the user settings.</summary>
 		public bool SaveSettings
 		{
 			get { return this.saveSettings; }
 			set { this.saveSettings = value; }
 		}
 
+		/// <summary>The key the tree's settings are kept under (the control's name unless set).</summary>
 		public string SettingsKey
 		{
-			get { return this.Name; }
-			set { }
+			get { return this.settingsKey ?? this.Name; }
+			set
+			{
+				this.settingsKey = value;
+				this.settings = null;
+			}
 		}
 
+		private UltraTreeApplicationSettings Settings
+		{
+			get
+			{
+				if (this.settings == null)
+					this.settings = new UltraTreeApplicationSettings(this.SettingsKey);
+				return this.settings;
+			}
+		}
+
+		/// <summary>Replaces the tree's nodes with those kept in the user settings (nothing when none are kept).</summary>
 		void System.Configuration.IPersistComponentSettings.LoadComponentSettings()
 		{
+			byte[] data = this.Settings.BinaryData;
+			if (data == null || data.Length == 0)
+				return;
+			UltraTreeStreamer streamer;
+			using (System.IO.MemoryStream stream = new System.IO.MemoryStream(data))
+				streamer = (UltraTreeStreamer)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+			if (streamer.nodes == null)
+				return;
+			this.Nodes.Clear();
+			foreach (UltraTreeNode node in streamer.nodes.TakeDeserializedNodes())
+				this.Nodes.Add(node);
 		}
 
 		void System.Configuration.IPersistComponentSettings.ResetComponentSettings()
 		{
+			this.Settings.Reset();
 		}
 
+		/// <summary>Keeps the tree's nodes in the user settings (written through the tree's streamer).</summary>
 		void System.Configuration.IPersistComponentSettings.SaveComponentSettings()
 		{
+			using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
+			{
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new UltraTreeStreamer(this));
+				this.Settings.BinaryData = stream.ToArray();
+			}
+			this.Settings.Save();
 		}
 
 		#endregion // Licence, element and interfaces
@@ -1513,13 +1549,11 @@ namespace Infragistics.Win.UltraWinTree
 		{
 		}
 
-		/// <summary>Writes the tree's layout into the serialization data: its root nodes.</summary>
+		/// <summary>Writes the tree's layout into the serialization data of its streamer: its nodes.</summary>
 		internal void SerializationHelper(SerializationInfo info, StreamingContext context)
 		{
-			UltraTreeNode[] rootNodes = new UltraTreeNode[this.Nodes.Count];
-			for (int i = 0; i < rootNodes.Length; i++)
-				rootNodes[i] = this.Nodes[i];
-			info.AddValue("RootNodes", rootNodes);
+			if (this.nodes != null && this.nodes.Count > 0)
+				info.AddValue("Nodes", this.nodes);
 		}
 
 		#endregion // Metrics and appearance (plain)

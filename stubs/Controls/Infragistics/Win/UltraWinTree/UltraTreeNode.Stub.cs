@@ -53,6 +53,8 @@ namespace Infragistics.Win.UltraWinTree
 		private ImagesCollection leftImages;
 		private ImagesCollection rightImages;
 		private PropertyDescriptorInfo propertyDescriptorInfo;
+		[NonSerialized]
+		private UltraTreeNode[] deserializedChildren;
 
 		public UltraTreeNode() : this(null, null)
 		{
@@ -93,9 +95,7 @@ namespace Infragistics.Win.UltraWinTree
 						this.checkedState = (CheckState)Utils.DeserializeProperty(entry, typeof(CheckState), CheckState.Unchecked);
 						break;
 					case "Nodes":
-						UltraTreeNode[] children = (UltraTreeNode[])entry.Value;
-						foreach (UltraTreeNode child in children)
-							this.Nodes.Add(child);
+						this.deserializedChildren = (UltraTreeNode[])entry.Value;
 						break;
 					case TagSerializationName:
 						this.DeserializeTag(entry);
@@ -198,6 +198,17 @@ namespace Infragistics.Win.UltraWinTree
 				}
 				return this.nodes;
 			}
+		}
+
+		/// <summary>Puts the child nodes read from serialization data into <see cref="Nodes"/> (they may be read after this node).</summary>
+		internal void AddDeserializedChildren()
+		{
+			UltraTreeNode[] children = this.deserializedChildren;
+			if (children == null)
+				return;
+			this.deserializedChildren = null;
+			foreach (UltraTreeNode child in children)
+				this.Nodes.Add(child);
 		}
 
 		internal bool HasNodesWithoutVerification
