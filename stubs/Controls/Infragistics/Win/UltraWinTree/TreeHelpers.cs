@@ -75,13 +75,19 @@ namespace Infragistics.Win.UltraWinTree
 
 		public override EmbeddableEditorBase GetEditor(object ownerContext)
 		{
+			UltraTreeNodeCell cell = ownerContext as UltraTreeNodeCell;
+			if (cell != null)
+				return cell.Column.SettingsResolved.GetEditor(cell);
 			UltraTreeNode node = ownerContext as UltraTreeNode;
 			return node == null ? null : node.EditorResolved;
 		}
 
-		/// <summary>The value shown for the context: a node's text.</summary>
+		/// <summary>The value shown for the context: a cell's value or a node's text.</summary>
 		public override object GetValue(object ownerContext)
 		{
+			UltraTreeNodeCell cell = ownerContext as UltraTreeNodeCell;
+			if (cell != null)
+				return cell.Value;
 			UltraTreeNode node = ownerContext as UltraTreeNode;
 			return node == null ? null : node.Text;
 		}

@@ -350,7 +350,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.RemoveNodeKey(node, true);
 		}
 
-		/// <summary>The number of nodes of the tree (with <paramref name="includeSubTrees"/>, of all levels).</summary>
+		/// <summary>Whether the node is about to be deleted by a cut (never: the stand-in cuts no nodes).</summary>
 		internal bool IsMarkedForDeletion(UltraTreeNode node)
 		{
 			return false;

@@ -312,7 +312,7 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.enabled && (this.parent == null || this.parent.EnabledResolved); }
 		}
 
-		/// <summary>The object the node stands for in the data source.</summary>
+		/// <summary>Whether the node is fully inside the tree's view.</summary>
 		internal bool IsInView
 		{
 			get { return this.owningControl != null && this.owningControl.IsNodeInFullView(this); }

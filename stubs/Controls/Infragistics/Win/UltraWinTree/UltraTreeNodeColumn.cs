@@ -186,10 +186,11 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.MinimumCellSize; }
 		}
 
-		/// <summary>The editor of the column's cells (none: the cells show their text plainly).</summary>
-		internal EmbeddableEditorBase GetEditor(object value)
+		/// <summary>The editor of the column's cells: the tree's plain text editor (null while the column is in no tree).</summary>
+		internal EmbeddableEditorBase GetEditor(UltraTreeNodeCell cell)
 		{
-			return null;
+			UltraTreeColumnSet columnSet = this.column.ColumnSet;
+			return columnSet == null || columnSet.Control == null ? null : columnSet.Control.DefaultEditor;
 		}
 	}
 
