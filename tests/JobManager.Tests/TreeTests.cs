@@ -49,6 +49,9 @@ namespace JobManager.Tests
 				Assert.True(tree.PerformAction(UltraTreeAction.ParentNode, false, false));
 				Assert.Equal("import", tree.ActiveNode.Key);
 				Assert.Equal("export", tree.ActiveNode.GetSibling(NodePosition.Previous).Key);
+				tree.Override.SelectionType = SelectType.Extended;
+				Assert.True(tree.PerformAction(UltraTreeAction.PrevNode, true, false)); // Shift: a range from the pivot node
+				Assert.Equal(new[] { "export", "import" }, tree.SelectedNodes.Cast<UltraTreeNode>().Select(n => n.Key));
 
 				UltraTreeColumnSet columnSet = tree.ColumnSettings.ColumnSets.Add("job");
 				columnSet.Columns.Add("State");

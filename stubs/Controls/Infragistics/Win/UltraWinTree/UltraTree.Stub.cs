@@ -839,9 +839,30 @@ namespace Infragistics.Win.UltraWinTree
 			return this.pivotItem;
 		}
 
+		/// <summary>The strategy of the node's resolved selection type (none for a node that can't be selected).</summary>
 		ISelectionStrategy ISelectionManager.GetSelectionStrategy(ISelectableItem item)
 		{
-			return null;
+			UltraTreeNode node = item as UltraTreeNode;
+			if (node == null)
+				return null;
+			if (this.selectionStrategies == null)
+			{
+				this.selectionStrategies = new SelectionStrategyBase[]
+				{
+					new SelectionStrategySingle(this), new SelectionStrategySingleAutoDrag(this), new SelectionStrategyExtended(this),
+				};
+			}
+			switch (node.SelectionTypeResolved)
+			{
+				case SelectType.None:
+					return null;
+				case SelectType.Single:
+					return this.selectionStrategies[0];
+				case SelectType.SingleAutoDrag:
+					return this.selectionStrategies[1];
+				default:
+					return this.selectionStrategies[2];
+			}
 		}
 
 		bool ISelectionManager.IsItemSelectableWithCurrentSelection(ISelectableItem item)
