@@ -58,7 +58,7 @@ public override string ToString(){return string.Empty;}
 [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 [LocalizedDescriptionAttribute2("LD_ToolPropsBase_P_AppearancesSmall")]
 [LocalizedCategoryAttribute2("LC_Appearance")]
-public ToolAppearances AppearancesSmall{get{if(this.appearancesSmall==null){this.appearancesSmall=new ToolAppearances(this);this.appearancesSmall.SubObjectPropChanged+=new PropChangeEventHandler(this.SubObjectPropChangeHandler);}return this.appearancesSmall;}}
+public ToolAppearances AppearancesSmall{get{if(this.appearancesSmall==null){this.appearancesSmall=new ToolAppearances(this);this.appearancesSmall.SubObjectPropChanged+=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);}return this.appearancesSmall;}}
 [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 [Browsable(false)]
 public bool HasAppearancesSmall{get{return(null!=this.appearancesSmall);}}
@@ -77,7 +77,7 @@ this.NotifyPropChange(PropertyIds.AppearancesSmall);}
 [LocalizedDescriptionAttribute2("LD_ToolPropsBase_P_AppearancesLarge")]
 [LocalizedCategoryAttribute2("LC_Appearance")]
 [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-public ToolAppearances AppearancesLarge{get{if(this.appearancesLarge==null){this.appearancesLarge=new ToolAppearances(this);this.appearancesLarge.SubObjectPropChanged+=new PropChangeEventHandler(this.SubObjectPropChangeHandler);}return this.appearancesLarge;}}
+public ToolAppearances AppearancesLarge{get{if(this.appearancesLarge==null){this.appearancesLarge=new ToolAppearances(this);this.appearancesLarge.SubObjectPropChanged+=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);}return this.appearancesLarge;}}
 [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 [Browsable(false)]
 public bool HasAppearancesLarge{get{return(null!=this.appearancesLarge);}}

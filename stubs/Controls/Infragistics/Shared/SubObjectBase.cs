@@ -40,6 +40,12 @@ namespace Infragistics.Shared
 			set { this.tag = value; }
 		}
 
+		/// <summary>Sets the tag copied from another object.</summary>
+		protected void InitializeTag(object tag)
+		{
+			this.tag = tag;
+		}
+
 		[Browsable(false)]
 		public bool Disposed
 		{

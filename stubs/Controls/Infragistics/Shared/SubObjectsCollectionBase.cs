@@ -37,6 +37,29 @@ namespace Infragistics.Shared
 			return this.list.Contains(item);
 		}
 
+		/// <summary>The index of the item, or -1; what IList.IndexOf of a derived collection answers.</summary>
+		public int IndexOf(object item)
+		{
+			SubObjectBase subObject = item as SubObjectBase;
+			return subObject == null ? -1 : this.list.IndexOf(subObject);
+		}
+
+		public void CopyTo(Array array, int index)
+		{
+			foreach (SubObjectBase item in this.list)
+				array.SetValue(item, index++);
+		}
+
+		public bool IsSynchronized
+		{
+			get { return false; }
+		}
+
+		public object SyncRoot
+		{
+			get { return this.list; }
+		}
+
 		public override bool Contains(object item)
 		{
 			SubObjectBase subObject = item as SubObjectBase;

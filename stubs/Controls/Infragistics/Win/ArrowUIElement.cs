@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	/// An element that shows an arrow of a direction and size. The stand-in draws plainly: its
 	/// image is a blank placeholder of the arrow's size, so that the callers lay it out.
 	/// </summary>
-	public class ArrowUIElement : UIElement
+	public class ArrowUIElement : ImageUIElementBase
 	{
 		/// <summary>The direction the arrow points in.</summary>
 		public enum ArrowOrientation

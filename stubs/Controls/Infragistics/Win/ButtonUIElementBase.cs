@@ -11,7 +11,10 @@ namespace Infragistics.Win
 	/// </summary>
 	public abstract class ButtonUIElementBase : UIElement
 	{
-		private UIElementButtonState buttonState = UIElementButtonState.Normal;
+		/// <summary>The mouse state of the button (derived elements adjust it directly).</summary>
+		protected UIElementButtonState buttonStateValue = UIElementButtonState.Normal;
+		/// <summary>Whether the left mouse button went down on the element and is still down.</summary>
+		protected bool leftButtonDown;
 		private UIElementButtonType buttonType = UIElementButtonType.PushButton;
 
 		protected ButtonUIElementBase(UIElement parent) : base(parent)
@@ -31,29 +34,60 @@ namespace Infragistics.Win
 		/// <summary>The mouse state of the button; a change calls <see cref="OnButtonStateChange"/>.</summary>
 		public virtual UIElementButtonState ButtonState
 		{
-			get { return this.buttonState; }
+			get { return this.buttonStateValue; }
 			set
 			{
-				if (this.buttonState == value)
+				if (this.buttonStateValue == value)
 					return;
-				this.buttonState = value;
+				this.buttonStateValue = value;
 				this.OnButtonStateChange();
 			}
 		}
 
 		public bool IsMouseOver
 		{
-			get { return (this.buttonState & UIElementButtonState.MouseOver) != 0; }
+			get { return (this.buttonStateValue & UIElementButtonState.MouseOver) != 0; }
 		}
 
 		public bool IsMouseDown
 		{
-			get { return (this.buttonState & UIElementButtonState.MouseDown) != 0; }
+			get { return (this.buttonStateValue & UIElementButtonState.MouseDown) != 0; }
 		}
 
 		public bool IsMouseDownAndOver
 		{
-			get { return (this.buttonState & UIElementButtonState.MouseDownAndOver) == UIElementButtonState.MouseDownAndOver; }
+			get { return (this.buttonStateValue & UIElementButtonState.MouseDownAndOver) == UIElementButtonState.MouseDownAndOver; }
+		}
+
+		/// <summary>Whether the button shows pressed: held down over it, or a toggle that is down.</summary>
+		public bool IsPressed
+		{
+			get { return this.IsMouseDownAndOver || this.IsStateButtonDown; }
+		}
+
+		/// <summary>Whether a state (toggle) button is down.</summary>
+		public bool IsStateButtonDown
+		{
+			get { return (this.ButtonState & UIElementButtonState.StateButtonDown) != 0; }
+		}
+
+		/// <summary>Whether the mouse is over the button.</summary>
+		public bool IsHotTracked
+		{
+			get { return (this.ButtonState & UIElementButtonState.MouseOver) != 0; }
+		}
+
+		/// <summary>Whether the element is being drawn (the plain stand-in draws nothing of its own).</summary>
+		protected bool IsDrawing
+		{
+			get { return false; }
+		}
+
+		/// <summary>Clears the mouse state of the button.</summary>
+		public void ResetButtonState()
+		{
+			this.leftButtonDown = false;
+			this.ButtonState = this.buttonStateValue & ~(UIElementButtonState.MouseOver | UIElementButtonState.MouseDown);
 		}
 
 		/// <summary>The rectangle inside the button's borders.</summary>
@@ -64,7 +98,7 @@ namespace Infragistics.Win
 
 		private void SetState(UIElementButtonState flag, bool on)
 		{
-			this.ButtonState = on ? this.buttonState | flag : this.buttonState & ~flag;
+			this.ButtonState = on ? this.buttonStateValue | flag : this.buttonStateValue & ~flag;
 		}
 
 		/// <summary>Called after the mouse state changed: the button is repainted.</summary>
@@ -94,6 +128,7 @@ namespace Infragistics.Win
 		{
 			if (e.Button != MouseButtons.Left || !this.Enabled)
 				return false;
+			this.leftButtonDown = true;
 			this.SetState(UIElementButtonState.MouseDown, true);
 			captureMouseForElement = this;
 			return true;
@@ -104,6 +139,7 @@ namespace Infragistics.Win
 		{
 			bool wasDownAndOver = this.IsMouseDown && this.Contains(e.Location);
 			this.SetState(UIElementButtonState.MouseDown, false);
+			this.leftButtonDown = false;
 			if (wasDownAndOver)
 				this.OnClick();
 			return wasDownAndOver;
@@ -121,9 +157,9 @@ namespace Infragistics.Win
 		public void InitializeCheckState(CheckState checkState)
 		{
 			this.checkState = checkState;
-			this.buttonState = checkState == CheckState.Checked
-				? this.buttonState | UIElementButtonState.StateButtonDown
-				: this.buttonState & ~UIElementButtonState.StateButtonDown;
+			this.buttonStateValue = checkState == CheckState.Checked
+				? this.buttonStateValue | UIElementButtonState.StateButtonDown
+				: this.buttonStateValue & ~UIElementButtonState.StateButtonDown;
 		}
 
 		public void InitializeCheckState(bool isChecked)

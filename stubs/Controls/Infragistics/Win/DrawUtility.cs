@@ -7,7 +7,7 @@ using Infragistics.Win.UIElementDrawing.UIElementBorderStyles;
 namespace Infragistics.Win
 {
 	/// <summary>Drawing and alignment helpers (drawing is plain: solid colours).</summary>
-	public static class DrawUtility
+	public static partial class DrawUtility
 	{
 		/// <summary>Moves <paramref name="rect"/> horizontally inside <paramref name="area"/> by the alignment (Default: left).</summary>
 		/// <summary>Whether text is drawn with GDI+ rather than GDI (yes: the stand-in measures and draws with GDI+).</summary>

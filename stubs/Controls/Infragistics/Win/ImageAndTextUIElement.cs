@@ -11,6 +11,7 @@ namespace Infragistics.Win
 	{
 		private IUIElementImageAndTextProvider provider;
 		private ImageUIElement imageElement;
+		private TextUIElement textElement;
 
 		public ImageAndTextUIElement(IUIElementImageAndTextProvider provider, UIElement parent) : base(parent)
 		{
@@ -65,6 +66,17 @@ namespace Infragistics.Win
 				if (this.imageElement == null)
 					this.imageElement = new ImageUIElement(this, null);
 				return this.imageElement;
+			}
+		}
+
+		/// <summary>The element that shows the text (made on first use).</summary>
+		public TextUIElementBase TextElement
+		{
+			get
+			{
+				if (this.textElement == null)
+					this.textElement = new TextUIElement(this, this.Text);
+				return this.textElement;
 			}
 		}
 	}

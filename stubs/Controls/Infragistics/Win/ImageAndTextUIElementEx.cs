@@ -1,4 +1,5 @@
 // Stand-in for the absent part of the controls library: an element that shows an image and a text, placed and aligned.
+using System.Drawing;
 
 namespace Infragistics.Win
 {
@@ -6,6 +7,7 @@ namespace Infragistics.Win
 	public class ImageAndTextUIElementEx : UIElement
 	{
 		private ImageUIElement imageElement;
+		private TextUIElement textElement;
 
 		public ImageAndTextUIElementEx(UIElement parent) : base(parent)
 		{
@@ -40,6 +42,34 @@ namespace Infragistics.Win
 				if (this.imageElement == null)
 					this.imageElement = new ImageUIElement(this, this.Image);
 				return this.imageElement;
+			}
+		}
+
+		/// <summary>Whether <see cref="TextPlacement"/> places the text (else the alignments do).</summary>
+		public bool UseTextPlacement { get; set; }
+
+		/// <summary>The room left inside the element around its content.</summary>
+		public Size Padding { get; set; }
+
+		/// <summary>Whether the image is scaled to <see cref="ScaledImageSize"/>.</summary>
+		public ScaleImage ScaleImage { get; set; }
+
+		public Size ScaledImageSize { get; set; }
+
+		/// <summary>Whether the element fills its back colour (set by derived elements).</summary>
+		protected bool DrawsBackColor { get; set; }
+
+		/// <summary>Whether the element draws its appearance's background image (set by derived elements).</summary>
+		protected bool DrawsImageBackground { get; set; }
+
+		/// <summary>The element that shows the text (made on first use).</summary>
+		public TextUIElement TextElement
+		{
+			get
+			{
+				if (this.textElement == null)
+					this.textElement = new TextUIElement(this, this.Text);
+				return this.textElement;
 			}
 		}
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win
 {
 	/// <summary>An element that shows a text (drawn plainly with the control's font).</summary>
-	public class TextUIElement : UIElement
+	public class TextUIElement : TextUIElementBase
 	{
 		private string text;
 		private HotkeyPrefix hotkeyPrefix = HotkeyPrefix.None;
@@ -55,6 +55,25 @@ namespace Infragistics.Win
 		{
 			get { return this.wrapText; }
 			set { this.wrapText = value; }
+		}
+
+		/// <summary>Whether the element remembers how many characters it showed (kept for its owner).</summary>
+		public bool TrackCharactersRendered { get; set; }
+
+		/// <summary>Whether the element remembers the area its text took (kept for its owner).</summary>
+		public bool TrackTextArea { get; set; }
+
+		/// <summary>Whether the whole text fits in the element with the control's font.</summary>
+		public bool IsTextFullyVisible
+		{
+			get
+			{
+				Control control = this.Control;
+				Font font = control != null ? control.Font : Control.DefaultFont;
+				Size size = TextRenderer.MeasureText(this.Text, font);
+				Rectangle rect = this.RectInsideBorders;
+				return size.Width <= rect.Width && size.Height <= rect.Height;
+			}
 		}
 
 		/// <summary>The vertical alignment of the text.</summary>

@@ -151,6 +151,38 @@ namespace Infragistics.Win
 				this.graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
 		}
 
+		/// <summary>Draws the element's borders in the style on the sides (plainly: a one-pixel frame).</summary>
+		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides)
+		{
+			if (this.element != null)
+				this.DrawBorders(borderStyle, sides, Corners.None, this.AppearanceData.BorderColor, this.AppearanceData.BorderColor3DBase, this.element.Rect, this.invalidRect);
+		}
+
+		/// <summary>Draws borders in the style and colour around the rectangle (plainly: a one-pixel frame, no rounded corners).</summary>
+		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides, Corners roundedCorners, Color borderColor, Color borderColor3DBase, Rectangle rect, Rectangle invalidRect)
+		{
+			if (this.graphics == null || borderStyle == UIElementBorderStyle.None || rect.Width <= 0 || rect.Height <= 0)
+				return;
+			using (Pen pen = new Pen(borderColor.IsEmpty ? SystemColors.ControlDark : borderColor))
+				this.graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
+		}
+
+		/// <summary>Draws borders with the pens (outer top-left, outer bottom-right, inner top-left, inner bottom-right) around the rectangle (plainly: a one-pixel frame with the first pen).</summary>
+		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides, Corners roundedCorners, Pen topLeftPen, Pen bottomRightPen, Pen innerTopLeftPen, Pen innerBottomRightPen, Rectangle rect, Rectangle invalidRect)
+		{
+			if (this.graphics == null || borderStyle == UIElementBorderStyle.None || topLeftPen == null || rect.Width <= 0 || rect.Height <= 0)
+				return;
+			this.graphics.DrawRectangle(topLeftPen, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
+		}
+
+		/// <summary>Draws the source part of the image into the destination rectangle.</summary>
+		public void DrawImage(Image image, Rectangle destRect, Rectangle sourceRect, ImageAttributes attributes)
+		{
+			if (this.graphics == null || image == null)
+				return;
+			this.graphics.DrawImage(image, destRect, sourceRect.X, sourceRect.Y, sourceRect.Width, sourceRect.Height, GraphicsUnit.Pixel, attributes);
+		}
+
 		/// <summary>Draws a focus rectangle.</summary>
 		public void DrawFocusRectangle(Rectangle rect)
 		{

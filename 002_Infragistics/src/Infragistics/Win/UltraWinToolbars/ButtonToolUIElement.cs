@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// The system menu button has no border sides.
 				//
 				if ( this.tool is SystemMenuTool )
-					return Border3DSide.None;
+					return (Border3DSide)0;
 				
 				UltraToolbarsManager manager = this.ToolbarsManager;
 				if ( manager != null && tool != null )

@@ -276,13 +276,13 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.navigationMenu.Dispose();
 				// Unhooking the handler stops a disposed sub-object from calling back into this
 				// menu.
-				this.navigationMenu.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.navigationMenu.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			}
 
 			if ( this.contentArea != null )
 			{
 				this.contentArea.Dispose();
-				this.contentArea.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.contentArea.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			}
 
 			if ( this.backStageManager != null )
@@ -490,7 +490,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == contentArea )
 				{
 					contentArea = new ContentArea( this );
-					contentArea.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					contentArea.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return contentArea;
@@ -616,7 +616,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == navigationMenu )
 				{
 					navigationMenu = new NavigationMenu( this );
-					navigationMenu.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					navigationMenu.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return navigationMenu;
@@ -829,7 +829,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			System.Enum[] ids = ApplicationMenu2010.AppearanceManagerPropIds;
 			this.appearances = new AppearancesManager( ids );
-			this.appearances.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+			this.appearances.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			if ( null != this.Ribbon && null != this.Ribbon.ToolbarsManager )
 			{
 				appearances.Appearances = this.Ribbon.ToolbarsManager.Appearances;
@@ -984,12 +984,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		void IDeserializationCallback.OnDeserialization( object sender )
 		{
 			if ( navigationMenu != null )
-				navigationMenu.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				navigationMenu.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			if ( contentArea != null )
-				contentArea.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				contentArea.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			if ( this.appearances != null )
 			{
-				this.appearances.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.appearances.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				// The manager is given the prop ids again, since they are not restored from the
 				// stream.
 				this.appearances.Initialize( null, AppearanceManagerPropIds );

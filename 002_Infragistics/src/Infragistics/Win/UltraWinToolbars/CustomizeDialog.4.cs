@@ -776,7 +776,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private void SelectToolInToolsList(ToolBase tool, bool selectFirstEntryIfNotFound)
 		{
-			int index = this.FindToolInListBox(tool, this.lstTools);
+			int index = FindToolInListBox(tool, this.lstTools);
 			// Falls back to the first entry only when asked and the list is not empty. Otherwise
 			// the selection is left unchanged.
 			if (index > -1 && index < this.lstTools.Items.Count)

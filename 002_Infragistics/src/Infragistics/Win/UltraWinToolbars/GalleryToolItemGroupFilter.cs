@@ -199,7 +199,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// because the keys collection may not be fully built when the constructor runs.
 				this.groups.Initialize(this);
 				this.groups.SubObjectPropChanged +=
-					new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			}
 
 			this.OnDeserialization(sender);

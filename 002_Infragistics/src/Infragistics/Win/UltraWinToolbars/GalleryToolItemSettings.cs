@@ -108,44 +108,44 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if ( this.appearanceHolder != null )
 			{
-				this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			
 				if ( manager != null )
 					this.appearanceHolder.Collection = manager.Appearances;
 			}
 			if ( this.hotTrackAppearanceHolder != null )
 			{
-				this.hotTrackAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.hotTrackAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			
 				if ( manager != null )
 					this.hotTrackAppearanceHolder.Collection = manager.Appearances;
 			}
 			if ( this.hotTrackSelectedAppearanceHolder != null )
 			{
-				this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			
 				if ( manager != null )
 					this.hotTrackSelectedAppearanceHolder.Collection = manager.Appearances;
 			}
 			if ( this.imageHighlightAppearanceHolder != null )
 			{
-				this.imageHighlightAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.imageHighlightAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			
 				if ( manager != null )
 					this.imageHighlightAppearanceHolder.Collection = manager.Appearances;
 			}
 			if ( this.imagePadding != null )
-				this.imagePadding.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.imagePadding.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			if ( this.pressedAppearanceHolder != null )
 			{
-				this.pressedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.pressedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			
 				if ( manager != null )
 					this.pressedAppearanceHolder.Collection = manager.Appearances;
 			}
 			if ( this.selectedAppearanceHolder != null )
 			{
-				this.selectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.selectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			
 				if ( manager != null )
 					this.selectedAppearanceHolder.Collection = manager.Appearances;
@@ -250,25 +250,25 @@ namespace Infragistics.Win.UltraWinToolbars
 			// only released, not disposed.
 			if ( this.appearanceHolder != null )
 			{
-				this.appearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.appearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.appearanceHolder = null;
 			}
 
 			if ( this.hotTrackAppearanceHolder != null )
 			{
-				this.hotTrackAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.hotTrackAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.hotTrackAppearanceHolder = null;
 			}
 
 			if ( this.hotTrackSelectedAppearanceHolder != null )
 			{
-				this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.hotTrackSelectedAppearanceHolder = null;
 			}
 
 			if ( this.imageHighlightAppearanceHolder != null )
 			{
-				this.imageHighlightAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.imageHighlightAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.imageHighlightAppearanceHolder = null;
 			}
 
@@ -276,20 +276,20 @@ namespace Infragistics.Win.UltraWinToolbars
 			// creates or clones it and does not share it.
 			if ( this.imagePadding != null )
 			{
-				this.imagePadding.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.imagePadding.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.imagePadding.Dispose( );
 				this.imagePadding = null;
 			}
 
 			if ( this.pressedAppearanceHolder != null )
 			{
-				this.pressedAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.pressedAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.pressedAppearanceHolder = null;
 			}
 
 			if ( this.selectedAppearanceHolder != null )
 			{
-				this.selectedAppearanceHolder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.selectedAppearanceHolder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.selectedAppearanceHolder = null;
 			}
 
@@ -488,7 +488,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// has to be attached here by hand or edits to the cloned padding would raise no
 				// notification.
 				this.imagePadding = (Margins)settings.imagePadding.Clone( );
-				this.imagePadding.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.imagePadding.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			}
 			if ( settings.HasPressedAppearance )
 				this.PressedAppearance = (AppearanceBase)settings.PressedAppearance.Clone( );
@@ -644,7 +644,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.appearanceHolder == null	)
 				{
 					this.appearanceHolder = new AppearanceHolder( );
-					this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Reattached on every read because the owner, and therefore the manager's
@@ -662,7 +662,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.appearanceHolder == null )
 					{
 						this.appearanceHolder = new AppearanceHolder( );
-						this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.appearanceHolder, this.ToolbarsManager );
@@ -739,7 +739,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.hotTrackAppearanceHolder == null	)
 				{
 					this.hotTrackAppearanceHolder = new AppearanceHolder( );
-					this.hotTrackAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceHolder, this.ToolbarsManager );
@@ -754,7 +754,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.hotTrackAppearanceHolder == null )
 					{
 						this.hotTrackAppearanceHolder = new AppearanceHolder( );
-						this.hotTrackAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceHolder, this.ToolbarsManager );
@@ -819,7 +819,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.hotTrackSelectedAppearanceHolder == null	)
 				{
 					this.hotTrackSelectedAppearanceHolder = new AppearanceHolder( );
-					this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackSelectedAppearanceHolder, this.ToolbarsManager );
@@ -834,7 +834,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.hotTrackSelectedAppearanceHolder == null )
 					{
 						this.hotTrackSelectedAppearanceHolder = new AppearanceHolder( );
-						this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackSelectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackSelectedAppearanceHolder, this.ToolbarsManager );
@@ -944,7 +944,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.imageHighlightAppearanceHolder == null	)
 				{
 					this.imageHighlightAppearanceHolder = new AppearanceHolder( );
-					this.imageHighlightAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.imageHighlightAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.imageHighlightAppearanceHolder, this.ToolbarsManager );
@@ -959,7 +959,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.imageHighlightAppearanceHolder == null )
 					{
 						this.imageHighlightAppearanceHolder = new AppearanceHolder( );
-						this.imageHighlightAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.imageHighlightAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.imageHighlightAppearanceHolder, this.ToolbarsManager );
@@ -1024,7 +1024,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.imagePadding == null )
 				{
 					this.imagePadding = new Infragistics.Win.Margins( 0, 0, 0, 0, false );
-					this.imagePadding.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.imagePadding.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.imagePadding;
@@ -1069,7 +1069,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.pressedAppearanceHolder == null	)
 				{
 					this.pressedAppearanceHolder = new AppearanceHolder( );
-					this.pressedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceHolder, this.ToolbarsManager );
@@ -1084,7 +1084,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.pressedAppearanceHolder == null )
 					{
 						this.pressedAppearanceHolder = new AppearanceHolder( );
-						this.pressedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceHolder, this.ToolbarsManager );
@@ -1149,7 +1149,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.selectedAppearanceHolder == null	)
 				{
 					this.selectedAppearanceHolder = new AppearanceHolder( );
-					this.selectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.selectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.selectedAppearanceHolder, this.ToolbarsManager );
@@ -1164,7 +1164,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.selectedAppearanceHolder == null )
 					{
 						this.selectedAppearanceHolder = new AppearanceHolder( );
-						this.selectedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.selectedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.selectedAppearanceHolder, this.ToolbarsManager );

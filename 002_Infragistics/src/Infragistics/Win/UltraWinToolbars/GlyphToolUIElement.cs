@@ -508,20 +508,20 @@ namespace Infragistics.Win.UltraWinToolbars
             get
             {
                 // Initialize to normal
-                ButtonState state = ButtonState.Normal;
+                ButtonState state = System.Windows.Forms.ButtonState.Normal;
 
                 // Pushed only when the mouse is both down and over the element, not merely down.
                 if ((this.ButtonState & UIElementButtonState.MouseDownAndOver) == UIElementButtonState.MouseDownAndOver)
-                    state |= ButtonState.Pushed;
+                    state |= System.Windows.Forms.ButtonState.Pushed;
                 else
                     state = state;
 
                 // A toggled-down state button draws as checked.
                 if ((this.ButtonState & UIElementButtonState.StateButtonDown) == UIElementButtonState.StateButtonDown)
-                    state |= ButtonState.Checked;
+                    state |= System.Windows.Forms.ButtonState.Checked;
 
                 if (this.Tool.EnabledResolved == false)
-                    state |= ButtonState.Inactive;
+                    state |= System.Windows.Forms.ButtonState.Inactive;
 
                 return state;
             }

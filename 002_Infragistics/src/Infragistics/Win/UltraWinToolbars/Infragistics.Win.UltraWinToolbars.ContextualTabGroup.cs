@@ -19,6 +19,7 @@ using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win;
+using Utils = Infragistics.Shared.Serialization.Utils;
 #endregion // Using directives
 
 namespace Infragistics.Win.UltraWinToolbars
@@ -30,7 +31,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary>
 	[Serializable()]
 	[TypeConverter(typeof(ContextualTabGroup.ContextualTabGroupConverter))]
-	public class ContextualTabGroup :
+	public partial class ContextualTabGroup :
 		KeyedSubObjectBase,
 		System.Runtime.Serialization.ISerializable,
 		System.Runtime.Serialization.IDeserializationCallback

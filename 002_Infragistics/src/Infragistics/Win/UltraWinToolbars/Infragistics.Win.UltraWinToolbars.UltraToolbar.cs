@@ -366,7 +366,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 // Transitions apply only with a manager whose resolved transition areas include
                 // toolbars.
-                return this.ToolbarsManager != null && TransitionArea.None != (this.ToolbarsManager.TransitionAreasResolved & TransitionArea.Toolbars);
+                return this.ToolbarsManager != null && ToolbarTransitionAreas.None != (this.ToolbarsManager.TransitionAreasResolved & ToolbarTransitionAreas.Toolbars);
             }
         }
 

@@ -282,7 +282,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.iconAreaAppearanceHolder )
 				{
 					this.iconAreaAppearanceHolder = new AppearanceHolder( );
-					this.iconAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( SubObjectPropChangeHandler );
+					this.iconAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( SubObjectPropChangeHandler );
 				}
 
 				// The holder is relinked to the manager's appearance collection on every read,
@@ -301,7 +301,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.iconAreaAppearanceHolder )
 					{
 						this.iconAreaAppearanceHolder = new AppearanceHolder( );
-						this.iconAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( SubObjectPropChangeHandler );
+						this.iconAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.iconAreaAppearanceHolder, this.ToolbarsManager );
@@ -420,7 +420,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.iconAreaExpandedAppearanceHolder )
 				{
 					this.iconAreaExpandedAppearanceHolder = new AppearanceHolder();
-					this.iconAreaExpandedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.iconAreaExpandedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection(this.iconAreaExpandedAppearanceHolder, this.ToolbarsManager);
@@ -437,7 +437,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.iconAreaExpandedAppearanceHolder )
 					{
 						this.iconAreaExpandedAppearanceHolder = new AppearanceHolder();
-						this.iconAreaExpandedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.iconAreaExpandedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection(this.iconAreaExpandedAppearanceHolder, this.ToolbarsManager);
@@ -743,7 +743,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.sideStripAppearanceHolder )
 				{
 					this.sideStripAppearanceHolder = new AppearanceHolder( );
-					this.sideStripAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( SubObjectPropChangeHandler );
+					this.sideStripAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.sideStripAppearanceHolder, this.ToolbarsManager );
@@ -759,7 +759,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.sideStripAppearanceHolder )
 					{
 						this.sideStripAppearanceHolder = new AppearanceHolder( );
-						this.sideStripAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( SubObjectPropChangeHandler );
+						this.sideStripAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.sideStripAppearanceHolder, this.ToolbarsManager );
@@ -1017,17 +1017,17 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.iconAreaAppearanceHolder )
 				{
 					this.iconAreaAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.iconAreaAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.iconAreaAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if ( null != this.iconAreaExpandedAppearanceHolder )
 				{
 					this.iconAreaExpandedAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.iconAreaExpandedAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.iconAreaExpandedAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				if ( null != this.sideStripAppearanceHolder )
 				{
 					this.sideStripAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.sideStripAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.sideStripAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 			}
 		}

@@ -791,7 +791,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// Ribbon buttons on the QAT don't paint their dark glow, so we will remove it here.
 			QuickAccessToolbar qat = this.Tool.OwningToolbarBase as QuickAccessToolbar;
 			// Only a QAT placed below the ribbon drops the image back glow.
-			if ( qat != null && qat.Location == Infragistics.Win.UltraWinToolbars.QuickAccessToolbarLocation.Below )
+			if ( qat != null && qat.Location == Infragistics.Win.UltraWinToolbars.QuickAccessToolbarLocation.BelowRibbon )
 				requestedProps &= ~AppearancePropFlags.ImageBackGlowColor;
 		} 
 	

@@ -459,12 +459,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( appearanceHolder != newHolder )
 				{
 					if ( null != appearanceHolder )
-						appearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						appearanceHolder.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					appearanceHolder = newHolder;
 
 					if ( null != appearanceHolder )
-						appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 			}
 
@@ -1602,7 +1602,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						// Obtain our value back from the appearance
 						if ( null != this.ExtraSharedProps.progressFillAppearanceHolder && this.ExtraSharedProps.progressFillAppearanceHolder.HasAppearance )
 						{
-							Infragistics.Win.AppStyling.ResolutionOrderInfo order = Infragistics.Win.AppStyling.StyleUtils.GetResolutionOrder( this.ToolbarsManagerInControl );
+							Infragistics.Win.AppStyling.ResolutionOrderInfo order = StyleUtils.GetResolutionOrder( this.ToolbarsManagerInControl );
 
 							// Takes care of loading the progessAppearance
 							if ( order.UseControlInfo )
@@ -1627,8 +1627,8 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get
             {
-                return Infragistics.Win.AppStyling.StyleUtils.GetRole( 
-                    this.ToolbarsManagerInControl, Infragistics.Win.AppStyling.StyleUtils.Role.ToolbarEditAreaProgressBar );
+                return StyleUtils.GetRole( 
+                    this.ToolbarsManagerInControl, StyleUtils.Role.ToolbarEditAreaProgressBar );
             }
         }
 
@@ -1640,8 +1640,8 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get
             {
-                return Infragistics.Win.AppStyling.StyleUtils.GetRole(
-                    this.ToolbarsManagerInControl, Infragistics.Win.AppStyling.StyleUtils.Role.MenuItemProgressBar );
+                return StyleUtils.GetRole(
+                    this.ToolbarsManagerInControl, StyleUtils.Role.MenuItemProgressBar );
             }
         }
 
@@ -1657,8 +1657,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				// With no manager in the control there is no role on ribbon groups, so null is
 				// returned.
 				return manager != null 
-						? Infragistics.Win.AppStyling.StyleUtils.GetRole( manager,
-						Infragistics.Win.AppStyling.StyleUtils.Role.RibbonGroupItemProgressBar )
+						? StyleUtils.GetRole( manager,
+						StyleUtils.Role.RibbonGroupItemProgressBar )
 						: null;
 			}
 		}
@@ -1672,9 +1672,9 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 UltraToolbarsManager manager = this.ToolbarsManagerInControl;
 
-                return Infragistics.Win.AppStyling.StyleUtils.GetRole( manager, this.IsVertical
-                    ? Infragistics.Win.AppStyling.StyleUtils.Role.ToolProgressVertical
-                    : Infragistics.Win.AppStyling.StyleUtils.Role.ToolProgressHorizontal );
+                return StyleUtils.GetRole( manager, this.IsVertical
+                    ? StyleUtils.Role.ToolProgressVertical
+                    : StyleUtils.Role.ToolProgressHorizontal );
             }
         }
 
@@ -1721,7 +1721,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					// This hooks the props' own change notices to this tool, so appearance changes
 					// inside them reach OnSubObjectPropChanged.
-					esp.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					esp.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					this.SetExtraSharedProps( esp, base.ExtraSharedPropsCount );
 				}

@@ -263,7 +263,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// In high contrast the back colour is forced only when the QAT sits outside
 					// the ribbon and the button is idle; hot and pressed states keep their own
 					// colours.
-					if (0 != (requestedProps & AppearancePropFlags.BackColor) && this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.Outside && !this.DrawAsActive && !this.IsPressed)
+					if (0 != (requestedProps & AppearancePropFlags.BackColor) && this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.AboveRibbon && !this.DrawAsActive && !this.IsPressed)
 					{
 						appearance.BackColor = SystemColors.Control;
 						requestedProps &= ~AppearancePropFlags.BackColor;

@@ -780,7 +780,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// caption element, not through the tool's own owner elements. The cast requires
 				// its owning toolbar to be a QuickAccessToolbar.
 				if (toolbase is QatQuickCustomizeTool && 
-                    ((QuickAccessToolbar) toolbase.OwningToolbarInternal).Location == QatLocation.Above)
+                    ((QuickAccessToolbar) toolbase.OwningToolbarInternal).Location == QuickAccessToolbarLocation.AboveRibbon)
 				{
 					Ribbon tbase = ((QuickAccessToolbar) toolbase.OwningToolbarInternal).Ribbon;
 					if ( null != tbase )

@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	using Infragistics.Win;
 	using Infragistics.Win.AppStyling.Runtime;
 
-	using ToolboxBitmapAttribute = Infragistics.Shared.ToolboxBitmapAttribute;
+	using ToolboxBitmapAttribute = System.Drawing.ToolboxBitmapAttribute;
 	using CollectionsUtility = Infragistics.Shared.CollectionsUtility;
 	using StringCollection = System.Collections.Specialized.StringCollection;
 	using SerializationInfo = System.Runtime.Serialization.SerializationInfo;
@@ -29,6 +29,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	using Infragistics.Win.UltraWinTabs;
 	using ISupportPartialCustomization = Infragistics.Shared.ISupportPartialCustomization;
 	using PartialCustomizationToken = Infragistics.Shared.PartialCustomizationToken;
+	using Utilities = Infragistics.Win.Utilities;
 
 	/// <summary>
 	///     A class contained in the UltraToolbarsManager that holds the data for the Ribbon portion

@@ -705,14 +705,14 @@ namespace Infragistics.Win.UltraWinToolbars
 					case PropertyIds.ToolAppearance:
 					case PropertyIds.Appearance:
                         // Dirty all metrics
-                        if (propChange.Trigger == null || this.IsFontDataChange(propChange.Trigger))
+                        if (propChange.Trigger == null || Ribbon.IsFontDataChange(propChange.Trigger))
                         {
                             this.DirtyAllMetrics();
                         }
 						break;
 
 					case PropertyIds.CaptionAppearance:
-						if ( propChange.Trigger == null || this.IsFontDataChange( propChange.Trigger ) )
+						if ( propChange.Trigger == null || Ribbon.IsFontDataChange( propChange.Trigger ) )
 							this.Metrics.Dirty( RibbonMetricsFlags.GroupCaptionAppearance );
 						break;
 
@@ -732,7 +732,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					case PropertyIds.TabItemAppearance:
 					case PropertyIds.Appearance:
-						if (( propChange.Trigger == null || this.IsFontDataChange( propChange.Trigger )) &&
+						if (( propChange.Trigger == null || Ribbon.IsFontDataChange( propChange.Trigger )) &&
 							this.tabManager != null)
                             this.tabManager.DirtyFont();
 						break;
@@ -748,7 +748,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					case PropertyIds.CaptionAreaAppearance:
 					case PropertyIds.CaptionAreaActiveAppearance:
 						// The trigger is passed without a null check, unlike the branches above.
-						if ( this.IsFontDataChange(propChange.Trigger) )
+						if ( Ribbon.IsFontDataChange(propChange.Trigger) )
 							this.Metrics.Dirty( RibbonMetricsFlags.RibbonCaptionChanged );
 						break;
 				}

@@ -1,3 +1,5 @@
+using ThemedWindow = UltraToolbarsUtility2.TmSchema.ThemeManagement.ThemedWindow;
+
 namespace Infragistics.Win.UltraWinToolbars
 {
     #region Ribbon Class
@@ -29,7 +31,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 int width = 0;
 
                 FormCaptionButtons formCaptionButtons = this.ribbon.GetCaptionAreaButtons( honorMdiChildActivation );
-                int numButtons = this.GetButtonCount( formCaptionButtons );
+                int numButtons = RibbonMetrics.GetButtonCount( formCaptionButtons );
 
 				// When running in DWM mode, the caption buttons are part of the non-client area and we still need
 				// to layout elements underneath because we are drawing the ribbon to the glass area. So in that

@@ -743,7 +743,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if (this.ribbon.Style == RibbonStyle.Scenic ||
 							this.ribbon.Style == RibbonStyle.Office2010)
 						{
-							if (this.ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.TopLeft &&
+							if (this.ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.AboveRibbon &&
 								this.ribbon.QuickAccessToolbar.VisibleResolved)
 							{
 								minWidth += RibbonMetrics.MinVisibleTabWidth;

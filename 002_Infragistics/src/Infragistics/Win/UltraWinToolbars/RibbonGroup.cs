@@ -2331,7 +2331,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// Tool transitions are enabled when the resolved transition areas include the
 				// tool-button flag.
 				if( ribbon != null && ribbon.ToolbarsManager != null )
-					return ( TransitionArea.TransitionToolButtons & ribbon.ToolbarsManager.TransitionAreasResolved ) != TransitionArea.None;
+					return ( ToolbarTransitionAreas.TransitionToolButtons & ribbon.ToolbarsManager.TransitionAreasResolved ) != ToolbarTransitionAreas.None;
 
 				return false;
 			}

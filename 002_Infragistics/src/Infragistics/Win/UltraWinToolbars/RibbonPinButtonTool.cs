@@ -7,6 +7,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.Printing;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Runtime;
+using SR = Infragistics.Shared.SR;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
@@ -60,7 +61,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// 
 		protected override void ResolveAppearancePhase(ref Infragistics.Win.UltraWinToolbars.ToolBase.ResolveAppearancePhaseInfo phaseInfo, ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
-			if ( phaseInfo.Phase == Infragistics.Win.UltraWinToolbars.ResolveAppearancePhase.Initial )
+			if ( phaseInfo.Phase == Infragistics.Win.UltraWinToolbars.ToolBase.AppearanceResolutionPhase.Initial )
 			{
 				if ( ( requestedProps & AppearancePropFlags.Image ) == AppearancePropFlags.Image )
 				{

@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.ToolbarsManager.Ribbon.ClearItemWithFocus();
 
 			// Outside toggles to below the ribbon; any other location goes to above.
-			if (this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.Outside)
+			if (this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.AboveRibbon)
 				this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location = QuickAccessToolbarLocation.BelowRibbon;
 			else
 				this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location = QuickAccessToolbarLocation.AboveRibbon;
@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get 
 			{
-				if (this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.Outside)
+				if (this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.AboveRibbon)
                 {                    
                     // Customize menus use "customize" wording; other menus show the plain position
                     // text.

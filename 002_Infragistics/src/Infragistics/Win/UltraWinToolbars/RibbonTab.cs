@@ -54,7 +54,7 @@ namespace Infragistics.Win.UltraWinToolbars
             public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
             {
                 // check destination type to see if we can convert it
-                if (destinationType == typeof(Design.Serialization.InstanceDescriptor))
+                if (destinationType == typeof(System.ComponentModel.Design.Serialization.InstanceDescriptor))
                     return true;
 
                 // return the base's return value if we can't convert
@@ -72,7 +72,7 @@ namespace Infragistics.Win.UltraWinToolbars
             public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
             {
                 // check to see if the destination was InstanceDescriptor
-                if (destinationType == typeof(Design.Serialization.InstanceDescriptor))
+                if (destinationType == typeof(System.ComponentModel.Design.Serialization.InstanceDescriptor))
                 {
                     // the type of the RibbonTab
                     Type type = value.GetType();
@@ -84,7 +84,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     RibbonTab tab = (RibbonTab)value;
                     
                     // return the constructor
-                    return new Design.Serialization.InstanceDescriptor(ci, new object[] { tab.Key }, false);
+                    return new System.ComponentModel.Design.Serialization.InstanceDescriptor(ci, new object[] { tab.Key }, false);
                 }
                 
                 // let the baseclass do its processing

@@ -314,9 +314,9 @@ namespace Infragistics.Win.UltraWinToolbars
 						// 26, padding 2 gives 40 - (26 - 6) = 20.
 						int captionAreaHeightWithoutPadding = areaHeight + CaptionAreaHeight;
 
-						if (captionAreaHeightWithoutPadding < this.ApplicationMenuButtonSize.Height + topPadding + 4)
+						if (captionAreaHeightWithoutPadding < RibbonMetrics.ApplicationMenuButtonSize.Height + topPadding + 4)
 						{
-							areaHeight = this.ApplicationMenuButtonSize.Height - 
+							areaHeight = RibbonMetrics.ApplicationMenuButtonSize.Height - 
 								( this.CaptionAreaHeight - ( topPadding + 4 ) );
 						}
 					}
@@ -948,7 +948,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{																		
 					if ( this.ribbon.FileMenuButtonStyleResolved == FileMenuButtonStyle.Orb )
 					{
-						qatRect.X += this.ApplicationMenuButtonSize.Width;
+						qatRect.X += RibbonMetrics.ApplicationMenuButtonSize.Width;
 						qatRect.X += 5;
 					}
 					else if ( this.ribbon.IsSystemMenuVisibleInCaption( true ) )
@@ -1088,7 +1088,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				FileMenuButtonStyle fileMenuStyle = this.ribbon.FileMenuButtonStyleResolved;
 
 				if ( fileMenuStyle == FileMenuButtonStyle.Orb )
-					left += this.ApplicationMenuButtonSize.Width;
+					left += RibbonMetrics.ApplicationMenuButtonSize.Width;
 				else if ( fileMenuStyle == FileMenuButtonStyle.TabShaped )
 					left += this.ScenicApplicationMenuButtonWidth;
 
@@ -1155,7 +1155,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// The button intersects the tab item area when it is taller than the caption minus
 				// the top padding.
-				return this.CaptionAreaHeight < this.ApplicationMenuButtonSize.Height + this.CaptionAreaPaddingTopResolved;
+				return this.CaptionAreaHeight < RibbonMetrics.ApplicationMenuButtonSize.Height + this.CaptionAreaPaddingTopResolved;
 			}
 
 

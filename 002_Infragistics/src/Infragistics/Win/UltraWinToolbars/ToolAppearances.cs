@@ -98,7 +98,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceHolder )
 				{
 					this.appearanceHolder = new AppearanceHolder( );
-					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The collection binding is refreshed on every read, because the tool may have
@@ -123,7 +123,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceHolder )
 					{
 						this.appearanceHolder = new AppearanceHolder( );
-						this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// The holder is bound to the current manager's collection before assigning, so
@@ -230,7 +230,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceOnMenuHolder )
 				{
 					this.appearanceOnMenuHolder = new AppearanceHolder( );
-					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.appearanceOnMenuHolder, this.ToolbarsManager );
@@ -249,7 +249,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceOnMenuHolder )
 					{
 						this.appearanceOnMenuHolder = new AppearanceHolder( );
-						this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.appearanceOnMenuHolder, this.ToolbarsManager );
@@ -347,7 +347,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceOnToolbarHolder )
 				{
 					this.appearanceOnToolbarHolder = new AppearanceHolder( );
-					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.appearanceOnToolbarHolder, this.ToolbarsManager );
@@ -366,7 +366,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceOnToolbarHolder )
 					{
 						this.appearanceOnToolbarHolder = new AppearanceHolder( );
-						this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					}
 
@@ -464,7 +464,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceHolder )
 				{
 					this.hotTrackAppearanceHolder = new AppearanceHolder( );
-					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceHolder, this.ToolbarsManager );
@@ -483,7 +483,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceHolder )
 					{
 						this.hotTrackAppearanceHolder = new AppearanceHolder( );
-						this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceHolder, this.ToolbarsManager );
@@ -580,7 +580,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceOnMenuHolder )
 				{
 					this.hotTrackAppearanceOnMenuHolder = new AppearanceHolder( );
-					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceOnMenuHolder, this.ToolbarsManager );
@@ -598,7 +598,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceOnMenuHolder )
 					{
 						this.hotTrackAppearanceOnMenuHolder = new AppearanceHolder( );
-						this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceOnMenuHolder, this.ToolbarsManager );
@@ -696,7 +696,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceOnToolbarHolder )
 				{
 					this.hotTrackAppearanceOnToolbarHolder = new AppearanceHolder( );
-					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceOnToolbarHolder, this.ToolbarsManager );
@@ -714,7 +714,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceOnToolbarHolder )
 					{
 						this.hotTrackAppearanceOnToolbarHolder = new AppearanceHolder( );
-						this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceOnToolbarHolder, this.ToolbarsManager );
@@ -811,7 +811,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceHolder )
 				{
 					this.pressedAppearanceHolder = new AppearanceHolder( );
-					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceHolder, this.ToolbarsManager );
@@ -829,7 +829,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceHolder )
 					{
 						this.pressedAppearanceHolder = new AppearanceHolder( );
-						this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceHolder, this.ToolbarsManager );
@@ -926,7 +926,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceOnMenuHolder )
 				{
 					this.pressedAppearanceOnMenuHolder = new AppearanceHolder( );
-					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceOnMenuHolder, this.ToolbarsManager );
@@ -944,7 +944,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceOnMenuHolder )
 					{
 						this.pressedAppearanceOnMenuHolder = new AppearanceHolder( );
-						this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceOnMenuHolder, this.ToolbarsManager );
@@ -1041,7 +1041,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceOnToolbarHolder )
 				{
 					this.pressedAppearanceOnToolbarHolder = new AppearanceHolder( );
-					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceOnToolbarHolder, this.ToolbarsManager );
@@ -1059,7 +1059,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceOnToolbarHolder )
 					{
 						this.pressedAppearanceOnToolbarHolder = new AppearanceHolder( );
-						this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceOnToolbarHolder, this.ToolbarsManager );
@@ -1156,7 +1156,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceOnRibbonGroupHolder )
 				{
 					this.appearanceOnRibbonGroupHolder = new AppearanceHolder( );
-					this.appearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.appearanceOnRibbonGroupHolder, this.ToolbarsManager );
@@ -1174,7 +1174,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceOnRibbonGroupHolder )
 					{
 						this.appearanceOnRibbonGroupHolder = new AppearanceHolder( );
-						this.appearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.appearanceOnRibbonGroupHolder, this.ToolbarsManager );
@@ -1271,7 +1271,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceOnRibbonGroupHolder )
 				{
 					this.hotTrackAppearanceOnRibbonGroupHolder = new AppearanceHolder( );
-					this.hotTrackAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceOnRibbonGroupHolder, this.ToolbarsManager );
@@ -1289,7 +1289,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceOnRibbonGroupHolder )
 					{
 						this.hotTrackAppearanceOnRibbonGroupHolder = new AppearanceHolder( );
-						this.hotTrackAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.hotTrackAppearanceOnRibbonGroupHolder, this.ToolbarsManager );
@@ -1386,7 +1386,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceOnRibbonGroupHolder )
 				{
 					this.pressedAppearanceOnRibbonGroupHolder = new AppearanceHolder( );
-					this.pressedAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceOnRibbonGroupHolder, this.ToolbarsManager );
@@ -1404,7 +1404,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceOnRibbonGroupHolder )
 					{
 						this.pressedAppearanceOnRibbonGroupHolder = new AppearanceHolder( );
-						this.pressedAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.pressedAppearanceOnRibbonGroupHolder, this.ToolbarsManager );
@@ -1809,73 +1809,73 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					this.appearanceHolder.Collection = mgr.Appearances;
 					// Handlers are hooked here because depersisted holders arrive without one.
-					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.appearanceOnMenuHolder )
 				{
 					this.appearanceOnMenuHolder.Collection = mgr.Appearances;
-					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.appearanceOnToolbarHolder )
 				{
 					this.appearanceOnToolbarHolder.Collection = mgr.Appearances;
-					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.hotTrackAppearanceHolder )
 				{
 					this.hotTrackAppearanceHolder.Collection = mgr.Appearances;
-					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.hotTrackAppearanceOnMenuHolder )
 				{
 					this.hotTrackAppearanceOnMenuHolder.Collection = mgr.Appearances;
-					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.hotTrackAppearanceOnToolbarHolder )
 				{
 					this.hotTrackAppearanceOnToolbarHolder.Collection = mgr.Appearances;
-					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.pressedAppearanceHolder )
 				{
 					this.pressedAppearanceHolder.Collection = mgr.Appearances;
-					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.pressedAppearanceOnMenuHolder )
 				{
 					this.pressedAppearanceOnMenuHolder.Collection = mgr.Appearances;
-					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.pressedAppearanceOnToolbarHolder )
 				{
 					this.pressedAppearanceOnToolbarHolder.Collection = mgr.Appearances;
-					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.appearanceOnRibbonGroupHolder )
 				{
 					this.appearanceOnRibbonGroupHolder.Collection = mgr.Appearances;
-					this.appearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.hotTrackAppearanceOnRibbonGroupHolder )
 				{
 					this.hotTrackAppearanceOnRibbonGroupHolder.Collection = mgr.Appearances;
-					this.hotTrackAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != this.pressedAppearanceOnRibbonGroupHolder )
 				{
 					this.pressedAppearanceOnRibbonGroupHolder.Collection = mgr.Appearances;
-					this.pressedAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnRibbonGroupHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 			}
 		}

@@ -105,13 +105,13 @@ namespace Infragistics.Win.UltraWinToolbars
 					// manager's shared Appearances collection, so the holder needs that collection
 					// to resolve them.
 					this.dockedAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.dockedAppearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.dockedAppearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				if ( this.floatingAppearanceHolder != null )
 				{
 					this.floatingAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.floatingAppearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.floatingAppearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 			}
 		}
@@ -570,7 +570,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.dockedAppearanceHolder == null )
 				{
 					this.dockedAppearanceHolder = new AppearanceHolder();
-					this.dockedAppearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.dockedAppearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// The collection is reassigned on every read because the holder may have been
@@ -598,7 +598,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.dockedAppearanceHolder == null )
 					{
 						this.dockedAppearanceHolder = new AppearanceHolder();
-						this.dockedAppearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.dockedAppearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 					
 					ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.dockedAppearanceHolder, this.ToolbarsManager);
@@ -717,7 +717,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.floatingAppearanceHolder == null )
 				{
 					this.floatingAppearanceHolder = new AppearanceHolder();
-					this.floatingAppearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.floatingAppearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.floatingAppearanceHolder, this.ToolbarsManager);
@@ -740,7 +740,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.floatingAppearanceHolder == null )
 					{
 						this.floatingAppearanceHolder = new AppearanceHolder();
-						this.floatingAppearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.floatingAppearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 					}
 					

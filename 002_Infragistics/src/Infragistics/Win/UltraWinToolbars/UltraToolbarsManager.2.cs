@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinToolbars {
     using System.Xml.Serialization;
     
     
-    public partial class UltraToolbarsManager : Infragistics.Win.UltraComponentControlManagerBase, Infragistics.Shared.IUltraLicensedComponent, System.ComponentModel.ISupportInitialize, Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner, System.ComponentModel.IExtenderProvider, System.Windows.Forms.IMessageFilter, Infragistics.Win.UltraWinToolbars.IImageListProvider, Infragistics.Win.UltraWinToolbars.IPopupItemProvider, Infragistics.Win.UltraWinToolbars.IToolbarsManager, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, Infragistics.Win.UltraWinToolbars.IValidatorClient, System.Configuration.IPersistComponentSettings, Infragistics.Win.IHandleUserPreferenceChanged {
+    public partial class UltraToolbarsManager : Infragistics.Win.UltraComponentControlManagerBase, Infragistics.Shared.IUltraLicensedComponent, System.ComponentModel.ISupportInitialize, Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner, System.ComponentModel.IExtenderProvider, System.Windows.Forms.IMessageFilter, Infragistics.Win.IImageListProvider, Infragistics.Win.UltraWinToolbars.IPopupItemProvider, Infragistics.Win.UltraWinToolbars.IToolbarsManager, Infragistics.Shared.Serialization.ICodeDomSerializableEX, Infragistics.Shared.Serialization.ICodeDomSerializable, Infragistics.Win.IValidatorClient, System.Configuration.IPersistComponentSettings, Infragistics.Win.IHandleUserPreferenceChanged {
         
         /// <summary>
         /// Sets up the shared state used by every instance: a fixed identity Guid for each built-in
@@ -205,9 +205,9 @@ namespace Infragistics.Win.UltraWinToolbars {
             // Initialize runs before the static change events are subscribed, so no theme or color
             // scheme change can reach a half-built instance.
             Initialize();
-            Infragistics.Win.UltraWinToolbars.XPThemes.ThemeChanged += new System.EventHandler(OnThemeChanged);
+            Infragistics.Win.XPThemes.ThemeChanged += new System.EventHandler(OnThemeChanged);
             Infragistics.Win.Office2007ColorSchemeChangedNotifier.ColorSchemeChanged += new System.EventHandler(OnOffice2007ColorSchemeChanged);
-            Infragistics.Win.UltraWinToolbars.WindowsVistaColorTable.ColorSchemeChanged += new System.EventHandler(OnOffice2007ColorSchemeChanged);
+            Infragistics.Win.WindowsVistaColorTable.ColorSchemeChanged += new System.EventHandler(OnOffice2007ColorSchemeChanged);
         }
 
         /// <summary>

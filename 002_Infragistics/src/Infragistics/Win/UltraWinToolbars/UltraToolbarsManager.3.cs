@@ -260,7 +260,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 XPThemes.ThemeChanged -= new EventHandler(this.OnThemeChanged);
 
                 Office2007ColorSchemeChangedNotifier.ColorSchemeChanged -= new EventHandler(this.OnOffice2007ColorSchemeChanged);
-                Infragistics.Win.UltraWinToolbars.WindowsVistaColorTable.ColorSchemeChanged -= new EventHandler(this.OnOffice2007ColorSchemeChanged);
+                Infragistics.Win.WindowsVistaColorTable.ColorSchemeChanged -= new EventHandler(this.OnOffice2007ColorSchemeChanged);
 
                 if (null != this.menuExpandButton2003)
                 {

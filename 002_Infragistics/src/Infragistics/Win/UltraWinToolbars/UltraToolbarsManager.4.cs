@@ -30,7 +30,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (this.menuSettings == null)
                 {
                     this.menuSettings = new MenuSettings(this);
-                    this.menuSettings.SubObjectPropChanged += new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.menuSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                 }
 
                 return this.menuSettings;
@@ -74,7 +74,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if ( null == this.mergedTools )
                 {
                     this.mergedTools = new MergedToolsCollection(this);
-                    this.mergedTools.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.mergedTools.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 return this.mergedTools;
@@ -102,7 +102,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 // The handler is unhooked before the collection is dropped, so a stale collection
                 // cannot raise changes on this manager. The next access to MergedTools creates a
                 // new, empty collection.
-                this.mergedTools.SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                this.mergedTools.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 this.mergedTools = null;
             }
         }
@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (this.miniToolbar == null)
                 {
                     this.miniToolbar = new MiniToolbar(this);
-                    this.miniToolbar.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.miniToolbar.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 return this.miniToolbar;
@@ -159,7 +159,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (null == this.navigationToolbar)
                 {
                     this.navigationToolbar = new NavigationToolbar(this);
-                    this.navigationToolbar.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.navigationToolbar.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 return this.navigationToolbar;
@@ -239,7 +239,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if ( null == this.optionSets )
                 {
                     this.optionSets = new OptionSetsCollection(this);
-                    this.optionSets.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.optionSets.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 return this.optionSets;
@@ -303,7 +303,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (null == this.ribbon)
                 {
 					this.ribbon = new Ribbon(this);
-                    this.ribbon.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.ribbon.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 return this.ribbon;
@@ -951,7 +951,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.toolbars == null )
 				{
 				    this.toolbars = new ToolbarsCollection(this);
-					this.toolbars.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.toolbars.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				return this.toolbars;
@@ -1017,7 +1017,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (this.toolbarSettings == null)
                 {
                     this.toolbarSettings = new ToolbarSettings(this);
-                    this.toolbarSettings.SubObjectPropChanged += new PropChangeEventHandler(SubObjectPropChangeHandler);
+                    this.toolbarSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                 }
 
                 return this.toolbarSettings;
@@ -1112,7 +1112,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( tools == null )
 				{
 					this.tools = new RootToolsCollection(this);
-					this.tools.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.tools.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				return this.tools;
@@ -1271,7 +1271,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if ( null == this.verticalToolbarGrabHandleAppearanceHolder )
                 {
                     this.verticalToolbarGrabHandleAppearanceHolder = new AppearanceHolder();
-                    this.verticalToolbarGrabHandleAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.verticalToolbarGrabHandleAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 // Adds the holder to the component's appearance holders so that it is cleaned up
@@ -1291,7 +1291,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     if (this.verticalToolbarGrabHandleAppearanceHolder == null)
                     {
                         this.verticalToolbarGrabHandleAppearanceHolder = new AppearanceHolder();
-                        this.verticalToolbarGrabHandleAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                        this.verticalToolbarGrabHandleAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     }
 
 					Infragistics.Win.UltraWinToolbars.ToolbarsManagerUtilities.SetAppearanceHolderCollection( this.verticalToolbarGrabHandleAppearanceHolder, this );

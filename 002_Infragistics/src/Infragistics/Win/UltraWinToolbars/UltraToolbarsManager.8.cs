@@ -360,7 +360,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( null != this.DockAreaElementFromScreenPoint( mousePosition ) )
 						{
 							ToolBase tool = this.ToolFromPoint( mousePosition );
-							if ( null != tool && QuickToolCustomizer.EnterQuickCustomizeMode( tool ) )
+							if ( null != tool && Infragistics.Win.UltraWinToolbars.Design.QuickToolCustomizer.EnterQuickCustomizeMode( tool ) )
 								return true;
 						}
 					}
@@ -957,7 +957,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         private void InstallHookUnsafe( )
         {
-            lock ( this.HookSyncObject )
+            lock ( HookSyncObject )
             {
                 // Any existing hook is removed first, so repeated installs never leave two hooks
                 // on this thread.
@@ -984,7 +984,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         private void RemoveHookUnsafe( )
         {
-            lock ( this.HookSyncObject )
+            lock ( HookSyncObject )
             {
                 // Safe to call repeatedly: with no handle there is nothing to undo.
                 if ( IntPtr.Zero != this.hookHandle )

@@ -107,6 +107,12 @@ namespace Infragistics.Win.UltraWinForm
 			get { return ToolbarFormBorderStyle.NonThemed; }
 		}
 
+		// The form manager docks no toolbars in a container.
+		System.Windows.Forms.Control IToolbarsManager.DockWithinContainer
+		{
+			get { return null; }
+		}
+
 		bool IToolbarsManager.IsFormActive
 		{
 			get { return this.form != null && Form.ActiveForm == this.form; }

@@ -9,6 +9,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		FormDisplayStyle FormDisplayStyle { get; }
 
+		/// <summary>The form or container whose edges hold the manager's toolbars.</summary>
+		System.Windows.Forms.Control DockWithinContainer { get; }
+
 		ToolbarFormBorderStyle ToolbarFormBorderStyle { get; }
 
 		/// <summary>Whether the form is the active window.</summary>

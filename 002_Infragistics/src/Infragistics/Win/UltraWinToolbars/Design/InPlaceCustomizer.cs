@@ -826,7 +826,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 
 			switch ( e.EventType )
 			{
-				case KeyHookEventType.KeyDown :
+				case KeyEventType.KeyDown :
 					#region KeyDown
 					
 					// Handle delete Event.

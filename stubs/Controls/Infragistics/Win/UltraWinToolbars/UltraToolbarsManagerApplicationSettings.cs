@@ -1,0 +1,27 @@
+// Stand-in for the absent part of the controls library: the manager's layout kept in the user's application settings.
+using System.Configuration;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	internal class UltraToolbarsManagerApplicationSettings : ApplicationSettingsBase
+	{
+		internal UltraToolbarsManagerApplicationSettings(UltraToolbarsManager manager, string settingsKey)
+			: base(manager, settingsKey ?? string.Empty)
+		{
+		}
+
+		[UserScopedSetting]
+		public byte[] BinaryData
+		{
+			get { return (byte[])this["BinaryData"]; }
+			set { this["BinaryData"] = value; }
+		}
+
+		[UserScopedSetting]
+		public string XmlData
+		{
+			get { return (string)this["XmlData"]; }
+			set { this["XmlData"] = value; }
+		}
+	}
+}
