@@ -1,4 +1,4 @@
-using ThemedWindow = UltraToolbarsUtility2.TmSchema.ThemeManagement.ThemedWindow;
+using ThemedWindow = Infragistics.Win.ThemedWindow;
 
 namespace Infragistics.Win.UltraWinToolbars
 {

@@ -11,8 +11,8 @@ using Infragistics.Win;
 using Infragistics.Win.Layout;
 using System.ComponentModel;
 using System.Security.Permissions;
-using XPThemes = UltraToolbarsUtility2.TmSchema.ThemeManagement;
-using ThemedWindow = UltraToolbarsUtility2.TmSchema.ThemeManagement.ThemedWindow;
+using XPThemes = Infragistics.Win.XPThemes;
+using ThemedWindow = Infragistics.Win.ThemedWindow;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Shared.Serialization;
 

@@ -1,18 +1,14 @@
 // Stand-in for the absent part of the controls library: the element of a ribbon tab's header.
+using Infragistics.Win.UltraWinTabs;
+
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>The element of a ribbon tab's header; laid out plainly.</summary>
-	public class RibbonTabItemUIElement : UIElement
+	public class RibbonTabItemUIElement : TabItemUIElement
 	{
-		internal RibbonTabItemUIElement(UIElement parent)
-			: base(parent)
+		internal RibbonTabItemUIElement(UIElement parent, ITabItem tabItem)
+			: base(parent, tabItem)
 		{
-		}
-
-		/// <summary>The tab whose header the element shows: its context.</summary>
-		internal Infragistics.Win.UltraWinTabs.ITabItem TabItem
-		{
-			get { return this.GetContext(typeof(RibbonTab)) as RibbonTab; }
 		}
 	}
 }

@@ -2126,6 +2126,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 		}
 
+		bool IUltraControl.SupportThemes
+		{
+			get { return false; }
+		}
+
+		bool IUltraControl.IsFlatMode
+		{
+			get { return this.UseFlatModeResolved; }
+		}
+
 		bool IValidatorClient.IsValidatorSupported
 		{
 			get { return false; }
