@@ -206,6 +206,7 @@ namespace JobManager.Tests
 			using (UltraTree tree = JobsTree())
 			{
 				tree.Nodes["logs"].Nodes.Add("today", "Today");
+				tree.Override.NodeStyle = NodeStyle.CheckBox;
 				form.Controls.Add(tree);
 				form.Show();
 				TreeView view = tree.Controls.OfType<TreeView>().Single();
@@ -227,6 +228,12 @@ namespace JobManager.Tests
 				Assert.Equal(new[] { "expanded import", "selected step1" }, events);
 				tree.GetNodeByKey("export").Text = "Export all";
 				Assert.Equal("Export all", view.Nodes[0].Nodes[0].Text);
+				tree.BeforeCheck += (s, e) => e.Cancel = e.TreeNode.Key == "jobs";
+				view.Nodes[1].Checked = true;
+				view.Nodes[0].Checked = true;
+				Assert.Equal(CheckState.Checked, tree.Nodes["logs"].CheckedState);
+				Assert.Equal(CheckState.Unchecked, tree.Nodes["jobs"].CheckedState);
+				Assert.True(view.Nodes[1].Checked && !view.Nodes[0].Checked);
 			}
 		}
 	}

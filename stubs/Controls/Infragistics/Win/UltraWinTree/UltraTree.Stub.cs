@@ -96,6 +96,7 @@ namespace Infragistics.Win.UltraWinTree
 			this.view.BeforeExpand += this.OnViewBeforeExpand;
 			this.view.BeforeCollapse += this.OnViewBeforeCollapse;
 			this.view.BeforeSelect += this.OnViewBeforeSelect;
+			this.view.BeforeCheck += this.OnViewBeforeCheck;
 			this.Controls.Add(this.view);
 		}
 
@@ -445,11 +446,23 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
+		/// <summary>Shows the node's text and check state in the view.</summary>
 		internal void OnNodeDisplayChanged(UltraTreeNode node)
 		{
 			TreeNode viewNode = this.FindViewNode(node);
-			if (viewNode != null)
+			if (viewNode == null)
+				return;
+			bool syncing = this.syncingView;
+			this.syncingView = true;
+			try
+			{
 				viewNode.Text = node.Text;
+				viewNode.Checked = node.CheckedState == CheckState.Checked;
+			}
+			finally
+			{
+				this.syncingView = syncing;
+			}
 		}
 
 		/// <summary>The first node the tree shows.</summary>
@@ -1590,6 +1603,7 @@ namespace Infragistics.Win.UltraWinTree
 			try
 			{
 				this.view.BeginUpdate();
+				this.view.CheckBoxes = this.HasOverride && this.Override.NodeStyle != NodeStyle.Default && this.Override.NodeStyle != NodeStyle.Standard;
 				this.view.Nodes.Clear();
 				if (this.nodes != null)
 					this.AddViewNodes(this.view.Nodes, this.nodes);
@@ -1610,6 +1624,7 @@ namespace Infragistics.Win.UltraWinTree
 					continue;
 				TreeNode viewNode = new TreeNode(node.Text);
 				viewNode.Tag = node;
+				viewNode.Checked = node.CheckedState == CheckState.Checked;
 				viewNodes.Add(viewNode);
 				if (node.HasNodes)
 					this.AddViewNodes(viewNode.Nodes, node.Nodes);
@@ -1691,6 +1706,22 @@ namespace Infragistics.Win.UltraWinTree
 			}
 			if (node.Expanded != expand)
 				e.Cancel = true;
+		}
+
+		/// <summary>
+		/// Checking a node's box in the view sets the node's check state through the tree
+		/// (BeforeCheck can cancel); the view's box then shows the node's state.
+		/// </summary>
+		private void OnViewBeforeCheck(object sender, TreeViewCancelEventArgs e)
+		{
+			if (this.syncingView)
+				return;
+			UltraTreeNode node = e.Node.Tag as UltraTreeNode;
+			if (node == null)
+				return;
+			node.CheckedState = node.IsStyleCheckBox || node.IsStyleOptionButton ? node.NewCheckValue : (e.Node.Checked ? CheckState.Unchecked : CheckState.Checked);
+			e.Cancel = true;
+			this.OnNodeDisplayChanged(node);
 		}
 
 		/// <summary>Selecting in the view activates and selects the node through the tree (BeforeActivate or BeforeSelect can cancel).</summary>

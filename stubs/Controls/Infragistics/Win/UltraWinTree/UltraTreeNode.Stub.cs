@@ -560,8 +560,10 @@ namespace Infragistics.Win.UltraWinTree
 				if (value == CheckState.Checked && this.IsStyleOptionButton && this.parentCollection != null)
 					this.parentCollection.CheckedOptionButtonIndex = this.Index;
 				this.NotifyPropChange(PropertyIds.CheckedState);
-				if (tree != null)
-					tree.FireEvent(TreeEventIds.AfterCheck, new NodeEventArgs(this));
+				if (tree == null)
+					return;
+				tree.OnNodeDisplayChanged(this);
+				tree.FireEvent(TreeEventIds.AfterCheck, new NodeEventArgs(this));
 			}
 		}
 
