@@ -8,7 +8,7 @@ namespace Infragistics.Win.Misc
 	/// A group box, shown as a plain WinForms group box. Its <see cref="UIElement"/> holds a
 	/// <see cref="GroupBoxHeaderUIElement"/> as high as the caption.
 	/// </summary>
-	public class UltraGroupBox : GroupBox, IUltraControl
+	public class UltraGroupBox : GroupBox, IUltraControl, System.ComponentModel.ISupportInitialize
 	{
 		private GroupBoxUIElement element;
 		private AppearanceBase appearance;
@@ -66,6 +66,14 @@ namespace Infragistics.Win.Misc
 				header.Rect = new Rectangle(rect.X, rect.Y, rect.Width, this.Control.Font.Height + 4);
 				this.ChildElements.Add(header);
 			}
+		}
+
+		void System.ComponentModel.ISupportInitialize.BeginInit()
+		{
+		}
+
+		void System.ComponentModel.ISupportInitialize.EndInit()
+		{
 		}
 	}
 }

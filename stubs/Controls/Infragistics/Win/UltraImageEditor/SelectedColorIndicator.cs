@@ -20,6 +20,7 @@ namespace Infragistics.Win.UltraImageEditor
 
 		public SelectedColorIndicator()
 		{
+			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			this.foreBox.BorderStyle = BorderStyle.FixedSingle;
 			this.backBox.BorderStyle = BorderStyle.FixedSingle;
 			this.foreBox.BackColor = Color.Black;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinEditors
 {
 	/// <summary>A check box; <c>Checked</c> holds its state.</summary>
-	public class UltraCheckEditor : CheckBox
+	public class UltraCheckEditor : CheckBox, System.ComponentModel.ISupportInitialize
 	{
 		private AppearanceBase appearance;
 		private EditCheckStyle style;
@@ -43,6 +43,14 @@ namespace Infragistics.Win.UltraWinEditors
 				this.style = value;
 				base.Appearance = value == EditCheckStyle.Button ? System.Windows.Forms.Appearance.Button : System.Windows.Forms.Appearance.Normal;
 			}
+		}
+
+		void System.ComponentModel.ISupportInitialize.BeginInit()
+		{
+		}
+
+		void System.ComponentModel.ISupportInitialize.EndInit()
+		{
 		}
 	}
 }

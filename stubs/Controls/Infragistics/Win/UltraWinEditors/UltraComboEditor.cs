@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <see cref="Value"/> is the data value of the selected item, or the typed text when no
 	/// item is selected.
 	/// </summary>
-	public class UltraComboEditor : Control
+	public class UltraComboEditor : Control, System.ComponentModel.ISupportInitialize
 	{
 		private readonly ValueListItemsCollection items = new ValueListItemsCollection();
 		private readonly ComboBox comboBox = new ComboBox();
@@ -133,6 +133,14 @@ namespace Infragistics.Win.UltraWinEditors
 			if (this.updating || this.comboBox.SelectedIndex >= 0)
 				return;
 			this.SetValue(this.comboBox.Text);
+		}
+
+		void System.ComponentModel.ISupportInitialize.BeginInit()
+		{
+		}
+
+		void System.ComponentModel.ISupportInitialize.EndInit()
+		{
 		}
 	}
 }
