@@ -250,7 +250,7 @@ namespace Infragistics.Win.UltraImageEditor
 
 		private void RotateFlip(RotateFlipType type)
 		{
-			Bitmap bitmap = new Bitmap(this.image);
+			Bitmap bitmap = (Bitmap)this.image.Clone();
 			bitmap.RotateFlip(type);
 			this.ApplyEdit(bitmap);
 		}
