@@ -37,6 +37,7 @@ namespace ControlsExample
                 Application.Run(form);
             ListViewExample.Run();
             TreeExample.Run();
+            ToolbarsExample.Run();
             Console.WriteLine(failures == 0 ? "all checks passed" : failures + " check(s) failed");
             return failures == 0 ? 0 : 1;
         }

@@ -1,4 +1,5 @@
 // Stand-in for the absent part of the controls library: the style role of a component and its cache of resolved values.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
@@ -117,9 +118,9 @@ namespace Infragistics.Win.AppStyling
 		public object CachePropertyValue(object styleVal, object controlVal, object defVal, object resolveVal, int index)
 		{
 			object value;
-			if (!object.Equals(controlVal, defVal))
+			if (controlVal != null && !IsDefault(controlVal, defVal))
 				value = controlVal;
-			else if (styleVal != null && !object.Equals(styleVal, defVal))
+			else if (styleVal != null && !IsDefault(styleVal, defVal))
 				value = styleVal;
 			else
 				value = resolveVal;
@@ -127,6 +128,15 @@ namespace Infragistics.Win.AppStyling
 			if (index >= this.propertiesCacheCount)
 				this.propertiesCacheCount = index + 1;
 			return value;
+		}
+
+		// The default is one value, or any of the values of an array of defaults.
+		private static bool IsDefault(object value, object defVal)
+		{
+			object[] defaults = defVal as object[];
+			if (defaults != null)
+				return Array.IndexOf(defaults, value) >= 0;
+			return object.Equals(value, defVal);
 		}
 
 		public bool GetCachedProperty(int index, out object value)

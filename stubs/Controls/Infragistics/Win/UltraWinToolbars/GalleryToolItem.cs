@@ -68,13 +68,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 		}
 
-		public GalleryToolItem(string key, string title, string description)
-			: base(key)
-		{
-			this.title = title;
-			this.description = description;
-		}
-
 		protected GalleryToolItem(SerializationInfo info, StreamingContext context)
 		{
 			foreach (SerializationEntry entry in info)

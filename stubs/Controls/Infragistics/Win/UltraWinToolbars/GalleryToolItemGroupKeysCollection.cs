@@ -82,12 +82,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.NotifyPropChange(PropertyIds.Groups);
 		}
 
-		public void Remove(string key)
-		{
-			if (this.keys.Remove(key))
-				this.NotifyPropChange(PropertyIds.Groups);
-		}
-
 		public void Clear()
 		{
 			if (this.keys.Count == 0)

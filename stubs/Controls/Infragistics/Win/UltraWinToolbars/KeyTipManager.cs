@@ -209,15 +209,13 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			string value = (this.currentKeyTipValue + keyChar).ToUpper(CultureInfo.CurrentCulture);
 
-			// Only visible key tips take keys. Where the ribbon draws no elements (the plain
-			// stand-in), no provider reports itself visible, and every key tip takes them.
-			bool anyVisible = this.keyTips.Exists(delegate(KeyTip keyTip) { return keyTip.Provider.IsVisible; });
-
+			// Every key tip of the level takes keys, shown or not: the plain ribbon draws no
+			// elements, so its items can't report themselves visible.
 			KeyTip match = null;
 			bool anyStartsWith = false;
 			foreach (KeyTip keyTip in this.keyTips)
 			{
-				if (keyTip.Value == null || (anyVisible && !keyTip.Provider.IsVisible) || !keyTip.Value.StartsWith(value, StringComparison.Ordinal))
+				if (keyTip.Value == null || !keyTip.Value.StartsWith(value, StringComparison.Ordinal))
 					continue;
 
 				anyStartsWith = true;

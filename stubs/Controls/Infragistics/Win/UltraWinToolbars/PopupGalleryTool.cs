@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// column per item width and draws no preview.
 	/// </summary>
 	[Serializable]
-	public class PopupGalleryTool : PopupToolBase
+	public class PopupGalleryTool : PopupToolBase, ISerializable
 	{
 		#region Constants
 
@@ -302,6 +302,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal override MenuAgentBase CreateMenuAgent()
 		{
 			return new GalleryMenuAgent(this);
+		}
+
+		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			this.GetObjectData(info, context);
 		}
 
 		protected internal override ToolBase Clone(bool cloneNewInstance)

@@ -1,6 +1,7 @@
 // Stand-in for the absent part of the controls library: the popup tool that shows a collapsed ribbon group.
 using System;
 using System.Runtime.Serialization;
+using System.Security.Permissions;
 using System.Windows.Forms;
 using Infragistics.Win.AppStyling;
 
@@ -12,7 +13,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// tools down.
 	/// </summary>
 	[Serializable]
-	public class PopupRibbonGroupTool : PopupToolBase
+	public class PopupRibbonGroupTool : PopupToolBase, ISerializable
 	{
 		[NonSerialized]
 		private RibbonGroup underlyingGroup;
@@ -50,6 +51,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			RibbonGroup group = this.UnderlyingGroup;
 			return group == null ? null : group.GroupMenuAgent;
+		}
+
+		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
+		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			this.GetObjectData(info, context);
 		}
 
 		protected internal override ToolBase Clone(bool cloneNewInstance)

@@ -129,23 +129,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			return index;
 		}
 
-		public void AddRange(RibbonGroup[] groups)
-		{
-			if (groups == null)
-				throw new ArgumentNullException("groups");
-
-			foreach (RibbonGroup group in groups)
-				this.InsertHelper(this.Count, group, false);
-
-			this.NotifyPropChange(PropertyIds.Groups);
-		}
-
 		public void Insert(int index, RibbonGroup group)
 		{
-			this.InsertHelper(index, group, true);
+			this.InsertHelper(index, group);
 		}
 
-		private void InsertHelper(int index, RibbonGroup group, bool notify)
+		private void InsertHelper(int index, RibbonGroup group)
 		{
 			if (group == null)
 				throw new ArgumentNullException("group");
@@ -158,9 +147,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			group.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.List.Insert(index, group);
 			((IKeyedSubObject)group).OnAddedToCollection(this);
-
-			if (notify)
-				this.NotifyPropChange(PropertyIds.Groups);
+			this.NotifyPropChange(PropertyIds.Groups);
 		}
 
 		public void Remove(RibbonGroup group)
@@ -168,11 +155,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			int index = this.IndexOf(group);
 			if (index >= 0)
 				this.RemoveAt(index);
-		}
-
-		public void Remove(string key)
-		{
-			this.RemoveAt(this.IndexOf(key));
 		}
 
 		public void RemoveAt(int index)

@@ -157,30 +157,19 @@ namespace Infragistics.Win.UltraWinToolbars
 			return this.InternalAdd(tab, false);
 		}
 
-		public void AddRange(RibbonTab[] tabs)
-		{
-			if (tabs == null)
-				throw new ArgumentNullException("tabs");
-
-			foreach (RibbonTab tab in tabs)
-				this.InsertHelper(this.Count, tab, false, false);
-
-			this.OnCollectionChanged();
-		}
-
 		public void Insert(int index, RibbonTab tab)
 		{
-			this.InsertHelper(index, tab, false, true);
+			this.InsertHelper(index, tab, false);
 		}
 
 		internal int InternalAdd(RibbonTab tab, bool allowMdiMergeKey)
 		{
 			int index = this.Count;
-			this.InsertHelper(index, tab, allowMdiMergeKey, true);
+			this.InsertHelper(index, tab, allowMdiMergeKey);
 			return index;
 		}
 
-		private void InsertHelper(int index, RibbonTab tab, bool allowMdiMergeKey, bool notify)
+		private void InsertHelper(int index, RibbonTab tab, bool allowMdiMergeKey)
 		{
 			if (tab == null)
 				throw new ArgumentNullException("tab");
@@ -196,9 +185,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			tab.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.List.Insert(index, tab);
 			((IKeyedSubObject)tab).OnAddedToCollection(this);
-
-			if (notify)
-				this.OnCollectionChanged();
+			this.OnCollectionChanged();
 		}
 
 		public void Remove(RibbonTab tab)
@@ -206,11 +193,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			int index = this.IndexOf(tab);
 			if (index >= 0)
 				this.RemoveAt(index);
-		}
-
-		public void Remove(string key)
-		{
-			this.RemoveAt(this.IndexOf(key));
 		}
 
 		public void RemoveAt(int index)

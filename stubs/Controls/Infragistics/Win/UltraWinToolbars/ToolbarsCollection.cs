@@ -146,6 +146,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.manager.DirtyChildElements();
 		}
 
+		// A toolbar's notice goes on to the manager.
+		protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
+		{
+			this.PassOnPropChange(propChange);
+		}
+
 		private void OnToolbarAdded(UltraToolbar toolbar)
 		{
 			toolbar.SubObjectPropChanged += this.SubObjectPropChangeHandler;

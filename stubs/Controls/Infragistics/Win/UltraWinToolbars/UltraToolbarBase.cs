@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				switch (entry.Name)
 				{
 					case "Key":
-						this.Key = (string)Utils.DeserializeProperty(entry, typeof(string), this.Key);
+						base.Key = (string)Utils.DeserializeProperty(entry, typeof(string), base.Key);
 						break;
 					case "Tools":
 						this.tools = (ToolsCollection)Utils.DeserializeProperty(entry, typeof(ToolsCollection), null);
@@ -56,7 +56,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
 		protected virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			if (this.ShouldSerializeKey())
+			// The key is always written: a toolbar writes no key for the designer, but the layout needs it.
+			if (!string.IsNullOrEmpty(this.Key))
 				Utils.SerializeProperty(info, "Key", this.Key);
 			if (this.tools != null && this.tools.Count > 0)
 				Utils.SerializeProperty(info, "Tools", this.tools);
@@ -71,7 +72,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				if (this.tools == null)
+				{
 					this.tools = new ToolsCollection(this);
+					this.tools.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
 				return this.tools;
 			}
 		}
@@ -119,7 +123,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			this.owner = owner;
 			if (this.tools != null)
+			{
+				this.tools.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				this.tools.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				this.tools.Initialize(this);
+			}
 		}
 
 		internal virtual void InitializeFrom(UltraToolbarBase toolbarBase)

@@ -1,0 +1,185 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace JobManager.Tests
+{
+	/// <summary>
+	/// C1 of the controls library: the toolbars manager's tools, toolbars and ribbon by key, shared
+	/// and instance properties, ToolClick from the shown toolbar, key tips, and the layout saved and
+	/// loaded as XML and binary.
+	/// </summary>
+	public class ToolbarsTests
+	{
+		private static UltraToolbarsManager Manager(Form form)
+		{
+			UltraToolbarsManager manager = new UltraToolbarsManager();
+			manager.DockWithinContainer = form;
+			ButtonTool open = new ButtonTool("Open");
+			open.SharedProps.Caption = "Open";
+			StateButtonTool bold = new StateButtonTool("Bold");
+			bold.SharedProps.Caption = "Bold";
+			PopupMenuTool recent = new PopupMenuTool("Recent");
+			manager.Tools.AddRange(new ToolBase[] { open, bold, recent });
+			recent.Tools.AddTool("Open");
+			UltraToolbar toolbar = new UltraToolbar("Main");
+			manager.Toolbars.Add(toolbar);
+			foreach (string key in new[] { "Open", "Bold", "Recent" })
+				toolbar.Tools.AddTool(key);
+			return manager;
+		}
+
+		private static ToolStrip StripOf(Form form)
+		{
+			return form.Controls.OfType<UltraToolbarsDockArea>().SelectMany(a => a.Controls.OfType<ToolStrip>()).Single();
+		}
+
+		[Fact]
+		public void Toolbar_ShowsItsToolsAndAClickRaisesToolClick()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				string clicked = null;
+				manager.ToolClick += (s, e) => clicked = e.Tool.Key;
+				ToolStrip strip = StripOf(form);
+				Assert.Equal(new[] { "Open", "Bold", "Recent" }, strip.Items.Cast<ToolStripItem>().Select(i => i.Name));
+
+				strip.Items["Open"].PerformClick();
+				Assert.Equal("Open", clicked);
+
+				// A state button toggles on click, the manager's tool with it.
+				strip.Items["Bold"].PerformClick();
+				Assert.Equal("Bold", clicked);
+				Assert.True(((StateButtonTool)manager.Tools["Bold"]).Checked);
+			}
+		}
+
+		[Fact]
+		public void Keys_AreUniqueAndRemovingARootToolRemovesItsInstances()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				Assert.Throws<ArgumentException>(() => manager.Tools.Add(new ButtonTool("Open")));
+				Assert.ThrowsAny<Exception>(() => manager.Toolbars.Add(new UltraToolbar("Main")));
+				Assert.Equal(3, manager.Tools.Count);
+				Assert.True(manager.Tools.Exists("Bold"));
+				Assert.Equal(1, manager.Tools.IndexOf("Bold"));
+
+				manager.Tools.RemoveAt(manager.Tools.IndexOf("Open"));
+				Assert.False(manager.Tools.Exists("Open"));
+				Assert.Equal(0, ((PopupMenuTool)manager.Tools["Recent"]).Tools.Count);
+				Assert.Equal(new[] { "Bold", "Recent" }, StripOf(form).Items.Cast<ToolStripItem>().Select(i => i.Name));
+			}
+		}
+
+		[Fact]
+		public void InstanceProps_WinOverSharedProps_AndSharedPropsReachEveryInstance()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				ToolBase onToolbar = manager.Toolbars["Main"].Tools["Open"];
+				ToolBase onMenu = ((PopupMenuTool)manager.Tools["Recent"]).Tools["Open"];
+				Assert.Same(manager.Tools["Open"].SharedProps, onToolbar.SharedProps);
+				manager.Tools["Open"].SharedProps.Caption = "Open...";
+				Assert.Equal("Open...", onMenu.CaptionResolved);
+				Assert.Equal("Open...", StripOf(form).Items["Open"].Text);
+
+				manager.Tools["Open"].SharedProps.Enabled = false;
+				Assert.False(onToolbar.EnabledResolved);
+				Assert.False(onMenu.EnabledResolved);
+				Assert.False(StripOf(form).Items["Open"].Enabled);
+
+				onToolbar.InstanceProps.Visible = DefaultableBoolean.False;
+				Assert.False(onToolbar.VisibleResolved);
+				Assert.True(onMenu.VisibleResolved);
+			}
+		}
+
+		[Fact]
+		public void KeyTips_AreGeneratedFromCaptionsAndValidated()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				manager.Ribbon.Visible = true;
+				manager.Ribbon.Tabs.Add("Home").Caption = "Home";
+				manager.Ribbon.Tabs.Add("Help").Caption = "Help";
+				object keyTipManager = typeof(Ribbon).GetProperty("KeyTipManager", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager.Ribbon);
+				keyTipManager.GetType().GetMethod("ShowKeyTips", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(keyTipManager, null);
+				IEnumerable keyTips = (IEnumerable)keyTipManager.GetType().GetProperty("KeyTips", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyTipManager);
+				string tabTips = string.Join(",", keyTips.Cast<object>()
+					.Where(k => k.GetType().GetProperty("Provider").GetValue(k) is RibbonTab)
+					.Select(k => (string)k.GetType().GetProperty("Value").GetValue(k)));
+				// The first letters clash: the second tab takes the next letter of its caption.
+				Assert.Equal("H,E", tabTips);
+
+				SharedProps props = manager.Tools["Open"].SharedProps;
+				props.KeyTip = "o";
+				Assert.Equal("O", props.KeyTip);
+				props.KeyTip = "";
+				Assert.Null(props.KeyTip);
+				Assert.Throws<ArgumentException>(() => props.KeyTip = "OPEN");
+				Assert.Throws<ArgumentException>(() => props.KeyTip = "O P");
+			}
+		}
+
+		[Fact]
+		public void Layout_RoundTripsThroughXmlAndBinary()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				manager.Tools["Open"].SharedProps.Enabled = false;
+				RibbonTab home = manager.Ribbon.Tabs.Add("Home");
+				home.Groups.Add("File").Tools.AddTool("Bold");
+				foreach (bool xml in new[] { true, false })
+				{
+					using (MemoryStream stream = new MemoryStream())
+					using (UltraToolbarsManager loaded = new UltraToolbarsManager())
+					{
+						if (xml) manager.SaveAsXml(stream); else manager.SaveAsBinary(stream);
+						stream.Position = 0;
+						if (xml) loaded.LoadFromXml(stream); else loaded.LoadFromBinary(stream);
+
+						Assert.Equal(new[] { "Open", "Bold", "Recent" }, loaded.Tools.Cast<ToolBase>().Select(t => t.Key));
+						Assert.IsType<StateButtonTool>(loaded.Tools["Bold"]);
+						Assert.False(loaded.Tools["Open"].SharedProps.Enabled);
+						Assert.Equal(new[] { "Open", "Bold", "Recent" }, loaded.Toolbars["Main"].Tools.Cast<ToolBase>().Select(t => t.Key));
+						Assert.Equal("Bold", loaded.Ribbon.Tabs["Home"].Groups["File"].Tools[0].Key);
+					}
+				}
+			}
+		}
+
+		[Fact]
+		public void MergeOrderComparers_SortTabsAndGroupsByMergeOrder()
+		{
+			using (UltraToolbarsManager manager = new UltraToolbarsManager())
+			{
+				RibbonTab first = manager.Ribbon.Tabs.Add("A");
+				RibbonTab second = manager.Ribbon.Tabs.Add("B");
+				first.MergeOrder = 5;
+				second.MergeOrder = 1;
+				IComparer tabs = (IComparer)Activator.CreateInstance(typeof(Ribbon).GetNestedType("RibbonTabMergeOrderComparer", BindingFlags.NonPublic));
+				Assert.True(tabs.Compare(first, second) > 0);
+				Assert.Equal(0, tabs.Compare(first, first));
+
+				RibbonGroup g1 = first.Groups.Add("G1");
+				RibbonGroup g2 = first.Groups.Add("G2");
+				g1.MergeOrder = 2;
+				g2.MergeOrder = 3;
+				IComparer groups = (IComparer)Activator.CreateInstance(typeof(RibbonTab).GetNestedType("RibbonGroupMergeOrderComparer", BindingFlags.NonPublic));
+				Assert.True(groups.Compare(g1, g2) < 0);
+			}
+		}
+	}
+}
