@@ -36,6 +36,7 @@ namespace ControlsExample
             using (ExampleForm form = new ExampleForm())
                 Application.Run(form);
             ListViewExample.Run();
+            ExplorerBarExample.Run();
             TreeExample.Run();
             ToolbarsExample.Run();
             Console.WriteLine(failures == 0 ? "all checks passed" : failures + " check(s) failed");

@@ -51,8 +51,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			UltraExplorerBarKeyActionMapping[] defaults =
 			{
 				// Explorer bar style: through the groups and items, across groups.
-				Map(Keys.Down, UltraExplorerBarAction.NextItemOrGroup, Editing | UltraExplorerBarStates.ActiveGroupOrItemIsLast, ExplorerBar | UltraExplorerBarStates.ActiveGroupOrItemExists, SpecialKeys.All, 0),
-				Map(Keys.Up, UltraExplorerBarAction.PreviousItemOrGroup, Editing | UltraExplorerBarStates.ActiveGroupOrItemIsFirst, ExplorerBar | UltraExplorerBarStates.ActiveGroupOrItemExists, SpecialKeys.All, 0),
+				Map(Keys.Down, UltraExplorerBarAction.NextItemOrGroup, Editing, ExplorerBar | UltraExplorerBarStates.ActiveGroupOrItemExists, SpecialKeys.All, 0),
+				Map(Keys.Up, UltraExplorerBarAction.PreviousItemOrGroup, Editing, ExplorerBar | UltraExplorerBarStates.ActiveGroupOrItemExists, SpecialKeys.All, 0),
 				Map(Keys.Home, UltraExplorerBarAction.FirstGroup, Editing, ExplorerBar | UltraExplorerBarStates.VisibleGroupExists, SpecialKeys.All, 0),
 				Map(Keys.End, UltraExplorerBarAction.LastItemInLastGroup, Editing, ExplorerBar | UltraExplorerBarStates.VisibleGroupExists, SpecialKeys.All, 0),
 				Map(Keys.Space, UltraExplorerBarAction.ToggleGroup, Editing, ExplorerBar | UltraExplorerBarStates.ActiveGroupExists, SpecialKeys.All, 0),
@@ -108,8 +108,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			{
 				Allow(UltraExplorerBarAction.NextItem, UltraExplorerBarStates.ActiveItemIsLastItemInGroup, UltraExplorerBarStates.ActiveItemExists),
 				Allow(UltraExplorerBarAction.PreviousItem, UltraExplorerBarStates.ActiveItemIsFirstItemInGroup, UltraExplorerBarStates.ActiveItemExists),
-				Allow(UltraExplorerBarAction.NextItemOrGroup, UltraExplorerBarStates.ActiveGroupOrItemIsLast, UltraExplorerBarStates.ActiveGroupOrItemExists),
-				Allow(UltraExplorerBarAction.PreviousItemOrGroup, UltraExplorerBarStates.ActiveGroupOrItemIsFirst, UltraExplorerBarStates.ActiveGroupOrItemExists),
+				Allow(UltraExplorerBarAction.NextItemOrGroup, 0, UltraExplorerBarStates.ActiveGroupOrItemExists),
+				Allow(UltraExplorerBarAction.PreviousItemOrGroup, 0, UltraExplorerBarStates.ActiveGroupOrItemExists),
 				Allow(UltraExplorerBarAction.FirstItemInNextGroup, UltraExplorerBarStates.ActiveItemIsInLastGroup, UltraExplorerBarStates.ActiveItemExists),
 				Allow(UltraExplorerBarAction.LastItemInNextGroup, UltraExplorerBarStates.ActiveItemIsInLastGroup, UltraExplorerBarStates.ActiveItemExists),
 				Allow(UltraExplorerBarAction.FirstItemInPreviousGroup, UltraExplorerBarStates.ActiveItemIsInFirstGroup, UltraExplorerBarStates.ActiveItemExists),
