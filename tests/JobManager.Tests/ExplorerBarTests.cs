@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
 using Xunit;
 
@@ -10,8 +11,9 @@ namespace JobManager.Tests
 {
 	/// <summary>
 	/// C2 of the controls library: an explorer bar's groups and items by key and index, the
-	/// active item moved by key actions across groups, expansion, checked state buttons, and the
-	/// layout saved and loaded again.
+	/// active item moved by key actions across groups and the states that gate the actions,
+	/// expansion, checked state buttons, settings resolution, the navigation pane, renaming, and
+	/// the layout saved and loaded again.
 	/// </summary>
 	public class ExplorerBarTests
 	{
@@ -28,6 +30,11 @@ namespace JobManager.Tests
 			return bar;
 		}
 
+		private static string Active(UltraExplorerBar bar)
+		{
+			return bar.ActiveItem != null ? bar.ActiveItem.Key : bar.ActiveGroup != null ? bar.ActiveGroup.Key : null;
+		}
+
 		[Fact]
 		public void ExplorerBar_ItemsWalkedByKeyActionsAndLayoutRoundTrip()
 		{
@@ -39,12 +46,12 @@ namespace JobManager.Tests
 				Assert.Equal("Import", bar.Groups["jobs"].Items[1].Text);
 
 				bar.ActiveItem = bar.Groups[0].Items["export"];
-				bar.PerformKeyAction(UltraExplorerBarAction.NextItemOrGroup, false, false);
-				bar.PerformKeyAction(UltraExplorerBarAction.NextItemOrGroup, false, false);
-				bar.PerformKeyAction(UltraExplorerBarAction.NextItemOrGroup, false, false);
-				Assert.Equal(new[] { "export", "import" }, activated.Take(2));
-				Assert.Equal("today", bar.ActiveItem != null ? bar.ActiveItem.Key : bar.ActiveGroup.Key);
+				for (int i = 0; i < 3; i++)
+					bar.PerformKeyAction(UltraExplorerBarAction.NextItemOrGroup, false, false);
+				Assert.Equal(new[] { "export", "import", "today" }, activated);
+				Assert.Equal("today", Active(bar));
 
+				bar.Groups["logs"].Expanded = false;
 				using (MemoryStream stream = new MemoryStream())
 				{
 					bar.SaveAsBinary(stream);
@@ -54,7 +61,219 @@ namespace JobManager.Tests
 						loaded.LoadFromBinary(stream);
 						Assert.Equal(new[] { "jobs", "logs" }, loaded.Groups.Cast<UltraExplorerBarGroup>().Select(g => g.Key));
 						Assert.Equal("Older", loaded.Groups["logs"].Items["older"].Text);
+						Assert.False(loaded.Groups["logs"].Expanded);
 					}
+				}
+			}
+		}
+
+		[Fact]
+		public void KeyActions_OnlyInTheStatesTheyNeed()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				int clicks = 0;
+				bar.ItemClick += (s, e) => clicks++;
+				Assert.Equal((UltraExplorerBarStates)0, bar.CurrentState & UltraExplorerBarStates.ActiveGroupOrItemExists);
+				Assert.False(bar.PerformKeyAction(UltraExplorerBarAction.NextItem, false, false));
+				bar.PerformKeyAction(UltraExplorerBarAction.SelectItem, false, false);
+				bar.PerformKeyAction(UltraExplorerBarAction.ToggleGroup, false, false);
+				Assert.Null(Active(bar));
+				Assert.Equal(0, clicks);
+				Assert.True(bar.Groups["jobs"].Expanded);
+
+				bar.ActiveGroup = bar.Groups["jobs"];
+				bar.PerformKeyAction(UltraExplorerBarAction.ToggleGroup, false, false);
+				Assert.False(bar.Groups["jobs"].Expanded);
+
+				bar.ActiveItem = bar.Groups["logs"].Items["today"];
+				bar.PerformKeyAction(UltraExplorerBarAction.SelectItem, false, false);
+				Assert.Equal(1, clicks);
+				Assert.False(bar.KeyActionMappings.IsKeyMapped(Keys.F2, (long)bar.CurrentState));
+				bar.ItemSettings.AllowEdit = DefaultableBoolean.True;
+				Assert.True(bar.KeyActionMappings.IsKeyMapped(Keys.F2, (long)bar.CurrentState));
+				Assert.False(bar.KeyActionMappings.IsActionAllowed(UltraExplorerBarAction.CancelRenaming, (long)bar.CurrentState));
+			}
+		}
+
+		[Fact]
+		public void Navigation_FirstLastNextAndPreviousItemsAndGroups()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.PerformKeyAction(UltraExplorerBarAction.FirstGroup, false, false);
+				Assert.Equal("jobs", Active(bar));
+				bar.PerformKeyAction(UltraExplorerBarAction.LastItemInLastGroup, false, false);
+				Assert.Equal("older", Active(bar));
+				bar.PerformKeyAction(UltraExplorerBarAction.NextItemOrGroup, false, false);
+				Assert.Equal("older", Active(bar));
+				List<string> walked = new List<string>();
+				for (int i = 0; i < 3; i++)
+				{
+					bar.PerformKeyAction(UltraExplorerBarAction.PreviousItemOrGroup, false, false);
+					walked.Add(Active(bar));
+				}
+				Assert.Equal(new[] { "today", "logs", "import" }, walked);
+
+				bar.PerformKeyAction(UltraExplorerBarAction.PreviousItem, false, false);
+				Assert.Equal("export", Active(bar));
+				Assert.False(bar.PerformKeyAction(UltraExplorerBarAction.PreviousItem, false, false));
+				Assert.Equal("export", Active(bar));
+				bar.PerformKeyAction(UltraExplorerBarAction.FirstItemInNextGroup, false, false);
+				Assert.Equal("today", Active(bar));
+				Assert.False(bar.KeyActionMappings.IsActionAllowed(UltraExplorerBarAction.FirstItemInNextGroup, (long)bar.CurrentState));
+			}
+		}
+
+		[Fact]
+		public void Keys_DuplicatesRefusedWithinACollection()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				List<string> events = new List<string>();
+				bar.GroupAdding += (s, e) => { events.Add("adding " + e.Group.Key); e.Cancel = e.Group.Key == "vetoed"; };
+				bar.GroupAdded += (s, e) => events.Add("added " + e.Group.Key);
+				bar.ItemRemoved += (s, e) => events.Add("removed " + e.Item.Key);
+
+				Assert.Throws<ArgumentException>(() => bar.Groups.Add("JOBS"));
+				Assert.Throws<ArgumentException>(() => bar.Groups["jobs"].Items.Add("import"));
+				Assert.Throws<ArgumentException>(() => bar.Groups["jobs"].Items["export"].Key = "Import");
+				Assert.Equal("export", bar.Groups["logs"].Items.Add("export").Key);
+				Assert.Null(bar.Groups.Add("vetoed"));
+				bar.Groups.Insert(0, new UltraExplorerBarGroup("first"));
+				bar.Groups["logs"].Items.Remove(bar.Groups["logs"].Items["today"]);
+
+				Assert.Equal(new[] { "first", "jobs", "logs" }, bar.Groups.Cast<UltraExplorerBarGroup>().Select(g => g.Key));
+				Assert.False(bar.Groups["logs"].Items.Exists("today"));
+				Assert.Equal(new[] { "adding vetoed", "adding first", "added first", "removed today" }, events);
+			}
+		}
+
+		[Fact]
+		public void StateButtons_OneCheckedAsTheCheckStyleSays()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				UltraExplorerBarItem export = bar.Groups["jobs"].Items["export"];
+				UltraExplorerBarItem today = bar.Groups["logs"].Items["today"];
+				UltraExplorerBarItem older = bar.Groups["logs"].Items["older"];
+				export.Checked = true;
+				Assert.False(export.SettingsResolved.Style == ItemStyle.StateButton);
+
+				bar.ItemSettings.Style = ItemStyle.StateButton;
+				today.Checked = true;
+				Assert.False(export.Checked);
+				bar.StateButtonCheckStyle = StateButtonCheckStyle.ExclusiveWithinGroup;
+				export.Checked = true;
+				older.Checked = true;
+				Assert.Equal(new[] { export, older }, new[] { export, today, older }.Where(i => i.Checked));
+
+				bar.ItemCheckStateChanging += (s, e) => e.Cancel = e.Item == today;
+				today.Checked = true;
+				Assert.False(today.Checked);
+				bar.ActiveItem = older;
+				bar.PerformKeyAction(UltraExplorerBarAction.CheckCurrentItem, false, false);
+				Assert.True(older.Checked);
+
+				bar.Groups["jobs"].ItemSettings.Style = ItemStyle.Label;
+				Assert.Equal(ItemStyle.Label, export.SettingsResolved.Style);
+				export.Settings.Style = ItemStyle.Separator;
+				Assert.Equal(ItemStyle.Separator, export.SettingsResolved.Style);
+				Assert.Equal(ItemStyle.StateButton, older.SettingsResolved.Style);
+			}
+		}
+
+		[Fact]
+		public void Expansion_CancelledByGroupCollapsing()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				List<string> events = new List<string>();
+				bar.GroupCollapsing += (s, e) => { events.Add("collapsing " + e.Group.Key); e.Cancel = e.Group.Key == "jobs"; };
+				bar.GroupCollapsed += (s, e) => events.Add("collapsed " + e.Group.Key);
+				bar.Groups["jobs"].Expanded = false;
+				bar.Groups["logs"].Expanded = false;
+				Assert.True(bar.Groups["jobs"].Expanded);
+				Assert.False(bar.Groups["logs"].Expanded);
+				Assert.Equal(new[] { "collapsing jobs", "collapsing logs", "collapsed logs" }, events);
+			}
+		}
+
+		[Fact]
+		public void NavigationPane_CollapsesBelowTheThresholdAndExpandsAgain()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(400, 300) })
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Style = UltraExplorerBarStyle.OutlookNavigationPane;
+				bar.NavigationPaneExpansionMode = NavigationPaneExpansionMode.OnButtonClick;
+				bar.NavigationPaneExpansionThreshold = 100;
+				bar.Bounds = new System.Drawing.Rectangle(0, 0, 200, 300);
+				form.Controls.Add(bar);
+				form.Show();
+				List<string> events = new List<string>();
+				bar.NavigationPaneCollapsed += (s, e) => events.Add("collapsed");
+				bar.NavigationPaneExpanding += (s, e) => { events.Add("expanding"); e.Cancel = events.Count < 3; };
+				bar.NavigationPaneExpanded += (s, e) => events.Add("expanded");
+
+				bar.Width = 60;
+				Assert.Equal(NavigationPaneExpandedState.Collapsed, bar.NavigationPaneExpandedState);
+				Assert.Equal(bar.NavigationPaneCollapsedWidth, bar.Width);
+				bar.NavigationPaneExpandedState = NavigationPaneExpandedState.Expanded;
+				Assert.Equal(NavigationPaneExpandedState.Collapsed, bar.NavigationPaneExpandedState);
+				bar.NavigationPaneExpandedState = NavigationPaneExpandedState.Expanded;
+				Assert.Equal(NavigationPaneExpandedState.Expanded, bar.NavigationPaneExpandedState);
+				Assert.True(bar.Width >= 100);
+				Assert.Equal(new[] { "collapsed", "expanding", "expanding", "expanded" }, events);
+			}
+		}
+
+		[Fact]
+		public void Rename_GroupTextTakenFromTheEditor()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Dock = DockStyle.Fill;
+				form.Controls.Add(bar);
+				form.Show();
+				UltraExplorerBarGroup jobs = bar.Groups["jobs"];
+				string exited = null;
+				bar.GroupExitedEditMode += (s, e) => exited = e.Group.Text;
+				jobs.Rename();
+				Assert.Null(bar.ActiveGroup);
+
+				jobs.Settings.AllowEdit = DefaultableBoolean.True;
+				jobs.Rename();
+				TextBox box = bar.Controls.OfType<TextBox>().Single();
+				box.Text = "Jobs today";
+				bar.PerformKeyAction(UltraExplorerBarAction.NextItemOrGroup, false, false);
+				Assert.Equal("Jobs today", jobs.Text);
+				Assert.Equal("Jobs today", exited);
+				Assert.Empty(bar.Controls.OfType<TextBox>());
+			}
+		}
+
+		[Fact]
+		public void Layout_XmlRoundTripKeepsSettingsAndCheckedItems()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Groups["logs"].Settings.Style = GroupStyle.LargeImages;
+				bar.ItemSettings.Style = ItemStyle.StateButton;
+				bar.Groups["logs"].Items["older"].Checked = true;
+				bar.Groups["jobs"].Items["import"].ToolTipText = "Reads the results";
+				using (MemoryStream stream = new MemoryStream())
+				using (UltraExplorerBar loaded = new UltraExplorerBar())
+				{
+					bar.SaveAsXml(stream);
+					stream.Position = 0;
+					loaded.LoadFromXml(stream);
+					Assert.Equal(GroupStyle.LargeImages, loaded.Groups["logs"].SettingsResolved.Style);
+					Assert.Equal(ItemStyle.StateButton, loaded.Groups["jobs"].Items["export"].SettingsResolved.Style);
+					Assert.True(loaded.Groups["logs"].Items["older"].Checked);
+					Assert.Equal("Reads the results", loaded.Groups["jobs"].Items["import"].ToolTipText);
+					Assert.Same(loaded, loaded.Groups["logs"].Items["older"].ExplorerBar);
 				}
 			}
 		}

@@ -8,10 +8,12 @@ namespace Infragistics.Shared.Serialization
 	/// <summary>Writes property values into serialization data and reads them back with their types.</summary>
 	public static class Utils
 	{
-		/// <summary>Adds the value under the name.</summary>
+		/// <summary>Adds the value under the name (an enum value by its name).</summary>
 		public static void SerializeProperty(SerializationInfo info, string name, object value)
 		{
-			info.AddValue(name, value);
+			// Enum values are kept by name: mono's XML (SOAP) formatter reads an enum member of an
+			// ISerializable object back as 0. DeserializeProperty turns the name back into the value.
+			info.AddValue(name, value is Enum ? value.ToString() : value);
 		}
 
 		/// <summary>Adds an object-typed value under the name (kept with its own type).</summary>

@@ -11,7 +11,7 @@ using Infragistics.Shared.Serialization;
 namespace Infragistics.Win.UltraWinExplorerBar
 {
 	[Serializable]
-	public partial class UltraExplorerBarGroup
+	public partial class UltraExplorerBarGroup : IDeserializationCallback
 	{
 		#region Fields
 
@@ -27,6 +27,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		private UltraExplorerBarContainerControl container;
 		[NonSerialized]
 		private UltraExplorerBarGroupsCollection parentCollection;
+		[NonSerialized]
+		private SerializationInfo serializationInfo;
 		[NonSerialized]
 		private UltraExplorerBarGroupSettingsResolved settingsResolved;
 		[NonSerialized]
@@ -82,9 +84,19 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 		}
 
-		/// <summary>Reads the group back from serialization data (see <see cref="ISerializable.GetObjectData"/>).</summary>
+		/// <summary>Reads the group back from serialization data (see <see cref="ISerializable.GetObjectData"/>) once the whole graph is read.</summary>
 		protected UltraExplorerBarGroup(SerializationInfo info, StreamingContext context)
 		{
+			// The objects the data refers to may not be read yet here (the XML layout refers forward).
+			this.serializationInfo = info;
+		}
+
+		void IDeserializationCallback.OnDeserialization(object sender)
+		{
+			SerializationInfo info = this.serializationInfo;
+			if (info == null)
+				return;
+			this.serializationInfo = null;
 			foreach (SerializationEntry entry in info)
 			{
 				switch (entry.Name)

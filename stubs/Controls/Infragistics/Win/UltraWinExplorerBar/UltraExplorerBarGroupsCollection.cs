@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		[NonSerialized]
 		private UltraExplorerBar explorerBar;
 		[NonSerialized]
-		private UltraExplorerBarGroup[] deserializedGroups;
+		private SerializationInfo serializationInfo;
 
 		public UltraExplorerBarGroupsCollection(UltraExplorerBar explorerBar)
 		{
@@ -28,22 +28,23 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		/// <summary>Reads the groups back from serialization data; <see cref="Initialize"/> attaches them to their explorer bar.</summary>
 		protected UltraExplorerBarGroupsCollection(SerializationInfo info, StreamingContext context)
 		{
-			// The groups are taken in once the whole graph is read (their own data may not be read yet here).
-			this.deserializedGroups = new UltraExplorerBarGroup[info.GetInt32("Count")];
-			for (int i = 0; i < this.deserializedGroups.Length; i++)
-				this.deserializedGroups[i] = (UltraExplorerBarGroup)info.GetValue("Group" + i, typeof(UltraExplorerBarGroup));
+			// The elements are taken in once the whole graph is read (the XML layout refers forward).
+			this.serializationInfo = info;
 		}
 
 		void IDeserializationCallback.OnDeserialization(object sender)
 		{
-			if (this.deserializedGroups == null)
+			SerializationInfo info = this.serializationInfo;
+			if (info == null)
 				return;
-			foreach (UltraExplorerBarGroup group in this.deserializedGroups)
+			this.serializationInfo = null;
+			int count = info.GetInt32("Count");
+			for (int i = 0; i < count; i++)
 			{
+				UltraExplorerBarGroup group = (UltraExplorerBarGroup)info.GetValue("Group" + i, typeof(UltraExplorerBarGroup));
 				this.InternalAdd(group);
 				group.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
-			this.deserializedGroups = null;
 		}
 
 		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]

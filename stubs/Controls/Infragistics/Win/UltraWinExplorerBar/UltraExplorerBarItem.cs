@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// ItemSettings).
 	/// </summary>
 	[Serializable]
-	public class UltraExplorerBarItem : KeyedSubObjectBase, ISerializable
+	public class UltraExplorerBarItem : KeyedSubObjectBase, ISerializable, IDeserializationCallback
 	{
 		private string text = string.Empty;
 		private string toolTipText = string.Empty;
@@ -26,6 +26,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		private UltraExplorerBarItemSettings settings;
 		[NonSerialized]
 		private UltraExplorerBarItemsCollection parentCollection;
+		[NonSerialized]
+		private SerializationInfo serializationInfo;
 		[NonSerialized]
 		private UltraExplorerBarItemSettingsResolved settingsResolved;
 		[NonSerialized]
@@ -53,9 +55,19 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 		}
 
-		/// <summary>Reads the item back from serialization data (see <see cref="ISerializable.GetObjectData"/>).</summary>
+		/// <summary>Reads the item back from serialization data (see <see cref="ISerializable.GetObjectData"/>) once the whole graph is read.</summary>
 		protected UltraExplorerBarItem(SerializationInfo info, StreamingContext context)
 		{
+			// The objects the data refers to may not be read yet here (the XML layout refers forward).
+			this.serializationInfo = info;
+		}
+
+		void IDeserializationCallback.OnDeserialization(object sender)
+		{
+			SerializationInfo info = this.serializationInfo;
+			if (info == null)
+				return;
+			this.serializationInfo = null;
 			foreach (SerializationEntry entry in info)
 			{
 				switch (entry.Name)

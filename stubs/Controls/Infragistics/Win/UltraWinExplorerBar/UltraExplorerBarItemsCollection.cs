@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		[NonSerialized]
 		private UltraExplorerBarGroup group;
 		[NonSerialized]
-		private UltraExplorerBarItem[] deserializedItems;
+		private SerializationInfo serializationInfo;
 
 		public UltraExplorerBarItemsCollection(UltraExplorerBarGroup group)
 		{
@@ -28,22 +28,23 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		/// <summary>Reads the items back from serialization data.</summary>
 		protected UltraExplorerBarItemsCollection(SerializationInfo info, StreamingContext context)
 		{
-			// The items are taken in once the whole graph is read (their own data may not be read yet here).
-			this.deserializedItems = new UltraExplorerBarItem[info.GetInt32("Count")];
-			for (int i = 0; i < this.deserializedItems.Length; i++)
-				this.deserializedItems[i] = (UltraExplorerBarItem)info.GetValue("Item" + i, typeof(UltraExplorerBarItem));
+			// The elements are taken in once the whole graph is read (the XML layout refers forward).
+			this.serializationInfo = info;
 		}
 
 		void IDeserializationCallback.OnDeserialization(object sender)
 		{
-			if (this.deserializedItems == null)
+			SerializationInfo info = this.serializationInfo;
+			if (info == null)
 				return;
-			foreach (UltraExplorerBarItem item in this.deserializedItems)
+			this.serializationInfo = null;
+			int count = info.GetInt32("Count");
+			for (int i = 0; i < count; i++)
 			{
+				UltraExplorerBarItem item = (UltraExplorerBarItem)info.GetValue("Item" + i, typeof(UltraExplorerBarItem));
 				this.InternalAdd(item);
 				item.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
-			this.deserializedItems = null;
 		}
 
 		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]

@@ -42,8 +42,19 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		public bool Enabled { get; set; }
 
-		/// <summary>The look of the scroll bar (null when the control's default applies).</summary>
-		public ScrollBarLook ScrollBarLook { get; set; }
+		/// <summary>The look of the scroll bar (a default look is made on first use).</summary>
+		public ScrollBarLook ScrollBarLook
+		{
+			get
+			{
+				if (this.scrollBarLook == null)
+					this.scrollBarLook = new ScrollBarLook(this.appearances);
+				return this.scrollBarLook;
+			}
+			set { this.scrollBarLook = value; }
+		}
+
+		private ScrollBarLook scrollBarLook;
 
 		public ScrollBarViewStyle ViewStyle { get; set; }
 
