@@ -61,7 +61,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		/// <summary>The explorer bar's layout kept in the application's user settings, by settings key.</summary>
 		internal class UltraExplorerBarApplicationSettings : ApplicationSettingsBase
 		{
-			public UltraExplorerBarApplicationSettings(UltraExplorerBar explorerBar, string settingsKey) : base(explorerBar, settingsKey)
+			/// <remarks>The settings are kept by key only: mono's ApplicationSettingsBase fails on an owner that has no site.</remarks>
+			public UltraExplorerBarApplicationSettings(UltraExplorerBar explorerBar, string settingsKey) : base(settingsKey)
 			{
 			}
 
