@@ -58,6 +58,43 @@ namespace JobManager.Tests
 				strip.Items["Bold"].PerformClick();
 				Assert.Equal("Bold", clicked);
 				Assert.True(((StateButtonTool)manager.Tools["Bold"]).Checked);
+
+				// Opening a popup menu raises BeforeToolDropdown; its drop-down shows the tools as the handler left them.
+				manager.BeforeToolDropdown += (s, e) =>
+				{
+					PopupMenuTool popup = (PopupMenuTool)e.Tool;
+					popup.Tools.Clear();
+					popup.Tools.AddTool("Bold");
+				};
+				ToolStripDropDownButton recent = (ToolStripDropDownButton)StripOf(form).Items["Recent"];
+				recent.ShowDropDown();
+				Assert.Equal(new[] { "Bold" }, recent.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+				recent.DropDownItems[0].PerformClick();
+				Assert.Equal("Bold", clicked);
+				Assert.False(((StateButtonTool)manager.Tools["Bold"]).Checked);
+			}
+		}
+
+		[Fact]
+		public void CustomizeDialog_OpensUnlessCanceledAndReportsItsClose()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			using (DialogCloser closer = new DialogCloser())
+			{
+				bool cancel = true;
+				int closedEvents = 0;
+				manager.BeforeDisplayCustomizeDialog += (s, e) => e.Cancel = cancel;
+				manager.AfterCustomizeDialogClosed += (s, e) => closedEvents++;
+				manager.ShowCustomizeDialog();
+				Assert.Equal(0, closedEvents);
+				Assert.Empty(closer.Texts);
+
+				// Not canceled: the modal dialog opens (the closer closes it) and its close is reported.
+				cancel = false;
+				manager.ShowCustomizeDialog();
+				Assert.Equal(1, closedEvents);
+				Assert.Single(closer.Texts);
 			}
 		}
 

@@ -159,8 +159,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != this.owner && !this.owner.CanAddTool( tool, this ) )
 				throw new ArgumentException( SR.GetString( "LE_V2_Exception_64" ), "tool" );
 
+			// A tool that another collection holds already (e.g. the manager's root tool) joins as
+			// a new instance of it; a new tool object (as designer code adds) joins itself.
 			ToolBase toAdd = tool;
-			if ( null != this.owner && this.owner.CloneToolsWhenAddedToCollection( this ) )
+			if ( null != this.owner && this.owner.CloneToolsWhenAddedToCollection( this ) && null != tool.ParentCollection )
 				toAdd = tool.Clone( true );
 
 			if ( index < 0 || index > this.Count )
@@ -197,11 +199,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				throw new InvalidOperationException( SR.GetString( "LE_V2_Exception_64" ) );
 
 			ToolBase rootTool = manager.Tools[ key ];
-			ToolBase tool = rootTool;
-			if ( null == this.owner || !this.owner.CloneToolsWhenAddedToCollection( this ) )
-				tool = rootTool.Clone( true );
-
-			return this.InsertToolHelper( index, tool, true );
+			return this.InsertToolHelper( index, rootTool.Clone( true ), true );
 		}
 
 		/// <summary>Records an instance in a shared props' list (special tools without a key are not listed).</summary>

@@ -242,7 +242,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			strip.Tag = toolbar;
 			foreach (ToolBase tool in toolbar.Tools)
 			{
-				ToolStripItem item = CreateItem(tool);
+				ToolStripItem item = this.CreateItem(tool);
 				if (item != null)
 					strip.Items.Add(item);
 			}
@@ -250,7 +250,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>The plain WinForms item of a tool: a drop-down for a popup menu, a checkable button for a state button, else a button.</summary>
-		internal static ToolStripItem CreateItem(ToolBase tool)
+		internal ToolStripItem CreateItem(ToolBase tool)
 		{
 			if (!tool.VisibleResolved)
 				return null;
@@ -262,15 +262,25 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (popupMenu != null)
 			{
 				ToolStripDropDownButton dropDown = new ToolStripDropDownButton(caption, image);
-				FillDropDown(dropDown, popupMenu);
+				this.FillDropDown(dropDown, popupMenu);
 				// Opening drops the popup down (BeforeToolDropdown lets the program change its tools),
 				// then shows the tools as they are; closing closes the popup.
 				dropDown.DropDownOpening += delegate
 				{
-					if (!popupMenu.IsOpen)
-						popupMenu.DropDown();
+					// The program may change the popup's tools in BeforeToolDropdown: the strips are
+					// not rebuilt meanwhile, the drop-down takes the tools as they are afterwards.
+					this.updateCount++;
+					try
+					{
+						if (!popupMenu.IsOpen)
+							popupMenu.DropDown();
+					}
+					finally
+					{
+						this.updateCount--;
+					}
 					if (popupMenu.IsOpen)
-						FillDropDown(dropDown, popupMenu);
+						this.FillDropDown(dropDown, popupMenu);
 					else
 						dropDown.DropDownItems.Clear();
 				};
@@ -305,12 +315,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			return item;
 		}
 
-		private static void FillDropDown(ToolStripDropDownItem dropDown, PopupMenuTool popupMenu)
+		private void FillDropDown(ToolStripDropDownItem dropDown, PopupMenuTool popupMenu)
 		{
 			dropDown.DropDownItems.Clear();
 			foreach (ToolBase child in popupMenu.Tools)
 			{
-				ToolStripItem childItem = CreateItem(child);
+				ToolStripItem childItem = this.CreateItem(child);
 				if (childItem != null)
 					dropDown.DropDownItems.Add(childItem);
 			}

@@ -2348,11 +2348,16 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 		}
 
-		/// <summary>Enters customize mode (plain: the dialog's own form shows).</summary>
+		/// <summary>Shows the customize dialog (modal) unless BeforeDisplayCustomizeDialog cancels it.</summary>
 		public void ShowCustomizeDialog()
 		{
 			BeforeDisplayCustomizeDialogEventArgs e = new BeforeDisplayCustomizeDialogEventArgs();
 			this.FireEvent(ToolbarEventIds.BeforeDisplayCustomizeDialog, e);
+			if (e.Cancel)
+				return;
+			using (CustomizeDialog dialog = new CustomizeDialog(this, false))
+				dialog.ShowDialog(this.FindForm());
+			this.FireEvent(ToolbarEventIds.AfterCustomizeDialogClosed, EventArgs.Empty);
 		}
 
 		internal void InternalSetToolWithControlHelper(ToolBase tool, PopupControlContainerToolBase popupTool, Control control)
