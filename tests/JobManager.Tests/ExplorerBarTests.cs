@@ -225,6 +225,10 @@ namespace JobManager.Tests
 				Assert.Equal(NavigationPaneExpandedState.Expanded, bar.NavigationPaneExpandedState);
 				Assert.True(bar.Width >= 100);
 				Assert.Equal(new[] { "collapsed", "expanding", "expanding", "expanded" }, events);
+
+				bar.NavigationMaxGroupHeaders = 1;
+				NavigationOverflowButtonUIElement overflow = bar.NavigationOverflowButtonAreaUIElement.GetDescendant(typeof(NavigationOverflowButtonUIElement)) as NavigationOverflowButtonUIElement;
+				Assert.Equal("logs", overflow.Group.Key);
 			}
 		}
 
