@@ -198,6 +198,25 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
+		public void ComponentSettings_BringTheSavedLayoutBack()
+		{
+			string key = "ToolbarsTests." + Guid.NewGuid().ToString("N");
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			using (UltraToolbarsManager loaded = new UltraToolbarsManager())
+			{
+				manager.SettingsKey = key;
+				manager.Tools["Open"].SharedProps.Caption = "Open file";
+				manager.SaveComponentSettings();
+
+				loaded.SettingsKey = key;
+				loaded.LoadComponentSettings();
+				Assert.Equal("Open file", loaded.Tools["Open"].SharedProps.Caption);
+				Assert.True(loaded.Toolbars.Exists("Main"));
+			}
+		}
+
+		[Fact]
 		public void MergeOrderComparers_SortTabsAndGroupsByMergeOrder()
 		{
 			using (UltraToolbarsManager manager = new UltraToolbarsManager())

@@ -364,14 +364,17 @@ namespace Infragistics.Win.UltraWinToolbars
 				props.ToolInstances.AddInstance( this );
 		}
 
-		/// <summary>The properties of this instance of the tool (null for a root tool).</summary>
+		/// <summary>
+		/// The properties of this instance of the tool (null for a tool in the manager's root
+		/// tools; a tool not yet in a collection gets them, as designer code sets them first).
+		/// </summary>
 		[LocalizedDescriptionAttribute2( "LD_ToolBase_P_InstanceProps" )]
 		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
 		public InstanceProps InstanceProps
 		{
 			get
 			{
-				if ( null == this.instanceProps && !this.IsRootTool )
+				if ( null == this.instanceProps && ( null == this.parentCollection || !this.parentCollection.OwnerIsToolbarsManager ) )
 					this.InternalSetInstanceProps( new InstanceProps( this ) );
 
 				return this.instanceProps;

@@ -1030,7 +1030,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				if (this.settings == null)
-					this.settings = new UltraToolbarsManagerApplicationSettings(this, this.settingsKey);
+					this.settings = new UltraToolbarsManagerApplicationSettings(this.settingsKey);
 				return this.settings;
 			}
 		}

@@ -5,8 +5,8 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	internal class UltraToolbarsManagerApplicationSettings : ApplicationSettingsBase
 	{
-		internal UltraToolbarsManagerApplicationSettings(UltraToolbarsManager manager, string settingsKey)
-			: base(manager, settingsKey ?? string.Empty)
+		internal UltraToolbarsManagerApplicationSettings(string settingsKey)
+			: base(settingsKey ?? string.Empty)
 		{
 		}
 
