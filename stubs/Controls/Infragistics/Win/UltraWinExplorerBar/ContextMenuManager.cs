@@ -8,11 +8,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// </summary>
 	internal class ContextMenuManager
 	{
-		private readonly UltraExplorerBar explorerBar;
-
+		/// <param name="explorerBar">The explorer bar whose verbs are kept.</param>
 		public ContextMenuManager(UltraExplorerBar explorerBar)
 		{
-			this.explorerBar = explorerBar;
 		}
 
 		/// <summary>Enables the designer verbs that apply to the active group or item (none at run time).</summary>

@@ -6,14 +6,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>A list of groups in display order, read by index as groups.</summary>
 	internal class GroupArrayList : ArrayList
 	{
-		public GroupArrayList()
-		{
-		}
-
-		public GroupArrayList(int capacity) : base(capacity)
-		{
-		}
-
 		public new UltraExplorerBarGroup this[int index]
 		{
 			get { return (UltraExplorerBarGroup)base[index]; }

@@ -6,14 +6,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>A list of items in display order, read by index as items.</summary>
 	internal class ItemArrayList : ArrayList
 	{
-		public ItemArrayList()
-		{
-		}
-
-		public ItemArrayList(int capacity) : base(capacity)
-		{
-		}
-
 		public new UltraExplorerBarItem this[int index]
 		{
 			get { return (UltraExplorerBarItem)base[index]; }

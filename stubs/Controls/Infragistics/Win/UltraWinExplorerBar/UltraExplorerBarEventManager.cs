@@ -6,33 +6,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>Enables, disables and counts the explorer bar's events by <see cref="UltraExplorerBarEventIds"/>.</summary>
 	public class UltraExplorerBarEventManager : EventManagerBase
 	{
-		private readonly UltraExplorerBar explorerBar;
-
+		/// <param name="explorerBar">The explorer bar whose events are managed.</param>
 		public UltraExplorerBarEventManager(UltraExplorerBar explorerBar) : base(Enum.GetValues(typeof(UltraExplorerBarEventIds)).Length)
 		{
-			this.explorerBar = explorerBar;
 		}
 
 		/// <summary>Whether the event may be raised now: it is enabled.</summary>
 		public bool CanFireEvent(UltraExplorerBarEventIds id)
 		{
 			return this.IsEnabled((int)id);
-		}
-
-		/// <summary>Whether the event is being raised now.</summary>
-		public bool InProgress(UltraExplorerBarEventIds id)
-		{
-			return this.InProgress((int)id);
-		}
-
-		public bool IsEnabled(UltraExplorerBarEventIds id)
-		{
-			return this.IsEnabled((int)id);
-		}
-
-		public void SetEnabled(UltraExplorerBarEventIds id, bool enabled)
-		{
-			this.SetEnabled((int)id, enabled);
 		}
 
 		internal void IncrementInProgress(UltraExplorerBarEventIds id)

@@ -160,11 +160,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				this.explorerBar.FireEvent(UltraExplorerBarEventIds.GroupRemoved, new GroupEventArgs(group));
 		}
 
-		public void RemoveAt(int index)
-		{
-			this.Remove(this[index]);
-		}
-
 		/// <summary>Removes every group (no events).</summary>
 		public void Clear()
 		{

@@ -162,11 +162,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				explorerBar.FireEvent(UltraExplorerBarEventIds.ItemRemoved, new ItemEventArgs(item));
 		}
 
-		public void RemoveAt(int index)
-		{
-			this.Remove(this[index]);
-		}
-
 		/// <summary>Removes every item (no events).</summary>
 		public void Clear()
 		{

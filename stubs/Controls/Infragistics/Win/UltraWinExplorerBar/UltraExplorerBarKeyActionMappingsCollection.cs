@@ -14,24 +14,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 		}
 
-		public UltraExplorerBarKeyActionMapping this[int index]
-		{
-			get
-			{
-				this.VerifyMappingsAreLoaded();
-				return (UltraExplorerBarKeyActionMapping)this.GetItem(index);
-			}
-		}
-
-		public int Count
-		{
-			get
-			{
-				this.VerifyMappingsAreLoaded();
-				return this.List.Count;
-			}
-		}
-
 		private static UltraExplorerBarKeyActionMapping Map(Keys key, UltraExplorerBarAction action, UltraExplorerBarStates disallowed, UltraExplorerBarStates required, SpecialKeys specialKeysDisallowed, SpecialKeys specialKeysRequired)
 		{
 			return new UltraExplorerBarKeyActionMapping(key, action, disallowed, required, specialKeysDisallowed, specialKeysRequired);
