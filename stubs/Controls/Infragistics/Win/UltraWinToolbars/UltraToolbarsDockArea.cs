@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Rebuilds the tool strips of the manager's visible toolbars docked at this edge.</summary>
 		internal void RefreshToolbars()
 		{
-			if (this.updateCount > 0 || this.IsDisposed || this.manager == null)
+			if (this.updateCount > 0 || this.IsDisposed)
 				return;
 			this.SuspendLayout();
 			try
@@ -199,7 +199,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 				int extent = 0;
 				List<UltraToolbar> toolbars = new List<UltraToolbar>();
-				foreach (UltraToolbar toolbar in this.manager.Toolbars)
+				// An area that lost its manager (the manager was disposed) shows nothing.
+				foreach (UltraToolbar toolbar in this.manager == null ? (System.Collections.IEnumerable)new UltraToolbar[0] : this.manager.Toolbars)
 				{
 					if (toolbar.DockedPosition == this.dockedPosition && toolbar.Visible)
 						toolbars.Add(toolbar);
