@@ -3,24 +3,8 @@ namespace Infragistics.Win.UltraWinToolbars
 {
 	public class BeforeToolExitEditModeEventArgs : CancelableToolEventArgs
 	{
-		private bool forceExit;
-		private bool applyChanges;
-
-		public BeforeToolExitEditModeEventArgs(ToolBase tool, bool forceExit, bool applyChanges) : base(tool)
+		public BeforeToolExitEditModeEventArgs(ToolBase tool) : base(tool)
 		{
-			this.forceExit = forceExit;
-			this.applyChanges = applyChanges;
-		}
-
-		public bool ForceExit
-		{
-			get { return this.forceExit; }
-		}
-
-		public bool ApplyChanges
-		{
-			get { return this.applyChanges; }
-			set { this.applyChanges = value; }
 		}
 	}
 }

@@ -13,11 +13,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.dockArea = dockArea;
 		}
 
-		internal UltraToolbarsDockArea DockArea
-		{
-			get { return this.dockArea; }
-		}
-
 		internal List<UltraToolbarBase> Toolbars
 		{
 			get { return this.toolbars; }

@@ -5,7 +5,5 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		// The point is on the caption: the window can be dragged from it.
 		internal const int HTCAPTION = 2;
-		// No default processing for the point.
-		internal const int Error = -2;
 	}
 }

@@ -23,11 +23,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.toolbar; }
 		}
 
-		internal RelativeHiddenToolbarLocation Location
-		{
-			get { return this.location; }
-		}
-
 		/// <summary>Finds the toolbar again by its key in the manager; false when it is gone.</summary>
 		internal bool Initialize(UltraToolbarsManager manager)
 		{

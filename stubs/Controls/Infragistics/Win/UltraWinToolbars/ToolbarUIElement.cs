@@ -14,11 +14,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.container = container;
 		}
 
-		internal UltraToolbarBase Toolbar
-		{
-			get { return this.toolbar; }
-		}
-
 		internal void InitializeElement(UltraToolbarBase toolbar)
 		{
 			this.toolbar = toolbar;

@@ -23,11 +23,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return base.IsEnabled((int)eventId);
 		}
 
-		public void SetEnabled(ToolbarEventIds eventId, bool enabled)
-		{
-			base.SetEnabled((int)eventId, enabled);
-		}
-
 		/// <summary>An event fires when it is enabled and not already being raised.</summary>
 		internal bool CanFireEvent(ToolbarEventIds eventId)
 		{

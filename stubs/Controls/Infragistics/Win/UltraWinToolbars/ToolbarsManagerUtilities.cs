@@ -69,11 +69,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return control != null && control.Focus();
 		}
 
-		internal static bool ContainsFocus(Control control)
-		{
-			return control != null && control.ContainsFocus;
-		}
-
 		internal static bool ContainsFocus(ControlContainerTool tool)
 		{
 			return tool != null && tool.Control != null && tool.Control.ContainsFocus;

@@ -11,16 +11,5 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.transitionType = transitionType;
 			this.duration = duration;
 		}
-
-		public TransitionType TransitionType
-		{
-			get { return this.transitionType; }
-		}
-
-		/// <summary>The length of the fade in milliseconds.</summary>
-		public int Duration
-		{
-			get { return this.duration; }
-		}
 	}
 }

@@ -91,11 +91,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public abstract UltraToolbar UnderlyingToolbar { get; }
 
-		internal ToolbarsCollection ParentCollection
-		{
-			get { return this.PrimaryCollection as ToolbarsCollection; }
-		}
-
 		internal new KeyedSubObjectsCollectionBase PrimaryCollection
 		{
 			get { return base.PrimaryCollection; }
@@ -358,31 +353,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		#endregion // Quick customize, mnemonics, accessibility
 
 		#region Members of the toolbar proper that other toolbar kinds answer plainly
-
-		internal string Text
-		{
-			get { return this.UnderlyingToolbar == null ? this.Key : this.UnderlyingToolbar.Text; }
-		}
-
-		internal bool Visible
-		{
-			get { return this.UnderlyingToolbar == null ? this.IsVisible : this.UnderlyingToolbar.Visible; }
-		}
-
-		internal bool IsMainMenuBar
-		{
-			get { return this.IsMainMenuBarInternal; }
-		}
-
-		internal ToolbarSettingsResolved SettingsResolved
-		{
-			get { return this.UnderlyingToolbar == null ? null : this.UnderlyingToolbar.SettingsResolved; }
-		}
-
-		internal ToolBase TearawayToolOwner
-		{
-			get { return this.TearawayToolOwnerInternal; }
-		}
 
 		internal bool ShowQuickCustomizeTool
 		{

@@ -138,11 +138,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.RefreshToolbars();
 		}
 
-		internal void BeginUpdate()
-		{
-			this.updateCount++;
-		}
-
 		internal void EndUpdate(bool invalidate)
 		{
 			if (this.updateCount > 0)

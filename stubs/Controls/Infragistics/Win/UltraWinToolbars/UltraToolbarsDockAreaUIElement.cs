@@ -10,11 +10,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.dockArea = dockArea;
 		}
 
-		internal UltraToolbarsDockArea DockArea
-		{
-			get { return this.dockArea; }
-		}
-
 		// Whether the area is a popup's (a floating area) rather than one docked at an edge.
 		internal bool IsPopupArea
 		{

@@ -53,40 +53,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			remove { this.Events.RemoveHandler(EVENT_TOOLVALUECHANGED, value); }
 		}
 
-		public event ToolEventHandler ToolDoubleClick
-		{
-			add { this.Events.AddHandler(EVENT_TOOLDOUBLECLICK, value); }
-			remove { this.Events.RemoveHandler(EVENT_TOOLDOUBLECLICK, value); }
-		}
-
-		public event ToolKeyEventHandler ToolKeyDown
-		{
-			add { this.Events.AddHandler(EVENT_TOOLKEYDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_TOOLKEYDOWN, value); }
-		}
-
-		public event ToolKeyEventHandler ToolKeyUp
-		{
-			add { this.Events.AddHandler(EVENT_TOOLKEYUP, value); }
-			remove { this.Events.RemoveHandler(EVENT_TOOLKEYUP, value); }
-		}
-
 		public event ToolKeyPressEventHandler ToolKeyPress
 		{
 			add { this.Events.AddHandler(EVENT_TOOLKEYPRESS, value); }
 			remove { this.Events.RemoveHandler(EVENT_TOOLKEYPRESS, value); }
-		}
-
-		public event ToolDropdownEventHandler AfterToolCloseup
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLCLOSEUP, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLCLOSEUP, value); }
-		}
-
-		public event ToolDropdownEventHandler AfterToolDropdown
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLDROPDOWN, value); }
 		}
 
 		public event BeforeToolDropdownEventHandler BeforeToolDropdown
@@ -95,52 +65,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLDROPDOWN, value); }
 		}
 
-		public event ToolEventHandler AfterToolActivate
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLACTIVATE, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLACTIVATE, value); }
-		}
-
-		public event ToolEventHandler AfterToolDeactivate
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLDEACTIVATE, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLDEACTIVATE, value); }
-		}
-
-		public event CancelableToolEventHandler BeforeToolActivate
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETOOLACTIVATE, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLACTIVATE, value); }
-		}
-
-		public event ToolbarEventHandler AfterToolbarReset
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLBARRESET, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLBARRESET, value); }
-		}
-
-		public event CancelableToolbarEventHandler BeforeToolbarReset
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETOOLBARRESET, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLBARRESET, value); }
-		}
-
-		public event ToolbarModifiedEventHandler ToolbarModified
-		{
-			add { this.Events.AddHandler(EVENT_TOOLBARMODIFIED, value); }
-			remove { this.Events.RemoveHandler(EVENT_TOOLBARMODIFIED, value); }
-		}
-
 		public event EventHandler AfterApplicationMenu2010Displayed
 		{
 			add { this.Events.AddHandler(EVENT_AFTERAPPLICATIONMENU2010DISPLAYED, value); }
 			remove { this.Events.RemoveHandler(EVENT_AFTERAPPLICATIONMENU2010DISPLAYED, value); }
-		}
-
-		public event CancelEventHandler BeforeComponentReset
-		{
-			add { this.Events.AddHandler(EVENT_BEFORECOMPONENTRESET, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORECOMPONENTRESET, value); }
 		}
 
 		public event BeforeDisplayCustomizeDialogEventHandler BeforeDisplayCustomizeDialog
@@ -149,262 +77,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			remove { this.Events.RemoveHandler(EVENT_BEFOREDISPLAYCUSTOMIZEDIALOG, value); }
 		}
 
-		public event CancelableToolEventHandler BeforeDisplayMoreItemsDialog
-		{
-			add { this.Events.AddHandler(EVENT_BEFOREDISPLAYMOREITEMSDIALOG, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFOREDISPLAYMOREITEMSDIALOG, value); }
-		}
-
-		public event BeforeToolbarListDropdownEventHandler BeforeToolbarListDropdown
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETOOLBARLISTDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLBARLISTDROPDOWN, value); }
-		}
-
-		public event TearawayToolbarCreatedEventHandler TearawayToolbarCreated
-		{
-			add { this.Events.AddHandler(EVENT_TEARAWAYTOOLBARCREATED, value); }
-			remove { this.Events.RemoveHandler(EVENT_TEARAWAYTOOLBARCREATED, value); }
-		}
-
-		public event BeforeTaskPaneToolSelectedEventHandler BeforeTaskPaneToolSelected
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETASKPANETOOLSELECTED, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETASKPANETOOLSELECTED, value); }
-		}
-
-		public event TaskPaneToolResizeEventHandler TaskPaneToolResize
-		{
-			add { this.Events.AddHandler(EVENT_TASKPANETOOLRESIZE, value); }
-			remove { this.Events.RemoveHandler(EVENT_TASKPANETOOLRESIZE, value); }
-		}
-
-		public event CancelableToolEventHandler BeforeToolDragBegin
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETOOLDRAGBEGIN, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLDRAGBEGIN, value); }
-		}
-
-		public event AfterToolDragEventHandler AfterToolDragEnd
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLDRAGEND, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLDRAGEND, value); }
-		}
-
-		public event BeforeShortcutKeyProcessedEventHandler BeforeShortcutKeyProcessed
-		{
-			add { this.Events.AddHandler(EVENT_BEFORESHORTCUTKEYPROCESSED, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORESHORTCUTKEYPROCESSED, value); }
-		}
-
-		public event BeforeToolEnterEditModeEventHandler BeforeToolEnterEditMode
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETOOLENTEREDITMODE, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLENTEREDITMODE, value); }
-		}
-
-		public event AfterToolEnterEditModeEventHandler AfterToolEnterEditMode
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLENTEREDITMODE, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLENTEREDITMODE, value); }
-		}
-
-		public event BeforeToolExitEditModeEventHandler BeforeToolExitEditMode
-		{
-			add { this.Events.AddHandler(EVENT_BEFORETOOLEXITEDITMODE, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORETOOLEXITEDITMODE, value); }
-		}
-
-		public event AfterToolExitEditModeEventHandler AfterToolExitEditMode
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTOOLEXITEDITMODE, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTOOLEXITEDITMODE, value); }
-		}
-
-		public event ToolEditErrorEventHandler ToolEditError
-		{
-			add { this.Events.AddHandler(EVENT_TOOLEDITERROR, value); }
-			remove { this.Events.RemoveHandler(EVENT_TOOLEDITERROR, value); }
-		}
-
-		public event BeforeRibbonTabSelectedEventHandler BeforeRibbonTabSelected
-		{
-			add { this.Events.AddHandler(EVENT_BEFORERIBBONTABSELECTED, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORERIBBONTABSELECTED, value); }
-		}
-
-		public event GalleryToolItemEventHandler GalleryToolActiveItemChange
-		{
-			add { this.Events.AddHandler(EVENT_GALLERYTOOLACTIVEITEMCHANGE, value); }
-			remove { this.Events.RemoveHandler(EVENT_GALLERYTOOLACTIVEITEMCHANGE, value); }
-		}
-
-		public event GalleryToolFilterChangeEventHandler GalleryToolFilterChange
-		{
-			add { this.Events.AddHandler(EVENT_GALLERYTOOLFILTERCHANGE, value); }
-			remove { this.Events.RemoveHandler(EVENT_GALLERYTOOLFILTERCHANGE, value); }
-		}
-
-		public event GalleryToolItemEventHandler GalleryToolItemClick
-		{
-			add { this.Events.AddHandler(EVENT_GALLERYTOOLITEMCLICK, value); }
-			remove { this.Events.RemoveHandler(EVENT_GALLERYTOOLITEMCLICK, value); }
-		}
-
-		public event CancelEventHandler BeforeApplicationMenuDropDown
-		{
-			add { this.Events.AddHandler(EVENT_BEFOREFILEMENUDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFOREFILEMENUDROPDOWN, value); }
-		}
-
-		public event QuickAccessToolbarModifiedEventHandler QuickAccessToolbarModified
-		{
-			add { this.Events.AddHandler(EVENT_QUICKACCESSTOOLBARMODIFIED, value); }
-			remove { this.Events.RemoveHandler(EVENT_QUICKACCESSTOOLBARMODIFIED, value); }
-		}
-
-		public event BeforeRibbonTabDropDownEventHandler BeforeRibbonTabDropDown
-		{
-			add { this.Events.AddHandler(EVENT_BEFORERIBBONTABDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORERIBBONTABDROPDOWN, value); }
-		}
-
-		public event BeforeRibbonGroupDropDownEventHandler BeforeRibbonGroupDropDown
-		{
-			add { this.Events.AddHandler(EVENT_BEFORERIBBONGROUPDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORERIBBONGROUPDROPDOWN, value); }
-		}
-
-		public event BeforeMiniToolbarShownEventHandler BeforeMiniToolbarShown
-		{
-			add { this.Events.AddHandler(EVENT_BEFOREMINITOOLBARSHOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFOREMINITOOLBARSHOWN, value); }
-		}
-
-		public event BeforeNavigationEventHandler BeforeNavigation
-		{
-			add { this.Events.AddHandler(EVENT_BEFORENAVIGATION, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORENAVIGATION, value); }
-		}
-
-		public event BeforeApplicationMenu2010DisplayedEventHandler BeforeApplicationMenu2010Displayed
-		{
-			add { this.Events.AddHandler(EVENT_BEFOREAPPLICATIONMENU2010DISPLAYED, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFOREAPPLICATIONMENU2010DISPLAYED, value); }
-		}
-
-		public event EventHandler AfterApplicationMenu2010Closed
-		{
-			add { this.Events.AddHandler(EVENT_AFTERAPPLICATIONMENU2010CLOSED, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERAPPLICATIONMENU2010CLOSED, value); }
-		}
-
-		public event BeforeApplicationMenu2010ClosedEventHandler BeforeApplicationMenu2010Closed
-		{
-			add { this.Events.AddHandler(EVENT_BEFOREAPPLICATIONMENU2010CLOSED, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFOREAPPLICATIONMENU2010CLOSED, value); }
-		}
-
-		public event BeforeRibbonCustomizationDialogDisplayedEventHandler BeforeRibbonCustomizationDialogDisplayed
-		{
-			add { this.Events.AddHandler(EVENT_BEFORERIBBONCUSTOMIZATIONDIALOGDISPLAYED, value); }
-			remove { this.Events.RemoveHandler(EVENT_BEFORERIBBONCUSTOMIZATIONDIALOGDISPLAYED, value); }
-		}
-
-		public event AfterRibbonCustomizationDialogClosedEventHandler AfterRibbonCustomizationDialogClosed
-		{
-			add { this.Events.AddHandler(EVENT_AFTERRIBBONCUSTOMIZATIONDIALOGCLOSED, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONCUSTOMIZATIONDIALOGCLOSED, value); }
-		}
-
-		public event EventHandler Restored
-		{
-			add { this.Events.AddHandler(EVENT_RESTORED, value); }
-			remove { this.Events.RemoveHandler(EVENT_RESTORED, value); }
-		}
-
-		public event EventHandler LoadHelperComplete
-		{
-			add { this.Events.AddHandler(EVENT_LOADHELPERCOMPLETE, value); }
-			remove { this.Events.RemoveHandler(EVENT_LOADHELPERCOMPLETE, value); }
-		}
-
-		public event EventHandler AfterComponentReset
-		{
-			add { this.Events.AddHandler(EVENT_AFTERCOMPONENTRESET, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERCOMPONENTRESET, value); }
-		}
-
 		public event EventHandler AfterCustomizeDialogClosed
 		{
 			add { this.Events.AddHandler(EVENT_AFTERCUSTOMIZEDIALOGCLOSED, value); }
 			remove { this.Events.RemoveHandler(EVENT_AFTERCUSTOMIZEDIALOGCLOSED, value); }
-		}
-
-		public event EventHandler AfterApplicationMenuCloseUp
-		{
-			add { this.Events.AddHandler(EVENT_AFTERFILEMENUCLOSEUP, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERFILEMENUCLOSEUP, value); }
-		}
-
-		public event EventHandler AfterApplicationMenuDropDown
-		{
-			add { this.Events.AddHandler(EVENT_AFTERFILEMENUDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERFILEMENUDROPDOWN, value); }
-		}
-
-		public event AfterMiniToolbarHiddenEventHandler AfterMiniToolbarHidden
-		{
-			add { this.Events.AddHandler(EVENT_AFTERMINITOOLBARHIDDEN, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERMINITOOLBARHIDDEN, value); }
-		}
-
-		public event AfterMiniToolbarShownEventHandler AfterMiniToolbarShown
-		{
-			add { this.Events.AddHandler(EVENT_AFTERMINITOOLBARSHOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERMINITOOLBARSHOWN, value); }
-		}
-
-		public event AfterNavigationEventHandler AfterNavigation
-		{
-			add { this.Events.AddHandler(EVENT_AFTERNAVIGATION, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERNAVIGATION, value); }
-		}
-
-		public event RibbonGroupEventHandler AfterRibbonGroupCloseUp
-		{
-			add { this.Events.AddHandler(EVENT_AFTERRIBBONGROUPCLOSEUP, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONGROUPCLOSEUP, value); }
-		}
-
-		public event RibbonGroupEventHandler AfterRibbonGroupDropDown
-		{
-			add { this.Events.AddHandler(EVENT_AFTERRIBBONGROUPDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONGROUPDROPDOWN, value); }
-		}
-
-		public event RibbonTabEventHandler AfterRibbonTabCloseUp
-		{
-			add { this.Events.AddHandler(EVENT_AFTERRIBBONTABCLOSEUP, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONTABCLOSEUP, value); }
-		}
-
-		public event RibbonTabEventHandler AfterRibbonTabDropDown
-		{
-			add { this.Events.AddHandler(EVENT_AFTERRIBBONTABDROPDOWN, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONTABDROPDOWN, value); }
-		}
-
-		public event RibbonTabEventHandler AfterRibbonTabSelected
-		{
-			add { this.Events.AddHandler(EVENT_AFTERRIBBONTABSELECTED, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONTABSELECTED, value); }
-		}
-
-		public event TaskPaneToolbarEventHandler AfterTaskPaneToolSelected
-		{
-			add { this.Events.AddHandler(EVENT_AFTERTASKPANETOOLSELECTED, value); }
-			remove { this.Events.RemoveHandler(EVENT_AFTERTASKPANETOOLSELECTED, value); }
 		}
 
 		#endregion // Events
@@ -1543,21 +1219,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			new BinaryFormatter().Serialize(stream, new UltraToolbarsStreamer(this));
 		}
 
-		public void SaveAsBinary(string fileName)
-		{
-			using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
-				this.SaveAsBinary(stream);
-		}
-
 		public void LoadFromBinary(Stream stream)
 		{
 			this.LoadFrom((UltraToolbarsStreamer)new BinaryFormatter().Deserialize(stream));
-		}
-
-		public void LoadFromBinary(string fileName)
-		{
-			using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
-				this.LoadFromBinary(stream);
 		}
 
 		public void SaveAsXml(Stream stream)
@@ -1702,7 +1366,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			ToolBase tool = this.toolBeingEdited;
 			if (tool == null)
 				return true;
-			BeforeToolExitEditModeEventArgs e = new BeforeToolExitEditModeEventArgs(tool, forceExit, applyChanges);
+			BeforeToolExitEditModeEventArgs e = new BeforeToolExitEditModeEventArgs(tool);
 			this.FireEvent(ToolbarEventIds.BeforeToolExitEditMode, e);
 			if (e.Cancel && !forceExit)
 				return false;
