@@ -10,8 +10,9 @@ namespace Infragistics.Win.UltraImageEditor
 	/// <summary>
 	/// Edits a small bitmap. The stand-in shows the image in a plain picture box scaled to fit; the
 	/// whole-image edits (clear, resize, flip, rotate, invert, offset, paste) work, each can be undone,
-	/// and each raises <see cref="AfterImageEdited"/>. The drawing tools draw nothing: in the colour
-	/// pick mode a click picks the pixel's colour (<see cref="ColorSelectColorChanged"/>).
+	/// and each raises <see cref="DuringImageEdit"/> and <see cref="AfterImageEdited"/>. The drawing
+	/// tools draw nothing: in the colour pick mode a click picks the pixel's colour
+	/// (<see cref="ColorSelectColorChanged"/>).
 	/// </summary>
 	public class UltraImageEditor : Control
 	{
@@ -32,7 +33,7 @@ namespace Infragistics.Win.UltraImageEditor
 		public event MouseVirtualPositionChangedEventHandler MouseVirtualPositionChanged;
 		public event AfterImageEditedEventHandler AfterImageEdited;
 
-		/// <summary>Raised while a drawing tool edits the image (the stand-in's tools draw nothing, so it is not raised).</summary>
+		/// <summary>Raised while an edit is applied, with the image as it stands (before <see cref="AfterImageEdited"/>).</summary>
 		public event DuringImageEditEventHandler DuringImageEdit;
 
 		public UltraImageEditor()
@@ -262,6 +263,8 @@ namespace Infragistics.Win.UltraImageEditor
 			ClearStack(this.redoStack);
 			this.ShowImage(bitmap);
 			this.modified = true;
+			if (this.DuringImageEdit != null)
+				this.DuringImageEdit(this, new DuringImageEditEventArgs(this.image));
 			if (this.AfterImageEdited != null)
 				this.AfterImageEdited(this, new AfterImageEditedEventArgs(this.image));
 		}
