@@ -9,11 +9,6 @@ namespace Infragistics.Shared
 	{
 		private bool disposed;
 
-		public bool Disposed
-		{
-			get { return this.disposed; }
-		}
-
 		public static object ConvertValue(object value, Type type)
 		{
 			if (value == null || type.IsInstanceOfType(value))

@@ -21,33 +21,5 @@ namespace Infragistics.Win
 		public void Initialize(IImageListProvider imageListProvider)
 		{
 		}
-
-		public AppearanceBase this[int index]
-		{
-			get { return (AppearanceBase)this.GetItem(index); }
-		}
-
-		public AppearanceBase this[string key]
-		{
-			get { return (AppearanceBase)this.GetItem(key); }
-		}
-
-		/// <summary>Adds a new appearance with the key.</summary>
-		public AppearanceBase Add(string key)
-		{
-			Appearance appearance = new Appearance(key);
-			this.InternalAdd(appearance);
-			return appearance;
-		}
-
-		public void Remove(AppearanceBase appearance)
-		{
-			this.InternalRemove(appearance);
-		}
-
-		public void Clear()
-		{
-			this.InternalClear();
-		}
 	}
 }

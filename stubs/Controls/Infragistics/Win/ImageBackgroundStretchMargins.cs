@@ -7,37 +7,9 @@ namespace Infragistics.Win
 	[Serializable]
 	public class ImageBackgroundStretchMargins
 	{
-		private readonly int left;
-		private readonly int top;
-		private readonly int right;
-		private readonly int bottom;
-
+		/// <summary>Nothing reads the margins (no background image is drawn), so none is kept.</summary>
 		public ImageBackgroundStretchMargins(int left, int top, int right, int bottom)
 		{
-			this.left = left;
-			this.top = top;
-			this.right = right;
-			this.bottom = bottom;
-		}
-
-		public int Left
-		{
-			get { return this.left; }
-		}
-
-		public int Top
-		{
-			get { return this.top; }
-		}
-
-		public int Right
-		{
-			get { return this.right; }
-		}
-
-		public int Bottom
-		{
-			get { return this.bottom; }
 		}
 	}
 }

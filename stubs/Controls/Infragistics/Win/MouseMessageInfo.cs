@@ -15,14 +15,12 @@ namespace Infragistics.Win
 	public struct MouseMessageInfo
 	{
 		private readonly MouseButtons buttons;
-		private readonly MouseMessageType type;
 		private readonly int x;
 		private readonly int y;
 
 		public MouseMessageInfo(MouseButtons buttons, MouseMessageType type, int x, int y)
 		{
 			this.buttons = buttons;
-			this.type = type;
 			this.x = x;
 			this.y = y;
 		}
@@ -30,11 +28,6 @@ namespace Infragistics.Win
 		public MouseButtons Buttons
 		{
 			get { return this.buttons; }
-		}
-
-		public MouseMessageType Type
-		{
-			get { return this.type; }
 		}
 
 		public int X

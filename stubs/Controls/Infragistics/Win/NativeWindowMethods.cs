@@ -242,16 +242,6 @@ namespace Infragistics.Win
 			return null;
 		}
 
-		/// <summary>Gives the keyboard focus to the control of the handle; returns the handle that had it.</summary>
-		public static IntPtr SetFocusApi(IntPtr hWnd)
-		{
-			IntPtr previous = GetFocus();
-			Control control = Control.FromHandle(hWnd);
-			if (control != null)
-				control.Focus();
-			return previous;
-		}
-
 		#endregion // Messages, commands and hooks
 	}
 }

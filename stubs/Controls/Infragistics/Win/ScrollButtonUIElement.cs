@@ -3,32 +3,16 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>A scroll button (drawing is plain); its click scrolls in the direction of <see cref="ScrollButton"/>.</summary>
+	/// <summary>A scroll button (drawing is plain); nothing reads its direction or delays, so it keeps none.</summary>
 	public class ScrollButtonUIElement : ButtonUIElementBase
 	{
-		private ScrollButton scrollButton;
-		private int repeatDelay;
-		private int initialDelay;
-
 		public ScrollButtonUIElement(UIElement parent, ScrollButton scrollButton, int repeatDelay, int initialDelay) : base(parent)
 		{
-			this.scrollButton = scrollButton;
-			this.repeatDelay = repeatDelay;
-			this.initialDelay = initialDelay;
 		}
 
-		/// <summary>Sets the direction and the delays again (when the element is reused).</summary>
+		/// <summary>Sets the direction and the delays again (when the element is reused); nothing is kept.</summary>
 		public void Initialize(ScrollButton scrollButton, int repeatDelay, int initialDelay)
 		{
-			this.scrollButton = scrollButton;
-			this.repeatDelay = repeatDelay;
-			this.initialDelay = initialDelay;
-		}
-
-		/// <summary>The direction the button scrolls.</summary>
-		public ScrollButton ScrollButton
-		{
-			get { return this.scrollButton; }
 		}
 	}
 }

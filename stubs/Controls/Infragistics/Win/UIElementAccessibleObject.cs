@@ -16,11 +16,6 @@ namespace Infragistics.Win
 			this.role = role;
 		}
 
-		public UIElement UIElement
-		{
-			get { return this.element; }
-		}
-
 		public override AccessibleRole Role
 		{
 			get { return this.role; }

@@ -6,17 +6,8 @@ namespace Infragistics.Win
 	/// <summary>The data of an event about one UI element.</summary>
 	public class UIElementEventArgs : EventArgs
 	{
-		private readonly UIElement element;
-
 		public UIElementEventArgs(UIElement element)
 		{
-			this.element = element;
-		}
-
-		/// <summary>The element the event is about.</summary>
-		public UIElement Element
-		{
-			get { return this.element; }
 		}
 	}
 

@@ -9,7 +9,6 @@ namespace Infragistics.Win
 	public abstract class UltraComponentControlManagerBase : Component
 	{
 		private bool visible = true;
-		private int updateCount;
 
 		protected UltraComponentControlManagerBase()
 		{
@@ -37,25 +36,17 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>Suspends repainting the managed controls until the matching <see cref="EndUpdate(bool)"/>.</summary>
-		public virtual void BeginUpdate()
-		{
-			this.updateCount++;
-		}
-
-		/// <summary>Resumes repainting; the last call repaints the managed controls when <paramref name="invalidate"/> is true.</summary>
+		/// <summary>Repaints the managed controls when <paramref name="invalidate"/> is true (nothing suspends repainting).</summary>
 		public virtual void EndUpdate(bool invalidate)
 		{
-			if (this.updateCount > 0)
-				this.updateCount--;
-			if (this.updateCount == 0 && invalidate)
+			if (invalidate)
 				this.InvalidateControls();
 		}
 
-		/// <summary>Whether repainting is suspended by <see cref="BeginUpdate"/>.</summary>
+		/// <summary>Whether repainting is suspended (never: nothing suspends it).</summary>
 		public bool IsUpdating
 		{
-			get { return this.updateCount > 0; }
+			get { return false; }
 		}
 
 		/// <summary>Repaints the controls the component manages (none by default).</summary>

@@ -12,7 +12,6 @@ namespace Infragistics.Win.AppStyling
 	/// </summary>
 	public class ComponentRole
 	{
-		private readonly string name;
 		private readonly Dictionary<int, UIRole> roles = new Dictionary<int, UIRole>();
 		private readonly Dictionary<int, object> cachedValues = new Dictionary<int, object>();
 		private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
@@ -20,17 +19,11 @@ namespace Infragistics.Win.AppStyling
 
 		public ComponentRole(string name)
 		{
-			this.name = name;
 		}
 
 		/// <summary>The role, named <paramref name="name"/>, of the component.</summary>
 		public ComponentRole(IComponent component, string name) : this(name)
 		{
-		}
-
-		public string Name
-		{
-			get { return this.name; }
 		}
 
 		public ViewStyle ViewStyle
@@ -88,7 +81,7 @@ namespace Infragistics.Win.AppStyling
 			UIRole role;
 			if (!this.roles.TryGetValue(index, out role))
 			{
-				role = new UIRole(this.name + "." + index);
+				role = new UIRole();
 				this.roles.Add(index, role);
 			}
 			return role;

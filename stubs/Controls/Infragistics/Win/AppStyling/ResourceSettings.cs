@@ -17,21 +17,5 @@ namespace Infragistics.Win.AppStyling
 	[Serializable]
 	public class ResourcesCollection : KeyedSubObjectsCollectionBase
 	{
-		public ResourceSettings this[int index]
-		{
-			get { return (ResourceSettings)this.GetItem(index); }
-		}
-
-		public ResourceSettings this[string key]
-		{
-			get { return (ResourceSettings)this.GetItem(key); }
-		}
-
-		public ResourceSettings Add(string key)
-		{
-			ResourceSettings resource = new ResourceSettings(key);
-			this.InternalAdd(resource);
-			return resource;
-		}
 	}
 }

@@ -26,12 +26,5 @@ namespace Infragistics.Win.AppStyling
 		{
 			get { return (StyleSetSettings)this.GetItem(key); }
 		}
-
-		public StyleSetSettings Add(string key)
-		{
-			StyleSetSettings styleSet = new StyleSetSettings(key);
-			this.InternalAdd(styleSet);
-			return styleSet;
-		}
 	}
 }

@@ -8,18 +8,6 @@ namespace Infragistics.Win.AppStyling
 	/// </summary>
 	public class UIRole
 	{
-		private readonly string name;
-
-		public UIRole(string name)
-		{
-			this.name = name;
-		}
-
-		public string Name
-		{
-			get { return this.name; }
-		}
-
 		public UIElementBorderStyle BorderStyle
 		{
 			get { return UIElementBorderStyle.Default; }

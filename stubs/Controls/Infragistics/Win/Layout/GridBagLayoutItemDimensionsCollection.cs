@@ -8,11 +8,6 @@ namespace Infragistics.Win.Layout
 	{
 		private readonly Dictionary<ILayoutItem, GridBagLayoutItemDimensions> dimensions = new Dictionary<ILayoutItem, GridBagLayoutItemDimensions>();
 
-		public int Count
-		{
-			get { return this.dimensions.Count; }
-		}
-
 		public GridBagLayoutItemDimensions this[ILayoutItem item]
 		{
 			get { return this.dimensions[item]; }

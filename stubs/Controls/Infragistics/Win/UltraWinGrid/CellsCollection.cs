@@ -15,16 +15,6 @@ namespace Infragistics.Win.UltraWinGrid
 			this.row = row;
 		}
 
-		public int Count
-		{
-			get { return this.row.Band.Columns.Count; }
-		}
-
-		public UltraGridCell this[int index]
-		{
-			get { return this[this.row.Band.Columns[index]]; }
-		}
-
 		public UltraGridCell this[string key]
 		{
 			get { return this[this.row.Band.Columns[key]]; }

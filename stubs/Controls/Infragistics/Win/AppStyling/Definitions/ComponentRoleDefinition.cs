@@ -3,29 +3,14 @@ using System;
 
 namespace Infragistics.Win.AppStyling.Definitions
 {
-	/// <summary>The definition of a component role: its name, component type, related UI roles and properties.</summary>
+	/// <summary>The definition of a component role: its related UI roles and properties.</summary>
 	public class ComponentRoleDefinition
 	{
 		/// <summary>The <see cref="EditorType"/> value that stands for every embeddable editor.</summary>
 		public const string AllEditors = "*";
 
-		private readonly string name;
-		private readonly Type componentType;
-
 		public ComponentRoleDefinition(string name, Type componentType)
 		{
-			this.name = name;
-			this.componentType = componentType;
-		}
-
-		public string Name
-		{
-			get { return this.name; }
-		}
-
-		public Type ComponentType
-		{
-			get { return this.componentType; }
 		}
 
 		public string[] RelatedRoles { get; set; }
