@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -118,6 +120,41 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
+		public void ToolInstancesAddedBeforeTheirRoots_LinkToTheRootsOnceTheManagerKnowsThem()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = new UltraToolbarsManager())
+			{
+				// The designer's order: instances into the toolbar, the toolbar into the manager,
+				// then the root tools, all inside BeginInit/EndInit.
+				((ISupportInitialize)manager).BeginInit();
+				manager.DockWithinContainer = form;
+				UltraToolbar toolbar = new UltraToolbar("Main");
+				ButtonTool openInstance = new ButtonTool("Open");
+				PopupMenuTool recentInstance = new PopupMenuTool("Recent");
+				toolbar.Tools.AddRange(new ToolBase[] { openInstance, recentInstance });
+				manager.Toolbars.AddRange(new UltraToolbar[] { toolbar });
+				ButtonTool openRoot = new ButtonTool("Open");
+				openRoot.SharedProps.Caption = "Open";
+				PopupMenuTool recentRoot = new PopupMenuTool("Recent");
+				ButtonTool fileInstance = new ButtonTool("File1");
+				recentRoot.Tools.AddRange(new ToolBase[] { fileInstance });
+				ButtonTool fileRoot = new ButtonTool("File1");
+				fileRoot.SharedProps.Caption = "a.xml";
+				manager.Tools.AddRange(new ToolBase[] { openRoot, recentRoot, fileRoot });
+				((ISupportInitialize)manager).EndInit();
+
+				Assert.Same(openRoot, openInstance.SharedProps.RootTool);
+				Assert.Equal("a.xml", fileInstance.SharedProps.Caption);
+				Assert.Same(recentRoot.Tools, recentInstance.Tools);
+				recentInstance.Tools.AddTool("Open");
+				Assert.Equal(2, recentRoot.Tools.Count);
+				openRoot.SharedProps.Enabled = false;
+				Assert.False(openInstance.EnabledResolved);
+			}
+		}
+
+		[Fact]
 		public void InstanceProps_WinOverSharedProps_AndSharedPropsReachEveryInstance()
 		{
 			using (Form form = new Form())
@@ -166,6 +203,29 @@ namespace JobManager.Tests
 				Assert.Null(props.KeyTip);
 				Assert.Throws<ArgumentException>(() => props.KeyTip = "OPEN");
 				Assert.Throws<ArgumentException>(() => props.KeyTip = "O P");
+			}
+		}
+
+		[Fact]
+		public void SelectingARibbonTab_RaisesBeforeAndAfterRibbonTabSelected()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				manager.Ribbon.Visible = true;
+				RibbonTab home = manager.Ribbon.Tabs.Add("Home");
+				RibbonTab help = manager.Ribbon.Tabs.Add("Help");
+				manager.Ribbon.SelectedTab = home;
+
+				List<string> raised = new List<string>();
+				bool cancel = true;
+				manager.BeforeRibbonTabSelected += (s, e) => { raised.Add("before " + e.Tab.Key); e.Cancel = cancel; };
+				manager.AfterRibbonTabSelected += (s, e) => raised.Add("after " + e.Tab.Key);
+
+				// With a ribbon, Office 2007 resolution ignores the cancel (first commit, Ribbon.6.cs:1126).
+				manager.Ribbon.SelectedTab = help;
+				Assert.Same(help, manager.Ribbon.SelectedTab);
+				Assert.Equal(new[] { "before Help", "after Help" }, raised);
 			}
 		}
 

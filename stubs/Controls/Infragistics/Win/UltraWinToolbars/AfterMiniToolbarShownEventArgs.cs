@@ -1,22 +1,9 @@
 // Stand-in for the absent part of the controls library: the data of the event raised after the mini toolbar showed.
-using System.ComponentModel;
-
 namespace Infragistics.Win.UltraWinToolbars
 {
-	/// <summary>The data of the event raised after the mini toolbar showed.</summary>
+	/// <summary>The data of the event raised after the mini toolbar showed (the plain mini toolbar never raises it).</summary>
 	public class AfterMiniToolbarShownEventArgs : System.EventArgs
 	{
-		private MiniToolbar miniToolbar;
-
-		public AfterMiniToolbarShownEventArgs(MiniToolbar miniToolbar)
-		{
-			this.miniToolbar = miniToolbar;
-		}
-
-		public MiniToolbar MiniToolbar
-		{
-			get { return this.miniToolbar; }
-		}
 	}
 
 	/// <summary>Handles the event that AfterMiniToolbarShownEventArgs describes.</summary>

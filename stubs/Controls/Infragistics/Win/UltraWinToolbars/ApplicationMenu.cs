@@ -12,8 +12,8 @@ using Infragistics.Shared.Serialization;
 namespace Infragistics.Win.UltraWinToolbars
 {
 	/// <summary>
-	/// The ribbon's application menu: the tools of its left and right areas and of its footer
-	/// toolbar, dropped down from the file menu button.
+	/// The ribbon's application menu: the tools of its left and right areas, dropped down from
+	/// the file menu button.
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(ExpandableObjectConverter))]
@@ -26,7 +26,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private ApplicationMenuLeftArea toolAreaLeft;
 		private ApplicationMenuRightArea toolAreaRight;
-		private ApplicationMenuFooterToolbar footerToolbar;
 
 		[NonSerialized]
 		private Control footerDockArea;
@@ -57,9 +56,6 @@ namespace Infragistics.Win.UltraWinToolbars
 						break;
 					case "ToolAreaRight":
 						this.toolAreaRight = (ApplicationMenuRightArea)Utils.DeserializeProperty(entry, typeof(ApplicationMenuRightArea), null);
-						break;
-					case "FooterToolbar":
-						this.footerToolbar = (ApplicationMenuFooterToolbar)Utils.DeserializeProperty(entry, typeof(ApplicationMenuFooterToolbar), null);
 						break;
 					case "Visible":
 						this.deserializedVisible = (bool)Utils.DeserializeProperty(entry, typeof(bool), this.deserializedVisible);
@@ -114,23 +110,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal bool HasToolAreaRight
 		{
 			get { return this.toolAreaRight != null; }
-		}
-
-		/// <summary>Returns the toolbar at the foot of the menu.</summary>
-		[LocalizedDescriptionAttribute2("LD_ApplicationMenu_P_FooterToolbar")]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public ApplicationMenuFooterToolbar FooterToolbar
-		{
-			get
-			{
-				if (this.footerToolbar == null)
-				{
-					this.footerToolbar = new ApplicationMenuFooterToolbar(this);
-					this.footerToolbar.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-				}
-
-				return this.footerToolbar;
-			}
 		}
 
 		/// <summary>The control the footer toolbar shows in; empty in the plain stand-in.</summary>
@@ -195,9 +174,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (this.toolAreaRight != null)
 				providers.AddRange(this.toolAreaRight.Tools.GetKeyTipProviders());
 
-			if (this.footerToolbar != null)
-				providers.AddRange(this.footerToolbar.Tools.GetKeyTipProviders());
-
 			return providers;
 		}
 
@@ -208,9 +184,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if (this.toolAreaRight != null)
 				this.toolAreaRight.HookupTools();
-
-			if (this.footerToolbar != null)
-				this.footerToolbar.HookupTools();
 		}
 
 		internal override void Initialize(Ribbon ribbon)
@@ -230,21 +203,13 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.toolAreaRight.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 				this.toolAreaRight.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
-
-			if (this.footerToolbar != null)
-			{
-				this.footerToolbar.Initialize(this);
-				this.footerToolbar.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-				this.footerToolbar.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-			}
 		}
 
 		public override bool ShouldSerialize()
 		{
 			return base.ShouldSerialize() ||
 				(this.toolAreaLeft != null && this.toolAreaLeft.ShouldSerialize()) ||
-				(this.toolAreaRight != null && this.toolAreaRight.ShouldSerialize()) ||
-				(this.footerToolbar != null && this.footerToolbar.ShouldSerialize());
+				(this.toolAreaRight != null && this.toolAreaRight.ShouldSerialize());
 		}
 
 		public override void Reset()
@@ -256,9 +221,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if (this.toolAreaRight != null)
 				this.toolAreaRight.Reset();
-
-			if (this.footerToolbar != null)
-				this.footerToolbar.Tools.Clear();
 		}
 
 		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.SerializationFormatter)]
@@ -270,9 +232,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (this.toolAreaRight != null && this.toolAreaRight.ShouldSerialize())
 				Utils.SerializeProperty(info, "ToolAreaRight", this.toolAreaRight);
 
-			if (this.footerToolbar != null && this.footerToolbar.ShouldSerialize())
-				Utils.SerializeProperty(info, "FooterToolbar", this.footerToolbar);
-
 			base.GetObjectData(info, context);
 		}
 
@@ -283,8 +242,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				id = PropertyIds.ToolAreaLeft;
 			else if (propChange.Source == this.toolAreaRight)
 				id = PropertyIds.ToolAreaRight;
-			else if (propChange.Source == this.footerToolbar)
-				id = PropertyIds.FooterToolbar;
 			else
 				return;
 
@@ -298,9 +255,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if (this.toolAreaRight != null)
 				this.toolAreaRight.Dispose();
-
-			if (this.footerToolbar != null)
-				this.footerToolbar.Dispose();
 
 			if (this.footerDockArea != null)
 				this.footerDockArea.Dispose();

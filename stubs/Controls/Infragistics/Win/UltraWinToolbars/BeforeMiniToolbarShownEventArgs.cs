@@ -3,20 +3,9 @@ using System.ComponentModel;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-	/// <summary>The data of the event raised before the mini toolbar shows.</summary>
+	/// <summary>The data of the event raised before the mini toolbar shows (the plain mini toolbar never raises it).</summary>
 	public class BeforeMiniToolbarShownEventArgs : CancelEventArgs
 	{
-		private MiniToolbar miniToolbar;
-
-		public BeforeMiniToolbarShownEventArgs(MiniToolbar miniToolbar)
-		{
-			this.miniToolbar = miniToolbar;
-		}
-
-		public MiniToolbar MiniToolbar
-		{
-			get { return this.miniToolbar; }
-		}
 	}
 
 	/// <summary>Handles the event that BeforeMiniToolbarShownEventArgs describes.</summary>

@@ -18,11 +18,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.group = group;
 		}
 
-		public ContextualTabGroup ContextualTabGroup
-		{
-			get { return this.group; }
-		}
-
 		public RibbonTab this[int index]
 		{
 			get { return (RibbonTab)this.GetItem(index); }

@@ -95,12 +95,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return null != tool.Control;
 		}
 
-		/// <summary>The name of the hosted control ("" when none).</summary>
-		internal string ControlName
-		{
-			get { return null != this.Control ? this.Control.Name : string.Empty; }
-		}
-
 		public override bool IsControlContainer
 		{
 			get { return true; }

@@ -8,25 +8,23 @@ using Infragistics.Shared.Serialization;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-	/// <summary>An item of a gallery: a key, a title, a description and display settings.</summary>
+	/// <summary>An item of a gallery: a key and display settings.</summary>
 	[Serializable]
 	public class GalleryToolItem : KeyedSubObjectBase, ISerializable
 	{
 		#region ItemLocationInfo
 
-		/// <summary>Where an item shows: in which gallery instance, group and area.</summary>
+		/// <summary>Where an item shows: in which gallery instance and area (the group is where it was found).</summary>
 		internal class ItemLocationInfo
 		{
 			private GalleryToolItem item;
 			private PopupGalleryTool galleryInstance;
-			private GalleryToolItemGroup group;
 			private GalleryArea itemLocation;
 
 			internal ItemLocationInfo(GalleryToolItem item, PopupGalleryTool galleryInstance, GalleryToolItemGroup group, GalleryArea itemLocation)
 			{
 				this.item = item;
 				this.galleryInstance = galleryInstance;
-				this.group = group;
 				this.itemLocation = itemLocation;
 			}
 
@@ -40,11 +38,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				get { return this.galleryInstance; }
 			}
 
-			internal GalleryToolItemGroup Group
-			{
-				get { return this.group; }
-			}
-
 			internal GalleryArea ItemLocation
 			{
 				get { return this.itemLocation; }
@@ -55,8 +48,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#region Private Vars
 
-		private string title;
-		private string description;
 		private GalleryToolItemSettings settings;
 
 		#endregion Private Vars
@@ -77,12 +68,6 @@ namespace Infragistics.Win.UltraWinToolbars
 					case "Key":
 						this.Key = (string)Utils.DeserializeProperty(entry, typeof(string), this.Key);
 						break;
-					case "Title":
-						this.title = (string)Utils.DeserializeProperty(entry, typeof(string), this.title);
-						break;
-					case "Description":
-						this.description = (string)Utils.DeserializeProperty(entry, typeof(string), this.description);
-						break;
 					case "Settings":
 						this.settings = (GalleryToolItemSettings)Utils.DeserializeProperty(entry, typeof(GalleryToolItemSettings), null);
 						break;
@@ -99,36 +84,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		#endregion Constructors
 
 		#region Properties
-
-		[LocalizedDescriptionAttribute2("LD_GalleryToolItem_P_Title")]
-		[LocalizedCategoryAttribute2("LC_Appearance")]
-		public string Title
-		{
-			get { return this.title; }
-			set
-			{
-				if (value == this.title)
-					return;
-
-				this.title = value;
-				this.NotifyPropChange(PropertyIds.Title);
-			}
-		}
-
-		[LocalizedDescriptionAttribute2("LD_GalleryToolItem_P_Description")]
-		[LocalizedCategoryAttribute2("LC_Appearance")]
-		public string Description
-		{
-			get { return this.description; }
-			set
-			{
-				if (value == this.description)
-					return;
-
-				this.description = value;
-				this.NotifyPropChange(PropertyIds.Description);
-			}
-		}
 
 		[LocalizedDescriptionAttribute2("LD_GalleryToolItem_P_Settings")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -164,8 +119,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public override bool ShouldSerialize()
 		{
-			return this.title != null || this.description != null ||
-				(this.settings != null && this.settings.ShouldSerialize()) || base.ShouldSerialize();
+			return (this.settings != null && this.settings.ShouldSerialize()) || base.ShouldSerialize();
 		}
 
 		protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
@@ -187,12 +141,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (this.ShouldSerializeKey())
 				Utils.SerializeProperty(info, "Key", this.Key);
-
-			if (this.title != null)
-				Utils.SerializeProperty(info, "Title", this.title);
-
-			if (this.description != null)
-				Utils.SerializeProperty(info, "Description", this.description);
 
 			if (this.settings != null && this.settings.ShouldSerialize())
 				Utils.SerializeProperty(info, "Settings", this.settings);

@@ -41,11 +41,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return new GalleryToolItem[this.Count];
 		}
 
-		internal PopupGalleryTool GalleryTool
-		{
-			get { return this.galleryTool; }
-		}
-
 		internal UltraToolbarsManager ToolbarsManager
 		{
 			get { return this.galleryTool == null ? null : this.galleryTool.ToolbarsManager; }
@@ -79,30 +74,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			((IKeyedSubObject)item).OnAddedToCollection(this);
 			this.NotifyPropChange(PropertyIds.Items);
 			return this.Count - 1;
-		}
-
-		public void Remove(GalleryToolItem item)
-		{
-			int index = this.IndexOf(item);
-			if (index >= 0)
-				this.RemoveAt(index);
-		}
-
-		public void RemoveAt(int index)
-		{
-			GalleryToolItem item = this[index];
-			item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalRemoveAt(index);
-			this.NotifyPropChange(PropertyIds.Items);
-		}
-
-		public void Clear()
-		{
-			foreach (GalleryToolItem item in this)
-				item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-
-			this.InternalClear();
-			this.NotifyPropChange(PropertyIds.Items);
 		}
 
 		internal void Initialize(PopupGalleryTool galleryTool)

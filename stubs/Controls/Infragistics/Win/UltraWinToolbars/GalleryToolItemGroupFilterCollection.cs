@@ -46,19 +46,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.galleryTool; }
 		}
 
-		internal UltraToolbarsManager ToolbarsManager
-		{
-			get { return this.galleryTool == null ? null : this.galleryTool.ToolbarsManager; }
-		}
-
 		public GalleryToolItemGroupFilter this[int index]
 		{
 			get { return (GalleryToolItemGroupFilter)this.GetItem(index); }
-		}
-
-		public GalleryToolItemGroupFilter this[string key]
-		{
-			get { return (GalleryToolItemGroupFilter)this.GetItem(key); }
 		}
 
 		public GalleryToolItemGroupFilter Add(string key)
@@ -79,30 +69,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			((IKeyedSubObject)item).OnAddedToCollection(this);
 			this.NotifyPropChange(PropertyIds.Filters);
 			return this.Count - 1;
-		}
-
-		public void Remove(GalleryToolItemGroupFilter item)
-		{
-			int index = this.IndexOf(item);
-			if (index >= 0)
-				this.RemoveAt(index);
-		}
-
-		public void RemoveAt(int index)
-		{
-			GalleryToolItemGroupFilter item = this[index];
-			item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalRemoveAt(index);
-			this.NotifyPropChange(PropertyIds.Filters);
-		}
-
-		public void Clear()
-		{
-			foreach (GalleryToolItemGroupFilter item in this)
-				item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-
-			this.InternalClear();
-			this.NotifyPropChange(PropertyIds.Filters);
 		}
 
 		internal void Initialize(PopupGalleryTool galleryTool)

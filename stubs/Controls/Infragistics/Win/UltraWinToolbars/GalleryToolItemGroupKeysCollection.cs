@@ -57,20 +57,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		public int Count
-		{
-			get { return this.Resolved.Count; }
-		}
-
-		public void Add(string key)
-		{
-			if (string.IsNullOrEmpty(key) || this.keys.Contains(key))
-				return;
-
-			this.keys.Add(key);
-			this.NotifyPropChange(PropertyIds.Groups);
-		}
-
 		public void AddRange(string[] keys)
 		{
 			foreach (string key in keys)

@@ -62,15 +62,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.Resolved.Count; }
 		}
 
-		public void Add(string key)
-		{
-			if (string.IsNullOrEmpty(key) || this.keys.Contains(key))
-				return;
-
-			this.keys.Add(key);
-			this.NotifyPropChange(PropertyIds.Items);
-		}
-
 		public void AddRange(string[] keys)
 		{
 			foreach (string key in keys)
@@ -94,11 +85,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public bool Contains(GalleryToolItem item)
 		{
 			return item != null && this.keys.Contains(item.Key);
-		}
-
-		public int IndexOf(GalleryToolItem item)
-		{
-			return this.Resolved.IndexOf(item);
 		}
 
 		internal string[] GetKeys()

@@ -68,11 +68,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return (ListToolItem)this.GetItem( index ); }
 		}
 
-		public ListToolItem this[ string key ]
-		{
-			get { return (ListToolItem)this.GetItem( key ); }
-		}
-
 		/// <summary>Adds the item; a second item with the key is refused.</summary>
 		public ListToolItem Add( ListToolItem item )
 		{
@@ -81,21 +76,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			item.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange( PropertyIds.Add );
 			return item;
-		}
-
-		public void Remove( ListToolItem item )
-		{
-			if ( !this.Contains( item ) )
-				return;
-			item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalRemove( item );
-			this.NotifyPropChange( PropertyIds.Remove );
-		}
-
-		public void Clear( )
-		{
-			this.InternalClear( );
-			this.NotifyPropChange( PropertyIds.Clear );
 		}
 
 		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )

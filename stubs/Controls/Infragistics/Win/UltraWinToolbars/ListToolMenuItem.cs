@@ -20,11 +20,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.listTool; }
 		}
 
-		internal ListToolItem ListToolItem
-		{
-			get { return this.listToolItem; }
-		}
-
 		/// <summary>The element that shows the item (none: menus show as plain drop-downs).</summary>
 		internal UIElement UIElement
 		{

@@ -254,11 +254,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.DropDown( );
 		}
 
-		internal void DropDown( Rectangle exclusionRect, bool delay )
-		{
-			this.DropDown( exclusionRect );
-		}
-
 		internal void DropDown( Control owningControl, Point point, Rectangle exclusionRect, DropDownPosition dropDownPosition, bool delay, bool closeIfAlreadyOpen, bool alignRight, bool autoCloseDropdown )
 		{
 			this.sourceControl = owningControl;

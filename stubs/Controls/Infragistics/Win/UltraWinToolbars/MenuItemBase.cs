@@ -15,7 +15,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		private MenuAgentBase menuAgent;
 		private bool isActive;
-		private int columnSpan = 1;
 		private Size size;
 		private AccessibleObject accessibleObject;
 
@@ -43,15 +42,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.Tool && null != this.Tool.ToolbarsManager )
 					return this.Tool.ToolbarsManager;
 				return null != this.menuAgent ? this.menuAgent.ToolbarsManager : null;
-			}
-		}
-
-		internal MenuSettings Settings
-		{
-			get
-			{
-				UltraToolbarsManager manager = this.ToolbarsManager;
-				return null != manager ? manager.MenuSettings : null;
 			}
 		}
 
@@ -152,12 +142,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected internal virtual bool RecentlyUsed
 		{
 			get { return null == this.Tool || !this.Tool.HasInstanceProps || this.Tool.InstanceProps.RecentlyUsed; }
-		}
-
-		internal int ColumnSpan
-		{
-			get { return this.columnSpan; }
-			set { this.columnSpan = value; }
 		}
 
 		internal bool ShowPartially

@@ -50,26 +50,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.items.Add( item );
 		}
 
-		internal void Insert( int index, MenuItemBase item )
-		{
-			this.items.Insert( index, item );
-		}
-
-		internal bool Contains( MenuItemBase item )
-		{
-			return this.items.Contains( item );
-		}
-
-		internal int IndexOf( MenuItemBase item )
-		{
-			return this.items.IndexOf( item );
-		}
-
-		internal void Remove( MenuItemBase item )
-		{
-			this.items.Remove( item );
-		}
-
 		internal void Clear( )
 		{
 			this.items.Clear( );

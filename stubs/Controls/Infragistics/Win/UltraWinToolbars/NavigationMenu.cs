@@ -26,7 +26,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		[NonSerialized]
 		private ApplicationMenu2010 applicationMenu;
 		private ToolsCollection tools;
-		private MenuSettings settings;
 
 		[NonSerialized]
 		private PopupToolBase activeContentTool;
@@ -50,9 +49,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					case "Tools":
 						this.tools = (ToolsCollection)Utils.DeserializeProperty(entry, typeof(ToolsCollection), null);
-						break;
-					case "Settings":
-						this.settings = (MenuSettings)Utils.DeserializeProperty(entry, typeof(MenuSettings), null);
 						break;
 					case TagSerializationName:
 						this.DeserializeTag(entry);
@@ -97,29 +93,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		/// <summary>Returns the menu settings of the navigation menu.</summary>
-		[LocalizedDescriptionAttribute2("LD_NavigationMenu_P_Settings")]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public MenuSettings Settings
-		{
-			get
-			{
-				if (this.settings == null)
-				{
-					this.settings = new MenuSettings(this);
-					this.settings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-				}
-
-				return this.settings;
-			}
-		}
-
 		internal MenuSettingsResolved SettingsResolved
 		{
 			get
 			{
 				UltraToolbarsManager manager = this.ToolbarsManager;
-				return new MenuSettingsResolved(this.settings, manager == null ? null : manager.MenuSettings);
+				return new MenuSettingsResolved(null, manager == null ? null : manager.MenuSettings);
 			}
 		}
 
@@ -216,13 +195,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.tools.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 				this.tools.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
-
-			if (this.settings != null)
-			{
-				this.settings.Initialize(this);
-				this.settings.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-				this.settings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-			}
 		}
 
 		internal void HookupTools()
@@ -249,18 +221,13 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public override bool ShouldSerialize()
 		{
-			return (this.tools != null && this.tools.Count > 0) ||
-				(this.settings != null && this.settings.ShouldSerialize()) ||
-				base.ShouldSerialize();
+			return (this.tools != null && this.tools.Count > 0) || base.ShouldSerialize();
 		}
 
 		public override void Reset()
 		{
 			if (this.tools != null)
 				this.tools.Clear();
-
-			if (this.settings != null)
-				this.settings.Reset();
 
 			base.Reset();
 		}
@@ -272,17 +239,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.menuItems = null;
 				this.NotifyPropChange(PropertyIds.Tools, propChange);
 			}
-			else if (propChange.Source == this.settings)
-				this.NotifyPropChange(PropertyIds.Settings, propChange);
 		}
 
 		protected override void OnDispose()
 		{
 			if (this.tools != null)
 				this.tools.Dispose();
-
-			if (this.settings != null)
-				this.settings.Dispose();
 
 			base.OnDispose();
 		}
@@ -297,9 +259,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (this.tools != null && this.tools.Count > 0)
 				Utils.SerializeProperty(info, "Tools", this.tools);
-
-			if (this.settings != null && this.settings.ShouldSerialize())
-				Utils.SerializeProperty(info, "Settings", this.settings);
 
 			if (this.ShouldSerializeTag())
 				this.SerializeTag(info);

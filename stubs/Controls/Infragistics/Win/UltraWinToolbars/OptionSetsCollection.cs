@@ -83,14 +83,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			return this.Count - 1;
 		}
 
-		/// <summary>Adds a new option set with the key.</summary>
-		public OptionSet Add( string key )
-		{
-			OptionSet optionSet = new OptionSet( key );
-			this.Add( optionSet );
-			return optionSet;
-		}
-
 		public void Remove( OptionSet optionSet )
 		{
 			if ( !this.Contains( optionSet ) )

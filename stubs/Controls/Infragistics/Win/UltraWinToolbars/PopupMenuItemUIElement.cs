@@ -19,12 +19,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.menuItem; }
 		}
 
-		/// <summary>The tool of the item (null for a command item).</summary>
-		public ToolBase Tool
-		{
-			get { return null != this.menuItem ? this.menuItem.Tool : null; }
-		}
-
 		public UltraToolbarsManager ToolbarsManager
 		{
 			get { return null != this.menuItem ? this.menuItem.ToolbarsManager : null; }

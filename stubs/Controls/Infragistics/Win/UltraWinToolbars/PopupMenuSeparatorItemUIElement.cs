@@ -13,10 +13,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.menuItem = menuItem;
 		}
 
-		internal MenuItemBase MenuItem
-		{
-			get { return this.menuItem; }
-		}
 
 		internal void Initialize( MenuItemBase menuItem )
 		{

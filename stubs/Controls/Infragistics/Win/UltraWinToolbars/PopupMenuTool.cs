@@ -74,11 +74,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		internal bool HasTools
-		{
-			get { return this.Tools.Count > 0; }
-		}
-
 		/// <summary>The menu's own settings (the manager's menu settings apply where these are at their defaults).</summary>
 		public MenuSettings Settings
 		{

@@ -902,17 +902,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The tab manager of the ribbon's tab headers; it selects the ribbon's tabs.</summary>
 		internal class RibbonTabManager : TabManager
 		{
-			private Ribbon ribbon;
-
 			internal RibbonTabManager(Ribbon ribbon)
 				: base(ribbon.TabProvider)
 			{
-				this.ribbon = ribbon;
-			}
-
-			internal Ribbon Ribbon
-			{
-				get { return this.ribbon; }
 			}
 
 			/// <summary>The plain tab headers have no borders.</summary>

@@ -17,11 +17,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.ribbon.ToolbarsManager; }
 		}
 
-		internal Ribbon Ribbon
-		{
-			get { return this.ribbon; }
-		}
-
 		/// <summary>Raises BeforeRibbonTabDropDown for the selected tab; a handler may cancel the drop-down.</summary>
 		protected internal override void BeforeDropDown(ref bool cancel)
 		{

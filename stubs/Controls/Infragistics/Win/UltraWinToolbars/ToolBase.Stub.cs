@@ -340,11 +340,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
-		internal SharedProps SharedPropsInternal
-		{
-			get { return this.SharedProps; }
-		}
-
 		/// <summary>Points the tool at the shared props (of its root tool), moving it among the instances.</summary>
 		private void SetSharedProps( SharedProps props )
 		{
@@ -1501,12 +1496,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal virtual void OnAfterToolActivate( ToolEventArgs e )
 		{
-		}
-
-		/// <summary>The size of the text with the tool's font.</summary>
-		internal Size MeasureString( ref AppearanceData appearance, Font font, string text )
-		{
-			return TextRenderer.MeasureText( text ?? string.Empty, font ?? Control.DefaultFont );
 		}
 
 		#endregion More state

@@ -13,11 +13,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.toolbar = toolbar;
 		}
 
-		internal UltraToolbar Toolbar
-		{
-			get { return this.toolbar; }
-		}
-
 		protected internal override string Text
 		{
 			get { return this.toolbar.Text; }

@@ -19,7 +19,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		#region Private Vars
 
 		private TaskPaneToolResizeMode toolResizeMode = TaskPaneToolResizeMode.Default;
-		private string headerCaption;
 
 		[NonSerialized]
 		private TaskPaneTool selectedTaskPaneTool;
@@ -55,9 +54,6 @@ namespace Infragistics.Win.UltraWinToolbars
 					case "ToolResizeMode":
 						this.toolResizeMode = (TaskPaneToolResizeMode)Utils.DeserializeProperty(entry, typeof(TaskPaneToolResizeMode), this.toolResizeMode);
 						break;
-					case "HeaderCaption":
-						this.headerCaption = (string)Utils.DeserializeProperty(entry, typeof(string), this.headerCaption);
-						break;
 				}
 			}
 		}
@@ -87,31 +83,15 @@ namespace Infragistics.Win.UltraWinToolbars
 			return this.toolResizeMode != TaskPaneToolResizeMode.Default;
 		}
 
-		/// <summary>Returns or sets the text of the header; null shows the selected tool's caption.</summary>
-		[LocalizedDescriptionAttribute2("LD_UltraTaskPaneToolbar_P_HeaderCaption")]
-		[LocalizedCategoryAttribute2("LC_Appearance")]
-		public string HeaderCaption
-		{
-			get { return this.headerCaption; }
-			set
-			{
-				if (value == this.headerCaption)
-					return;
-
-				this.headerCaption = value;
-				this.NotifyPropChange(PropertyIds.HeaderCaption);
-			}
-		}
-
 		[Browsable(false)]
 		public string HeaderCaptionResolved
 		{
 			get
 			{
-				if (this.selectedTaskPaneTool != null)
-					return this.selectedTaskPaneTool.HeaderCaption ?? this.selectedTaskPaneTool.SharedProps.Caption;
+				if (this.selectedTaskPaneTool == null)
+					return string.Empty;
 
-				return this.headerCaption ?? string.Empty;
+				return this.selectedTaskPaneTool.HeaderCaption ?? this.selectedTaskPaneTool.SharedProps.Caption;
 			}
 		}
 
@@ -179,7 +159,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			get
 			{
 				if (this.navigationMenuTool == null)
-					this.navigationMenuTool = new TaskPaneToolbarMenuTool(this);
+					this.navigationMenuTool = new TaskPaneToolbarMenuTool();
 
 				return this.navigationMenuTool;
 			}
@@ -269,9 +249,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if (this.ShouldSerializeToolResizeMode())
 				Utils.SerializeProperty(info, "ToolResizeMode", this.toolResizeMode);
-
-			if (this.headerCaption != null)
-				Utils.SerializeProperty(info, "HeaderCaption", this.headerCaption);
 		}
 
 		#endregion Methods

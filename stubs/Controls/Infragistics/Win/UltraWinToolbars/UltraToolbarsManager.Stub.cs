@@ -83,6 +83,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			remove { this.Events.RemoveHandler(EVENT_AFTERCUSTOMIZEDIALOGCLOSED, value); }
 		}
 
+		public event BeforeRibbonTabSelectedEventHandler BeforeRibbonTabSelected
+		{
+			add { this.Events.AddHandler(EVENT_BEFORERIBBONTABSELECTED, value); }
+			remove { this.Events.RemoveHandler(EVENT_BEFORERIBBONTABSELECTED, value); }
+		}
+
+		public event RibbonTabEventHandler AfterRibbonTabSelected
+		{
+			add { this.Events.AddHandler(EVENT_AFTERRIBBONTABSELECTED, value); }
+			remove { this.Events.RemoveHandler(EVENT_AFTERRIBBONTABSELECTED, value); }
+		}
+
 		#endregion // Events
 
 		#region On… raisers

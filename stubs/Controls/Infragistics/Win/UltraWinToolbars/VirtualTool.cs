@@ -23,11 +23,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return null != this.tool; }
 		}
 
-		internal ToolBase Tool
-		{
-			get { return this.tool; }
-		}
-
 		internal object Owner
 		{
 			get
