@@ -279,11 +279,11 @@ namespace VALSALOR.PlmJobManager.CBConfig_Settings
             try
             {
                 // DeSerializeObject returns null after showing its own message, so a file that
-                // cannot be read leaves settings_obj_p set to null.
+                // cannot be read leaves settings_obj_p as it was.
                 if (File.Exists(CbXmlSettingsFile_DPNE_p))
                 {
                     CBConfig_Settings_cls pstCfg_res = (CBConfig_Settings_cls)DeSerializeObject(typeof(CBConfig_Settings_cls), CbXmlSettingsFile_DPNE_p);
-                    settings_obj_p = pstCfg_res;
+                    if (pstCfg_res != null) settings_obj_p = pstCfg_res;
                 }
             }
             catch (Exception ex)

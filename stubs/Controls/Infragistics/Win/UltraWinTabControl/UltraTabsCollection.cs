@@ -93,6 +93,18 @@ namespace Infragistics.Win.UltraWinTabControl
 			this.owner.OnTabRemoved(tab);
 		}
 
+		/// <summary>Removes every tab (the selection changes once, to none).</summary>
+		public void Clear()
+		{
+			UltraTab[] removed = this.tabs.ToArray();
+			this.tabs.Clear();
+			foreach (UltraTab tab in removed)
+			{
+				tab.TabControl = null;
+				this.owner.OnTabRemoved(tab);
+			}
+		}
+
 		public IEnumerator GetEnumerator()
 		{
 			return this.tabs.GetEnumerator();

@@ -66,6 +66,8 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         Tools_cls()
         {
             CBconfig_Obj = new CBConfig_Settings.CBConfig_Settings_cls();
+            // Default server settings until a config names a file: the recent list's file path reads them.
+            jobMgrSettings_obj = new JobServer.SettingsManager.MyAppl_ServerSettings_cls();
             versionStamp = CBTools_2012_05_Main_VersionStamp.VersionStampStatic;
             actCBFilesAndResults_obj = new CBFilesAndResults_cls();
             psPadExe_DPNE = "";
@@ -100,6 +102,8 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         {
             string settings_DPNE_lv = System.IO.Path.Combine(cbConfigXmlFileDir_DP, settingsFile_NE_p);
             SetCbMgrConfigFile(settingsFile_NE_p); ;
+            // An empty name made and loaded a new config file, which is the one recorded.
+            if (settingsFile_NE_p == null || settingsFile_NE_p.Equals("")) return;
 
             CBconfig_Obj.LoadSettings(settings_DPNE_lv, ref _CBconfig_Obj);
             GetTools_obj().GetJobServerSettings();
@@ -815,9 +819,9 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             }
         }
 
-        public void SaveAdditionCbSettings(string text, ref string saveTo)
+        public void SaveAdditionCbSettings(string text, Action<string> saveTo)
         {
-            saveTo = text;
+            saveTo(text);
 
             // Saves to the config file selected in the combo box, and only if that file already
             // exists.

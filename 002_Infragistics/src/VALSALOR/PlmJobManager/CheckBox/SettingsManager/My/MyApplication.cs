@@ -14,7 +14,7 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager.My {
     
     [EditorBrowsable(EditorBrowsableState.Never)]
     [GeneratedCode("MyTemplate", "8.0.0.0")]
-    internal class MyApplication : WindowsFormsApplicationBase {
+    internal partial class MyApplication : WindowsFormsApplicationBase {
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
