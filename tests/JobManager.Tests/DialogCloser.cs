@@ -18,6 +18,9 @@ namespace JobManager.Tests
         private readonly Timer timer = new Timer { Interval = 50 };
         public List<string> Texts { get; } = new List<string>();
 
+        /// <summary>The button the dialogs are closed with (Cancel unless a test answers OK).</summary>
+        public DialogResult Answer { get; set; } = DialogResult.Cancel;
+
         public DialogCloser()
         {
             timer.Tick += (s, e) =>
@@ -27,7 +30,7 @@ namespace JobManager.Tests
                     if (!form.Modal) continue;
                     FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Texts.Add(form.Text + ": " + (field?.GetValue(form) as string ?? ""));
-                    form.DialogResult = DialogResult.Cancel;
+                    form.DialogResult = Answer;
                     form.Close();
                 }
             };

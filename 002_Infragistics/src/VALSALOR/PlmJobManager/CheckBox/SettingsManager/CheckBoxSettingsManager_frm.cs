@@ -30,12 +30,22 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         }
 
         /// <summary>
-        /// The whole startup, then the mode of the application and the recent entries of the
-        /// toolbar. An original dif file given on the command line is shown in its tab.
+        /// The whole startup (it sets the files and fills the groups itself), the rest of a file
+        /// change, then the mode of the application and the recent entries of the toolbar. An
+        /// original dif file given on the command line is shown in its tab.
         /// </summary>
         private void CheckBoxSettingsManager_frm_Load(object sender, EventArgs e)
         {
-            Main.RunApplication();
+            xmlFileChangeRunning = true;
+            try
+            {
+                Main.RunApplication();
+            }
+            finally
+            {
+                xmlFileChangeRunning = false;
+            }
+            ShowFilesOfGroup();
             CommandLineArguments_cls cla_obj = new CommandLineArguments_cls();
             if (cla_obj.CBDifTxtFileOriginal != null && !cla_obj.CBDifTxtFileOriginal.Equals(""))
             {
@@ -59,8 +69,7 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         }
 
         /// <summary>
-        /// A new pair of files: groups, files of the folder, the original dif file, the TIFF
-        /// compare tabs, the recent list and the toolbar state follow it.
+        /// A new pair of files: the groups (this clears the compare tabs), then the rest follows.
         /// </summary>
         private void XmlTextBox_TextChanged(object sender, EventArgs e)
         {
@@ -72,21 +81,30 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             try
             {
                 Tools.GetCheckBoxGroupsAndSetThemToTheComboBox();
-                Tools.SetTiffFilesToDropDownList();
-                string orgCbDifTxtFile_lv = Tools.GetOriginalCBDifTxtFile();
-                Tools.SetOriginalDifTifFileToTextBox(orgCbDifTxtFile_lv);
-                Tools.SetTifCompareFilesAndAdTapPage(orgCbDifTxtFile_lv);
-                Tools.SetActCBFilesAndResults(orgCbDifTxtFile_lv);
-                if (Tools.lastShownCBFilesAndResults_obj != null)
-                {
-                    Tools.lastShownCBFilesAndResults_obj.add(Tools.actCBFilesAndResults_obj);
-                }
-                Tools.SetToolBarButtonState();
+                ShowFilesOfGroup();
             }
             finally
             {
                 xmlFileChangeRunning = false;
             }
+        }
+
+        /// <summary>
+        /// The files of the group's folder, the original dif file, the TIFF compare tabs, the
+        /// recent list and the toolbar state.
+        /// </summary>
+        private void ShowFilesOfGroup()
+        {
+            Tools.SetTiffFilesToDropDownList();
+            string orgCbDifTxtFile_lv = Tools.GetOriginalCBDifTxtFile();
+            Tools.SetOriginalDifTifFileToTextBox(orgCbDifTxtFile_lv);
+            Tools.SetTifCompareFilesAndAdTapPage(orgCbDifTxtFile_lv);
+            Tools.SetActCBFilesAndResults(orgCbDifTxtFile_lv);
+            if (Tools.lastShownCBFilesAndResults_obj != null)
+            {
+                Tools.lastShownCBFilesAndResults_obj.add(Tools.actCBFilesAndResults_obj);
+            }
+            Tools.SetToolBarButtonState();
         }
 
         private void XmlTextBox_DragEnter(object sender, DragEventArgs e)
