@@ -95,14 +95,21 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         /// </summary>
         private void ShowFilesOfGroup()
         {
-            Tools.SetTiffFilesToDropDownList();
-            string orgCbDifTxtFile_lv = Tools.GetOriginalCBDifTxtFile();
-            Tools.SetOriginalDifTifFileToTextBox(orgCbDifTxtFile_lv);
-            Tools.SetTifCompareFilesAndAdTapPage(orgCbDifTxtFile_lv);
-            Tools.SetActCBFilesAndResults(orgCbDifTxtFile_lv);
-            if (Tools.lastShownCBFilesAndResults_obj != null)
+            try
             {
-                Tools.lastShownCBFilesAndResults_obj.add(Tools.actCBFilesAndResults_obj);
+                Tools.SetTiffFilesToDropDownList();
+                string orgCbDifTxtFile_lv = Tools.GetOriginalCBDifTxtFile();
+                Tools.SetOriginalDifTifFileToTextBox(orgCbDifTxtFile_lv);
+                Tools.SetTifCompareFilesAndAdTapPage(orgCbDifTxtFile_lv);
+                Tools.SetActCBFilesAndResults(orgCbDifTxtFile_lv);
+                if (Tools.lastShownCBFilesAndResults_obj != null)
+                {
+                    Tools.lastShownCBFilesAndResults_obj.add(Tools.actCBFilesAndResults_obj);
+                }
+            }
+            catch (Exception ex)
+            {
+                Microsoft.VisualBasic.Interaction.MsgBox(ex.Message, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
             }
             Tools.SetToolBarButtonState();
         }
