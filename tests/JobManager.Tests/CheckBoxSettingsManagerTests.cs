@@ -352,11 +352,13 @@ namespace JobManager.Tests
             {
                 Start(form =>
                 {
-                    ListView plain = form.UltraListView1.Controls.OfType<ListView>().Single();
-                    ListViewItem row = plain.Items.Cast<ListViewItem>().Single(r => r.Text == "P100_sheet_SH1_#NX40.tif");
+                    Application.DoEvents();
+                    ListView shown = form.UltraListView1.Controls.OfType<ListView>().Single();
+                    ListViewItem row = shown.Items.Cast<ListViewItem>().Single(r => r.Text == "P100_sheet_SH1_#NX40.tif");
                     row.Selected = true;
-                    Point center = new Point(row.Bounds.X + 5, row.Bounds.Y + row.Bounds.Height / 2);
-                    typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plain, new object[] { new MouseEventArgs(MouseButtons.Left, 2, center.X, center.Y, 0) });
+                    Application.DoEvents();
+                    Rectangle bounds = shown.GetItemRect(row.Index);
+                    typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shown, new object[] { new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 30, bounds.Y + bounds.Height / 2, 0) });
                     WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("-view " + Path.Combine(data, "P100_sheet_SH1_#NX40.tif")));
 
                     Tool(form, "Open and Compare in TXT Editor").PerformClick();
