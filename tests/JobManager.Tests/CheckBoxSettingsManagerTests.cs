@@ -151,9 +151,9 @@ namespace JobManager.Tests
             {
                 Assert.Equal(2, Items(form.CBMgrConfigFileComboBox).Count);
                 Assert.Equal("CBMgrConfig_2.xml", form.CBMgrConfigFileComboBox.Text);
-                form.Size = new Size(910, 640);
+                form.Size = new Size(600, 450);
             }, "-JobMgr_Root_DP", root);
-            Start(form => Assert.Equal(new Size(910, 640), form.Size), "-JobMgr_Root_DP", root);
+            Start(form => Assert.Equal(new Size(600, 450), form.Size), "-JobMgr_Root_DP", root);
             Assert.Empty(closer.Texts);
         }
 
