@@ -15,7 +15,6 @@ using VALSALOR.PlmJobManager.CBConfig_Settings;
 using VALSALOR.PlmJobManager.CheckBox;
 using VALSALOR.PlmJobManager.CheckBox.SettingsManager;
 using VALSALOR.PlmJobManager.CheckBox.SettingsManager.My;
-using VALSALOR.PlmJobManager.JobServer.SettingsManager;
 using VALSALOR.Tools;
 using Xunit;
 using CbSettings = VALSALOR.PlmJobManager.CheckBox.Settings_cls;
@@ -44,7 +43,8 @@ namespace JobManager.Tests
             Directory.CreateDirectory(data);
             new JF_ObjectSerialization_cls().WriteToXML_DPNE(new CbSettings(), Path.Combine(custom, "CheckBoxSettings.xml"));
             new CBConfig_Settings_cls { CheckBoxSettingsXml = "CheckBoxSettings.xml", JobServerSettingsXml = "ServerSettings_Test.xml" }.WriteSettingsFile(Path.Combine(custom, "CBMgrConfig.xml"));
-            new JF_ObjectSerialization_cls().WriteToXML_DPNE(new MyAppl_ServerSettings_cls(), Path.Combine(custom, "ServerSettings_Test.xml"));
+            Directory.CreateDirectory(Path.Combine(root, "01-BinServer"));
+            File.WriteAllText(Path.Combine(custom, "ServerSettings_Test.xml"), "<?xml version=\"1.0\" encoding=\"Windows-1252\"?>\n<MyAppl_ServerSettings_cls><Licence_Customer_NameShort>ABC</Licence_Customer_NameShort><Dir_Root1_DP>" + root + "</Dir_Root1_DP></MyAppl_ServerSettings_cls>");
             foreach (string name in new[] { "P100_sheet_#NX80", "P100_sheet_#NX40", "P200_part_#NX80", "P200_part_#NX40" })
             {
                 new Data_cls().WriteToTemplateXMLFile(Path.Combine(data, name + ".xml"));
@@ -62,13 +62,17 @@ namespace JobManager.Tests
         public void Dispose()
         {
             closer.Dispose();
-            Environment.SetEnvironmentVariable("JobMgr_Root_DP", null);
             Directory.Delete(root, true);
         }
 
-        /// <summary>Runs the program's Main with the arguments; the check runs once the form is shown, then the form closes.</summary>
+        /// <summary>
+        /// Runs the program's Main with the arguments; the check runs once the form is shown, then
+        /// the form closes. The settings a new process starts without are reset first.
+        /// </summary>
         private static void Start(Action<Frm> check, params string[] args)
         {
+            SmTools.GetTools_obj().jobMgrSettings_obj = new VALSALOR.PlmJobManager.JobServer.SettingsManager.MyAppl_ServerSettings_cls();
+            SmTools.GetTools_obj().CBconfig_Obj = new CBConfig_Settings_cls();
             Frm form = MyProject.Forms.CheckBoxSettingsManager_frm;
             Exception failure = null;
             form.Shown += (s, e) => form.BeginInvoke(new Action(() =>
@@ -123,6 +127,21 @@ namespace JobManager.Tests
             throw new KeyNotFoundException(key);
         }
 
+        /// <summary>Runs the program as a process of its own until the file appears.</summary>
+        private static void StartProcess(string exe, string rootVariable, string waitFor)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
+            info.EnvironmentVariables.Remove("JobMgr_Root_DP");
+            if (rootVariable != null) info.EnvironmentVariables["JobMgr_Root_DP"] = rootVariable;
+            using (Process program = Process.Start(info))
+            {
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!File.Exists(waitFor) && !program.HasExited && watch.ElapsedMilliseconds < 30000) System.Threading.Thread.Sleep(100);
+                if (!program.HasExited) program.Kill();
+            }
+            Assert.True(File.Exists(waitFor));
+        }
+
         /// <summary>A shell script that appends its arguments to the log file.</summary>
         private static string Recorder(string path, string log)
         {
@@ -158,35 +177,22 @@ namespace JobManager.Tests
         }
 
         // CB1: without the argument the root comes from %JobMgr_Root_DP%, without that from the
-        // program's ancestor folder named like JobManagerV2 (a copy of the program started there).
+        // program's ancestor folder named like JobManagerV2 (the program started as a process, the
+        // first start there makes the settings and config files of the root).
         [Fact]
         public void CB1_Start_RootFromEnvironmentThenFromAncestorFolder()
         {
-            Environment.SetEnvironmentVariable("JobMgr_Root_DP", root);
-            Start(form =>
-            {
-                Assert.Equal(root, SmTools.GetTools_obj().root_DP);
-                Assert.Contains("CheckBoxSettings.xml", Items(form.CBXmlFilesComboBox));
-            }, "-CBConfigXml", "CBMgrConfig.xml");
-            Environment.SetEnvironmentVariable("JobMgr_Root_DP", null);
+            string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CheckBoxSettingsManager.exe");
+            StartProcess(program, root, Path.Combine(custom, "CBMgrConfig_2.xml"));
 
             string jobManager = Path.Combine(root, "JobManagerV2"), bin = Path.Combine(jobManager, "01-Bin", "CBMgr");
             Directory.CreateDirectory(bin);
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".dll") || f.EndsWith("CheckBoxSettingsManager.exe")))
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".dll") || f == program))
             {
                 File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             }
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "CheckBoxSettingsManager.exe") + "\"") { UseShellExecute = false };
-            info.EnvironmentVariables.Remove("JobMgr_Root_DP");
-            using (Process program = Process.Start(info))
-            {
-                string config = Path.Combine(jobManager, "02-BinClient.Custom", "CBMgrConfig.xml");
-                Stopwatch watch = Stopwatch.StartNew();
-                while (!File.Exists(config) && !program.HasExited && watch.ElapsedMilliseconds < 30000) System.Threading.Thread.Sleep(100);
-                if (!program.HasExited) program.Kill();
-                Assert.True(File.Exists(config));
-                Assert.True(File.Exists(Path.Combine(jobManager, "02-BinClient.Custom", "CheckBoxSettings.xml")));
-            }
+            StartProcess(Path.Combine(bin, "CheckBoxSettingsManager.exe"), null, Path.Combine(jobManager, "02-BinClient.Custom", "CBMgrConfig.xml"));
+            Assert.True(File.Exists(Path.Combine(jobManager, "02-BinClient.Custom", "CheckBoxSettings.xml")));
         }
 
         // CB2: -Compare compares the two files with the current settings and shows the report in
@@ -234,6 +240,7 @@ namespace JobManager.Tests
         {
             Start(form =>
             {
+                form.TabControl1.SelectedTab = form.CBSettings;
                 form.NewCBXmlFileButton.PerformClick();
                 string file = Path.Combine(custom, "CheckBoxSettings_2.xml");
                 Assert.True(File.Exists(file));
@@ -259,6 +266,7 @@ namespace JobManager.Tests
         {
             Start(form =>
             {
+                form.TabControl1.SelectedTab = form.CBConfig;
                 form.NewCBMgrConfigFileButton.PerformClick();
                 string file = Path.Combine(custom, "CBMgrConfig_2.xml");
                 Assert.True(File.Exists(file));
@@ -299,7 +307,7 @@ namespace JobManager.Tests
                 Assert.Equal(xml1, form.xml1TextBox.Text);
                 Assert.Equal(xml2, form.xml2TextBox.Text);
             }, Args("-CBXmlFile1", xml1, "-CBXmlFile2", xml2));
-            Assert.True(File.Exists(Path.Combine(custom, new MyAppl_ServerSettings_cls().MyAppl_WorkInstanceNameFull, Environment.UserName, "CBConfigSettings_User.xml")));
+            Assert.True(File.Exists(Path.Combine(custom, "ABC_WorkInst_TestSystem", Environment.UserName, "CBConfigSettings_User.xml")));
             Start(form => Assert.Equal(xml2, form.xml2TextBox.Text), Args());
         }
 

@@ -24,11 +24,6 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Open Compare Result in TXT Editor");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Open and Compare in TXT Editor");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Open CB Data Directory");
-            Infragistics.Win.UltraWinToolbars.PopupMenuTool popupMenuTool2 = new Infragistics.Win.UltraWinToolbars.PopupMenuTool("LastFilesAndResults");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool5 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Compare");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool6 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Open Compare Result in TXT Editor");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool7 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Open and Compare in TXT Editor");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool8 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Open CB Data Directory");
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
@@ -39,17 +34,13 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn ultraListViewSubItemColumn2 = new Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn("type");
             Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn ultraListViewSubItemColumn3 = new Infragistics.Win.UltraWinListView.UltraListViewSubItemColumn("date");
             this.UltraToolbarsManager2 = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this.TabControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabControl();
             this.CBSettings = new Infragistics.Win.UltraWinTabControl.UltraTab(true);
             this.CBConfig = new Infragistics.Win.UltraWinTabControl.UltraTab(true);
             this.ComparePageControl = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
             this.CBSettingsPageControl = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
             this.CBConfigPageControl = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
-            this.FilesPanel = new System.Windows.Forms.Panel();
+            this.FilesPanel = new System.Windows.Forms.TableLayoutPanel();
             this.Xml1Label = new System.Windows.Forms.Label();
             this.xml1TextBox = new System.Windows.Forms.TextBox();
             this.Xml1BrowseButton = new System.Windows.Forms.Button();
@@ -102,102 +93,81 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             // 
             this.UltraToolbarsManager2.DesignerFlags = 1;
             this.UltraToolbarsManager2.DockWithinContainer = this;
-            ultraToolbar1.DockedColumn = 0;
-            ultraToolbar1.DockedRow = 0;
-            ultraToolbar1.Text = "UltraToolbar1";
-            ultraToolbar1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            popupMenuTool1.SharedProps.Caption = "Last Files";
+            appearance1.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.Text_Document_Search;
+            buttonTool1.SharedProps.AppearancesSmall.Appearance = appearance1;
+            buttonTool1.SharedProps.Caption = "Compare";
+            appearance2.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.Copy_Text_Information;
+            buttonTool2.SharedProps.AppearancesSmall.Appearance = appearance2;
+            buttonTool2.SharedProps.Caption = "Open Compare Result in TXT Editor";
+            appearance3.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.Copy_Text_Refresh;
+            buttonTool3.SharedProps.AppearancesSmall.Appearance = appearance3;
+            buttonTool3.SharedProps.Caption = "Open and Compare in TXT Editor";
+            appearance4.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.FolderOpen_BackGround_transparent;
+            buttonTool4.SharedProps.AppearancesSmall.Appearance = appearance4;
+            buttonTool4.SharedProps.Caption = "Open CB Data Directory";
+            this.UltraToolbarsManager2.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
             popupMenuTool1,
             buttonTool1,
             buttonTool2,
             buttonTool3,
             buttonTool4});
+            ultraToolbar1.DockedColumn = 0;
+            ultraToolbar1.DockedRow = 0;
+            ultraToolbar1.Text = "UltraToolbar1";
             this.UltraToolbarsManager2.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
             ultraToolbar1});
-            popupMenuTool2.SharedProps.Caption = "Last Files";
-            appearance1.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.Text_Document_Search;
-            buttonTool5.SharedProps.AppearancesSmall.Appearance = appearance1;
-            buttonTool5.SharedProps.Caption = "Compare";
-            appearance2.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.Copy_Text_Information;
-            buttonTool6.SharedProps.AppearancesSmall.Appearance = appearance2;
-            buttonTool6.SharedProps.Caption = "Open Compare Result in TXT Editor";
-            appearance3.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.Copy_Text_Refresh;
-            buttonTool7.SharedProps.AppearancesSmall.Appearance = appearance3;
-            buttonTool7.SharedProps.Caption = "Open and Compare in TXT Editor";
-            appearance4.Image = global::VALSALOR.PlmJobManager.CheckBox.SettingsManager.My.Resources.Resources.FolderOpen_BackGround_transparent;
-            buttonTool8.SharedProps.AppearancesSmall.Appearance = appearance4;
-            buttonTool8.SharedProps.Caption = "Open CB Data Directory";
-            this.UltraToolbarsManager2.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            popupMenuTool2,
-            buttonTool5,
-            buttonTool6,
-            buttonTool7,
-            buttonTool8});
+            ultraToolbar1.Tools.AddTool("LastFilesAndResults");
+            ultraToolbar1.Tools.AddTool("Compare");
+            ultraToolbar1.Tools.AddTool("Open Compare Result in TXT Editor");
+            ultraToolbar1.Tools.AddTool("Open and Compare in TXT Editor");
+            ultraToolbar1.Tools.AddTool("Open CB Data Directory");
             this.UltraToolbarsManager2.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.UltraToolbarsManager2_ToolClick);
             this.UltraToolbarsManager2.BeforeToolDropdown += new Infragistics.Win.UltraWinToolbars.BeforeToolDropdownEventHandler(this.UltraToolbarsManager2_BeforeToolDropdown);
             // 
-            // _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left
-            // 
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left.Name = "_CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left";
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left.ToolbarsManager = this.UltraToolbarsManager2;
-            // 
-            // _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right
-            // 
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right.Name = "_CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right";
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right.ToolbarsManager = this.UltraToolbarsManager2;
-            // 
-            // _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top
-            // 
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top.Name = "_CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top";
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top.ToolbarsManager = this.UltraToolbarsManager2;
-            // 
-            // _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom
-            // 
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom.Name = "_CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom";
-            this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.UltraToolbarsManager2;
-            // 
             // FilesPanel
             // 
-            this.FilesPanel.Controls.Add(this.Xml1Label);
-            this.FilesPanel.Controls.Add(this.xml1TextBox);
-            this.FilesPanel.Controls.Add(this.Xml1BrowseButton);
-            this.FilesPanel.Controls.Add(this.Cb1DescLabel);
-            this.FilesPanel.Controls.Add(this.Cb1DescTextBox);
-            this.FilesPanel.Controls.Add(this.Xml2Label);
-            this.FilesPanel.Controls.Add(this.xml2TextBox);
-            this.FilesPanel.Controls.Add(this.Xml2BrowseButton);
-            this.FilesPanel.Controls.Add(this.Cb2DescLabel);
-            this.FilesPanel.Controls.Add(this.Cb2DescTextBox);
-            this.FilesPanel.Controls.Add(this.GroupLabel);
-            this.FilesPanel.Controls.Add(this.selectCompareGroupComboBox);
+            this.FilesPanel.ColumnCount = 5;
+            this.FilesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 94F));
+            this.FilesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.FilesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
+            this.FilesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 74F));
+            this.FilesPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 206F));
+            this.FilesPanel.RowCount = 3;
+            this.FilesPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 27F));
+            this.FilesPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 27F));
+            this.FilesPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 27F));
+            this.FilesPanel.Controls.Add(this.Xml1Label, 0, 0);
+            this.FilesPanel.Controls.Add(this.xml1TextBox, 1, 0);
+            this.FilesPanel.Controls.Add(this.Xml1BrowseButton, 2, 0);
+            this.FilesPanel.Controls.Add(this.Cb1DescLabel, 3, 0);
+            this.FilesPanel.Controls.Add(this.Cb1DescTextBox, 4, 0);
+            this.FilesPanel.Controls.Add(this.Xml2Label, 0, 1);
+            this.FilesPanel.Controls.Add(this.xml2TextBox, 1, 1);
+            this.FilesPanel.Controls.Add(this.Xml2BrowseButton, 2, 1);
+            this.FilesPanel.Controls.Add(this.Cb2DescLabel, 3, 1);
+            this.FilesPanel.Controls.Add(this.Cb2DescTextBox, 4, 1);
+            this.FilesPanel.Controls.Add(this.GroupLabel, 0, 2);
+            this.FilesPanel.Controls.Add(this.selectCompareGroupComboBox, 1, 2);
             this.FilesPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.FilesPanel.Location = new System.Drawing.Point(0, 0);
             this.FilesPanel.Name = "FilesPanel";
-            this.FilesPanel.Size = new System.Drawing.Size(1000, 88);
+            this.FilesPanel.Size = new System.Drawing.Size(1000, 86);
             this.FilesPanel.TabIndex = 0;
             // 
             // Xml1Label
             // 
-            this.Xml1Label.Location = new System.Drawing.Point(6, 9);
             this.Xml1Label.Name = "Xml1Label";
-            this.Xml1Label.Size = new System.Drawing.Size(90, 17);
+            this.Xml1Label.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.Xml1Label.AutoSize = true;
             this.Xml1Label.TabIndex = 0;
             this.Xml1Label.Text = "CB XML File 1:";
             // 
             // xml1TextBox
             // 
             this.xml1TextBox.AllowDrop = true;
-            this.xml1TextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.xml1TextBox.Location = new System.Drawing.Point(100, 6);
             this.xml1TextBox.Name = "xml1TextBox";
-            this.xml1TextBox.Size = new System.Drawing.Size(580, 20);
+            this.xml1TextBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.xml1TextBox.TabIndex = 1;
             this.xml1TextBox.TextChanged += new System.EventHandler(this.XmlTextBox_TextChanged);
             this.xml1TextBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.XmlTextBox_DragEnter);
@@ -205,47 +175,40 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             // 
             // Xml1BrowseButton
             // 
-            this.Xml1BrowseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Xml1BrowseButton.Location = new System.Drawing.Point(684, 5);
             this.Xml1BrowseButton.Name = "Xml1BrowseButton";
-            this.Xml1BrowseButton.Size = new System.Drawing.Size(28, 22);
+            this.Xml1BrowseButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Xml1BrowseButton.TabIndex = 2;
             this.Xml1BrowseButton.Text = "...";
             this.Xml1BrowseButton.Click += new System.EventHandler(this.XmlBrowseButton_Click);
             // 
             // Cb1DescLabel
             // 
-            this.Cb1DescLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Cb1DescLabel.Location = new System.Drawing.Point(720, 9);
             this.Cb1DescLabel.Name = "Cb1DescLabel";
-            this.Cb1DescLabel.Size = new System.Drawing.Size(70, 17);
+            this.Cb1DescLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.Cb1DescLabel.AutoSize = true;
             this.Cb1DescLabel.TabIndex = 3;
             this.Cb1DescLabel.Text = "Description:";
             // 
             // Cb1DescTextBox
             // 
-            this.Cb1DescTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Cb1DescTextBox.Location = new System.Drawing.Point(794, 6);
             this.Cb1DescTextBox.Name = "Cb1DescTextBox";
-            this.Cb1DescTextBox.Size = new System.Drawing.Size(200, 20);
+            this.Cb1DescTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Cb1DescTextBox.TabIndex = 4;
             this.Cb1DescTextBox.Validated += new System.EventHandler(this.CbDescTextBox_Validated);
             // 
             // Xml2Label
             // 
-            this.Xml2Label.Location = new System.Drawing.Point(6, 36);
             this.Xml2Label.Name = "Xml2Label";
-            this.Xml2Label.Size = new System.Drawing.Size(90, 17);
+            this.Xml2Label.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.Xml2Label.AutoSize = true;
             this.Xml2Label.TabIndex = 5;
             this.Xml2Label.Text = "CB XML File 2:";
             // 
             // xml2TextBox
             // 
             this.xml2TextBox.AllowDrop = true;
-            this.xml2TextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-            this.xml2TextBox.Location = new System.Drawing.Point(100, 33);
             this.xml2TextBox.Name = "xml2TextBox";
-            this.xml2TextBox.Size = new System.Drawing.Size(580, 20);
+            this.xml2TextBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.xml2TextBox.TabIndex = 6;
             this.xml2TextBox.TextChanged += new System.EventHandler(this.XmlTextBox_TextChanged);
             this.xml2TextBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.XmlTextBox_DragEnter);
@@ -253,47 +216,40 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             // 
             // Xml2BrowseButton
             // 
-            this.Xml2BrowseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Xml2BrowseButton.Location = new System.Drawing.Point(684, 32);
             this.Xml2BrowseButton.Name = "Xml2BrowseButton";
-            this.Xml2BrowseButton.Size = new System.Drawing.Size(28, 22);
+            this.Xml2BrowseButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Xml2BrowseButton.TabIndex = 7;
             this.Xml2BrowseButton.Text = "...";
             this.Xml2BrowseButton.Click += new System.EventHandler(this.XmlBrowseButton_Click);
             // 
             // Cb2DescLabel
             // 
-            this.Cb2DescLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Cb2DescLabel.Location = new System.Drawing.Point(720, 36);
             this.Cb2DescLabel.Name = "Cb2DescLabel";
-            this.Cb2DescLabel.Size = new System.Drawing.Size(70, 17);
+            this.Cb2DescLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.Cb2DescLabel.AutoSize = true;
             this.Cb2DescLabel.TabIndex = 8;
             this.Cb2DescLabel.Text = "Description:";
             // 
             // Cb2DescTextBox
             // 
-            this.Cb2DescTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Cb2DescTextBox.Location = new System.Drawing.Point(794, 33);
             this.Cb2DescTextBox.Name = "Cb2DescTextBox";
-            this.Cb2DescTextBox.Size = new System.Drawing.Size(200, 20);
+            this.Cb2DescTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Cb2DescTextBox.TabIndex = 9;
             this.Cb2DescTextBox.Validated += new System.EventHandler(this.CbDescTextBox_Validated);
             // 
             // GroupLabel
             // 
-            this.GroupLabel.Location = new System.Drawing.Point(6, 63);
             this.GroupLabel.Name = "GroupLabel";
-            this.GroupLabel.Size = new System.Drawing.Size(90, 17);
+            this.GroupLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.GroupLabel.AutoSize = true;
             this.GroupLabel.TabIndex = 10;
             this.GroupLabel.Text = "Group:";
             // 
             // selectCompareGroupComboBox
             // 
-            this.selectCompareGroupComboBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.selectCompareGroupComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.selectCompareGroupComboBox.Location = new System.Drawing.Point(100, 60);
             this.selectCompareGroupComboBox.Name = "selectCompareGroupComboBox";
-            this.selectCompareGroupComboBox.Size = new System.Drawing.Size(580, 21);
+            this.selectCompareGroupComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.selectCompareGroupComboBox.TabIndex = 11;
             this.selectCompareGroupComboBox.SelectionChangeCommitted += new System.EventHandler(this.SelectCompareGroupComboBox_SelectionChangeCommitted);
             // 
@@ -530,10 +486,6 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 700);
             this.Controls.Add(this.TabControl1);
-            this.Controls.Add(this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left);
-            this.Controls.Add(this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right);
-            this.Controls.Add(this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom);
-            this.Controls.Add(this._CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top);
             this.Name = "CheckBoxSettingsManager_frm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CheckBox Settings and Viewer";
@@ -560,17 +512,13 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         #endregion
 
         internal Infragistics.Win.UltraWinToolbars.UltraToolbarsManager UltraToolbarsManager2;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Left;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Right;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Top;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _CheckBoxSettingsManager_frm_Toolbars_Dock_Area_Bottom;
         internal Infragistics.Win.UltraWinTabControl.UltraTabControl TabControl1;
         internal Infragistics.Win.UltraWinTabControl.UltraTab CBSettings;
         internal Infragistics.Win.UltraWinTabControl.UltraTab CBConfig;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ComparePageControl;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl CBSettingsPageControl;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl CBConfigPageControl;
-        private System.Windows.Forms.Panel FilesPanel;
+        private System.Windows.Forms.TableLayoutPanel FilesPanel;
         private System.Windows.Forms.Label Xml1Label;
         internal System.Windows.Forms.TextBox xml1TextBox;
         internal System.Windows.Forms.Button Xml1BrowseButton;

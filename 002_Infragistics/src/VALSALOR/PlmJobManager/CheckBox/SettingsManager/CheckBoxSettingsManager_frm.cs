@@ -101,6 +101,8 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
                 string orgCbDifTxtFile_lv = Tools.GetOriginalCBDifTxtFile();
                 Tools.SetOriginalDifTifFileToTextBox(orgCbDifTxtFile_lv);
                 Tools.SetTifCompareFilesAndAdTapPage(orgCbDifTxtFile_lv);
+                // The first tab added is selected before its files are set on it.
+                Tools.LoadTifCompareFiles(CompareUltraTabControl.SelectedTab);
                 Tools.SetActCBFilesAndResults(orgCbDifTxtFile_lv);
                 if (Tools.lastShownCBFilesAndResults_obj != null)
                 {

@@ -84,6 +84,8 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // The images take two thirds of the width, the dif text the rest.
+            splitContainer.SplitterDistance = Math.Max(splitContainer.Panel1MinSize, splitContainer.Width * 2 / 3);
             for (int i = 0; i < 3; i++)
             {
                 string tiff_DPNE_lv = tiffFiles_DPNE[i];
