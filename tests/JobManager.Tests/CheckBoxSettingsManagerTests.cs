@@ -300,10 +300,12 @@ namespace JobManager.Tests
                 List<CBFilesAndResults_cls> recent = SmTools.GetTools_obj().lastShownCBFilesAndResults_obj.lastShownFilesAndResults;
                 Assert.Equal(new[] { "P200_part", "P100_sheet" }, recent.Select(r => r.groupname));
 
-                ((ToolStripDropDownItem)Tool(form, CheckBoxSettingsManager_frm.LastFilesAndResultsToolKey)).ShowDropDown();
-                Assert.Equal("P100_sheet", form.UltraToolbarsManager2.Tools["lastLoadedFiles1"].SharedProps.Caption);
-                Assert.True(form.UltraToolbarsManager2.Tools.Exists("Exit"));
-                Tool(form, "lastLoadedFiles1").PerformClick();
+                ToolStripDropDownItem recentMenu = (ToolStripDropDownItem)Tool(form, CheckBoxSettingsManager_frm.LastFilesAndResultsToolKey);
+                recentMenu.ShowDropDown();
+                Assert.Equal(new[] { "P200_part", "P100_sheet", "Exit" }, recentMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                ToolStripItem entry = Tool(form, "lastLoadedFiles1");
+                recentMenu.HideDropDown();
+                entry.PerformClick();
                 Assert.Equal(xml1, form.xml1TextBox.Text);
                 Assert.Equal(xml2, form.xml2TextBox.Text);
             }, Args("-CBXmlFile1", xml1, "-CBXmlFile2", xml2));
