@@ -263,10 +263,11 @@ namespace Infragistics.Win.UltraImageEditor
 			ClearStack(this.redoStack);
 			this.ShowImage(bitmap);
 			this.modified = true;
+			// Each handler gets a copy of its own: the receivers keep (and later dispose) the image.
 			if (this.DuringImageEdit != null)
-				this.DuringImageEdit(this, new DuringImageEditEventArgs(this.image));
+				this.DuringImageEdit(this, new DuringImageEditEventArgs((Image)this.image.Clone()));
 			if (this.AfterImageEdited != null)
-				this.AfterImageEdited(this, new AfterImageEditedEventArgs(this.image));
+				this.AfterImageEdited(this, new AfterImageEditedEventArgs((Image)this.image.Clone()));
 		}
 
 		private void ShowImage(Bitmap bitmap)
