@@ -189,6 +189,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				foreach (Control control in new List<Control>(this.EnumerateControls()))
 				{
+					// An open drop-down (a tool clicked in it rebuilds the strips) closes first: mono
+					// leaves the drop-down of a disposed item on screen, and its next paint throws.
+					ToolStrip oldStrip = control as ToolStrip;
+					if (oldStrip != null)
+					{
+						foreach (ToolStripItem oldItem in oldStrip.Items)
+						{
+							ToolStripDropDownItem oldDropDown = oldItem as ToolStripDropDownItem;
+							if (oldDropDown != null)
+								oldDropDown.HideDropDown();
+						}
+					}
 					this.Controls.Remove(control);
 					control.Dispose();
 				}
