@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace JobMgrCmdTools_DalleTo
@@ -17,7 +18,10 @@ namespace JobMgrCmdTools_DalleTo
         {
             Text = "JobMgrCmdTools - DalleTo";
             errorLog = new ErrorLogHandler(ERRORLOGFILE);
-            Application.ThreadException += (sender, e) => errorLog.writeError(e.Exception.ToString());
+            // The handler goes with the form: a static event would keep writing to this log after it.
+            ThreadExceptionEventHandler logThreadException = (sender, e) => errorLog.writeError(e.Exception.ToString());
+            Application.ThreadException += logThreadException;
+            Disposed += (sender, e) => Application.ThreadException -= logThreadException;
             Load += (sender, e) => errorLog.writeInfo(Text + " started");
             FormClosed += (sender, e) => errorLog.writeInfo(Text + " closed");
         }
