@@ -7,7 +7,4 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class BeforeMiniToolbarShownEventArgs : CancelEventArgs
 	{
 	}
-
-	/// <summary>Handles the event that BeforeMiniToolbarShownEventArgs describes.</summary>
-	public delegate void BeforeMiniToolbarShownEventHandler(object sender, BeforeMiniToolbarShownEventArgs e);
 }

@@ -7,7 +7,4 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class BeforeNavigationEventArgs : CancelEventArgs
 	{
 	}
-
-	/// <summary>Handles the event that BeforeNavigationEventArgs describes.</summary>
-	public delegate void BeforeNavigationEventHandler(object sender, BeforeNavigationEventArgs e);
 }

@@ -18,7 +18,4 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.group; }
 		}
 	}
-
-	/// <summary>Handles the event that BeforeRibbonGroupDropDownEventArgs describes.</summary>
-	public delegate void BeforeRibbonGroupDropDownEventHandler(object sender, BeforeRibbonGroupDropDownEventArgs e);
 }

@@ -18,7 +18,4 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.tab; }
 		}
 	}
-
-	/// <summary>Handles the event that BeforeRibbonTabDropDownEventArgs describes.</summary>
-	public delegate void BeforeRibbonTabDropDownEventHandler(object sender, BeforeRibbonTabDropDownEventArgs e);
 }

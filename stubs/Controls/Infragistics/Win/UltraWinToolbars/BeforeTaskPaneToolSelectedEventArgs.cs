@@ -18,7 +18,4 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.tool; }
 		}
 	}
-
-	/// <summary>Handles the event that BeforeTaskPaneToolSelectedEventArgs describes.</summary>
-	public delegate void BeforeTaskPaneToolSelectedEventHandler(object sender, BeforeTaskPaneToolSelectedEventArgs e);
 }
