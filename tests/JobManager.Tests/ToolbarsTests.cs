@@ -142,7 +142,15 @@ namespace JobManager.Tests
 				ButtonTool fileRoot = new ButtonTool("File1");
 				fileRoot.SharedProps.Caption = "a.xml";
 				manager.Tools.AddRange(new ToolBase[] { openRoot, recentRoot, fileRoot });
+				// The designer code's own top dock area is the one the toolbar shows in.
+				UltraToolbarsDockArea top = new UltraToolbarsDockArea { DockedPosition = DockedPosition.Top, ToolbarsManager = manager };
+				form.Controls.Add(top);
 				((ISupportInitialize)manager).EndInit();
+
+				Assert.Equal(4, form.Controls.OfType<UltraToolbarsDockArea>().Count());
+				ToolStrip strip = top.Controls.OfType<ToolStrip>().Single();
+				Assert.Equal(new[] { "Open", "Recent" }, strip.Items.Cast<ToolStripItem>().Select(i => i.Name));
+				Assert.Equal("Open", strip.Items["Open"].Text);
 
 				Assert.Same(openRoot, openInstance.SharedProps.RootTool);
 				Assert.Equal("a.xml", fileInstance.SharedProps.Caption);

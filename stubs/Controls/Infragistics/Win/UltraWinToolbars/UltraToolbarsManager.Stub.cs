@@ -1144,6 +1144,13 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				if (this.dockAreas[(int)positions[i]] != null)
 					continue;
+				// A form's designer code makes the dock areas itself: those are taken as they are.
+				UltraToolbarsDockArea existing = this.FindDesignedDockArea(positions[i]);
+				if (existing != null)
+				{
+					this.dockAreas[(int)positions[i]] = existing;
+					continue;
+				}
 				UltraToolbarsDockArea dockArea = new UltraToolbarsDockArea(this, positions[i]);
 				dockArea.Name = "_" + (this.Site != null ? this.Site.Name : "UltraToolbarsManager") + "_Toolbars_Dock_Area_" + positions[i] + DOCK_AREA_NAME_SUFFIX;
 				this.dockAreas[(int)positions[i]] = dockArea;
@@ -1151,6 +1158,17 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 			this.initialized = true;
 			this.DirtyChildElements();
+		}
+
+		private UltraToolbarsDockArea FindDesignedDockArea(DockedPosition position)
+		{
+			foreach (Control control in this.dockWithinContainer.Controls)
+			{
+				UltraToolbarsDockArea dockArea = control as UltraToolbarsDockArea;
+				if (dockArea != null && dockArea.ToolbarsManager == this && dockArea.DockedPosition == position)
+					return dockArea;
+			}
+			return null;
 		}
 
 		private void RemoveDockAreas()
