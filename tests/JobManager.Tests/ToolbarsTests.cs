@@ -244,6 +244,8 @@ namespace JobManager.Tests
 			using (UltraToolbarsManager manager = Manager(form))
 			{
 				manager.Tools["Open"].SharedProps.Enabled = false;
+				manager.OptionSets.Add(new OptionSet("View"));
+				manager.ToolbarSettings.AllowHiding = DefaultableBoolean.False;
 				RibbonTab home = manager.Ribbon.Tabs.Add("Home");
 				home.Groups.Add("File").Tools.AddTool("Bold");
 				foreach (bool xml in new[] { true, false })
@@ -260,6 +262,8 @@ namespace JobManager.Tests
 						Assert.False(loaded.Tools["Open"].SharedProps.Enabled);
 						Assert.Equal(new[] { "Open", "Bold", "Recent" }, loaded.Toolbars["Main"].Tools.Cast<ToolBase>().Select(t => t.Key));
 						Assert.Equal("Bold", loaded.Ribbon.Tabs["Home"].Groups["File"].Tools[0].Key);
+						Assert.True(loaded.OptionSets.Exists("View"));
+						Assert.Equal(DefaultableBoolean.False, loaded.ToolbarSettings.AllowHiding);
 					}
 				}
 			}

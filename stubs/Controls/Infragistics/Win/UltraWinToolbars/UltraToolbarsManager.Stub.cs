@@ -1231,6 +1231,14 @@ namespace Infragistics.Win.UltraWinToolbars
 			Utils.SerializeProperty(info, "UseLargeImagesOnMenu", this.useLargeImagesOnMenu);
 			Utils.SerializeProperty(info, "UseLargeImagesOnToolbar", this.useLargeImagesOnToolbar);
 			Utils.SerializeProperty(info, "AutoGenerateKeyTips", this.autoGenerateKeyTips);
+			if (this.toolbarSettings != null && this.toolbarSettings.ShouldSerialize())
+				Utils.SerializeProperty(info, "ToolbarSettings", this.toolbarSettings);
+			if (this.menuSettings != null && this.menuSettings.ShouldSerialize())
+				Utils.SerializeProperty(info, "MenuSettings", this.menuSettings);
+			Utils.SerializeProperty(info, "ToolTipDisplayStyle", this.toolTipDisplayStyle);
+			Utils.SerializeProperty(info, "TransitionAreas", this.transitionAreas);
+			if (this.optionSets != null && this.optionSets.Count > 0)
+				Utils.SerializeProperty(info, "OptionSets", this.optionSets);
 			if (this.tools != null)
 				Utils.SerializeProperty(info, "Tools", this.tools);
 			if (this.toolbars != null)
@@ -1997,9 +2005,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return SR.GetString("QuickCustomizeToolTipText"); }
 		}
 
+		// The tool's own accessible object (the manager supplies no type of its own).
 		internal AccessibleObject CreateAccessibilityInstance(ToolBase tool)
 		{
-			return new AccessibleObject();
+			return tool.CreateAccessibilityInstance();
 		}
 
 		internal AccessibleObject CreateAccessibilityInstance(Ribbon ribbon)
