@@ -9,16 +9,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>The data of the event raised before the navigation pane options dialog shows.</summary>
 	public class CancelableNavigationOptionsDialogDisplayingEventArgs : CancelEventArgs
 	{
-		private readonly NavigationPaneOptionsDialog dialog;
-
 		public CancelableNavigationOptionsDialogDisplayingEventArgs(NavigationPaneOptionsDialog dialog, bool cancel) : base(cancel)
 		{
-			this.dialog = dialog;
-		}
-
-		public NavigationPaneOptionsDialog Dialog
-		{
-			get { return this.dialog; }
 		}
 	}
 }

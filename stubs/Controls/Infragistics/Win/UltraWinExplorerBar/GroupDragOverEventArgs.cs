@@ -9,9 +9,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>The data of the event raised while a group is dragged over the explorer bar.</summary>
 	public class GroupDragOverEventArgs : GroupEventArgs
 	{
-		private readonly UltraExplorerBarGroup dropGroup;
-		private readonly GroupDropPosition dropPosition;
-		private readonly Point screenPosition;
 		private bool allowDrop;
 		private Cursor dragCursor;
 
@@ -19,9 +16,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			this.allowDrop = allowDrop;
 			this.dragCursor = dragCursor;
-			this.dropGroup = dropGroup;
-			this.dropPosition = dropPosition;
-			this.screenPosition = screenPosition;
 		}
 
 		public bool AllowDrop
@@ -34,21 +28,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			get { return this.dragCursor; }
 			set { this.dragCursor = value; }
-		}
-
-		public UltraExplorerBarGroup DropGroup
-		{
-			get { return this.dropGroup; }
-		}
-
-		public GroupDropPosition DropPosition
-		{
-			get { return this.dropPosition; }
-		}
-
-		public Point ScreenPosition
-		{
-			get { return this.screenPosition; }
 		}
 	}
 }

@@ -9,8 +9,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>The data of the event raised while an item is dragged over the explorer bar.</summary>
 	public class ItemDragOverEventArgs : ItemEventArgs
 	{
-		private readonly Point screenPosition;
-		private readonly UltraExplorerBarGroup dropGroup;
 		private bool allowDrop;
 		private ItemDragAction dragAction;
 		private Cursor dragCursor;
@@ -20,8 +18,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.allowDrop = allowDrop;
 			this.dragAction = dragAction;
 			this.dragCursor = dragCursor;
-			this.screenPosition = screenPosition;
-			this.dropGroup = dropGroup;
 		}
 
 		public bool AllowDrop
@@ -40,16 +36,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			get { return this.dragCursor; }
 			set { this.dragCursor = value; }
-		}
-
-		public UltraExplorerBarGroup DropGroup
-		{
-			get { return this.dropGroup; }
-		}
-
-		public Point ScreenPosition
-		{
-			get { return this.screenPosition; }
 		}
 	}
 }

@@ -362,21 +362,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			return !checkControl || explorerBar.Visible;
 		}
 
-		/// <summary>How many columns of a multi-column explorer bar the group spans.</summary>
-		public int ColumnsSpanned
-		{
-			get { return this.columnsSpanned; }
-			set
-			{
-				if (value < 1)
-					throw new ArgumentOutOfRangeException("value");
-				if (value == this.columnsSpanned)
-					return;
-				this.columnsSpanned = value;
-				this.NotifyPropChange(PropertyIds.ColumnCount);
-			}
-		}
-
 		public bool ShouldSerializeColumnsSpanned()
 		{
 			return this.columnsSpanned != 1;

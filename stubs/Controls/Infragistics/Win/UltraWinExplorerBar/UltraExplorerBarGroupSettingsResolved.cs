@@ -45,11 +45,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			}
 		}
 
-		public bool AllowDrag
-		{
-			get { return this.Resolve(s => s.AllowDrag, true); }
-		}
-
 		public bool AllowEdit
 		{
 			get { return this.Resolve(s => s.AllowEdit, false); }

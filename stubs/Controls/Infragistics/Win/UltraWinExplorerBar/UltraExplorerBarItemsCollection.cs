@@ -162,15 +162,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				explorerBar.FireEvent(UltraExplorerBarEventIds.ItemRemoved, new ItemEventArgs(item));
 		}
 
-		/// <summary>Removes every item (no events).</summary>
-		public void Clear()
-		{
-			for (int i = 0; i < this.Count; i++)
-				this.Detach(this[i]);
-			this.InternalClear();
-			this.NotifyPropChange(PropertyIds.Items);
-		}
-
 		/// <summary>The explorer bar whose events adding and removing raise (none while it loads).</summary>
 		private UltraExplorerBar RaisingExplorerBar
 		{

@@ -49,7 +49,6 @@ namespace Infragistics.Win.UltraWinListView
 		private readonly System.Windows.Forms.ListView plainView;
 		private UltraListViewUIElement uiElement;
 		private UltraListViewKeyActionMappings keyActionMappings;
-		private AppearanceHolder appearanceHolder;
 		private UltraListViewItem activeItem;
 		private UltraListViewItem pivotItem;
 		private UltraListViewStyle view = UltraListViewStyle.Icons;
@@ -222,20 +221,6 @@ namespace Infragistics.Win.UltraWinListView
 		public AppearancesCollection Appearances
 		{
 			get { return this.appearances; }
-		}
-
-		/// <summary>The appearance of the control's client area.</summary>
-		public AppearanceBase Appearance
-		{
-			get
-			{
-				if (this.appearanceHolder == null)
-				{
-					this.appearanceHolder = new AppearanceHolder();
-					this.appearanceHolder.Collection = this.appearances;
-				}
-				return this.appearanceHolder.Appearance;
-			}
 		}
 
 		/// <summary>How the items are shown (the plain view always shows them in details view).</summary>
@@ -501,10 +486,9 @@ namespace Infragistics.Win.UltraWinListView
 
 		#region Appearance resolution
 
+		/// <summary>Merges the client area's own appearance: the control has none (nothing sets one), so nothing changes.</summary>
 		internal void ResolveClientAreaAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
-			if (this.appearanceHolder != null && this.appearanceHolder.HasAppearance)
-				this.appearanceHolder.Appearance.MergeData(ref appearance, ref requestedProps);
 		}
 
 		internal void ResolveColumnHeaderAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)

@@ -37,7 +37,6 @@ namespace Infragistics.Win.UltraWinTree
 		private AppearanceBase labelEditAppearance;
 		private AppearanceBase selectedNodeAppearance;
 		private UltraTreeColumnSet columnSet;
-		private EmbeddableEditorBase editor;
 
 		/// <summary>Whether the node labels may be edited.</summary>
 		public DefaultableBoolean LabelEdit
@@ -497,22 +496,10 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.columnSet != null; }
 		}
 
-		/// <summary>The editor that shows the nodes' text (null: the tree's plain label).</summary>
-		public EmbeddableEditorBase Editor
-		{
-			get { return this.editor; }
-			set
-			{
-				if (this.editor == value)
-					return;
-				this.editor = value;
-				this.NotifyPropChange("Editor");
-			}
-		}
-
+		/// <summary>The editor that shows the nodes' text: none (nothing sets one), so the tree's plain label.</summary>
 		internal EmbeddableEditorBase EditorResolved
 		{
-			get { return this.editor; }
+			get { return null; }
 		}
 	}
 }

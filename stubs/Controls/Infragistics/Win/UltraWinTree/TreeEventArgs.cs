@@ -73,41 +73,22 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>The nodes that would be selected; a handler can cancel the change.</summary>
 	public class BeforeSelectEventArgs : CancelEventArgs
 	{
-		private readonly SelectedNodesCollection newSelections;
-
 		public BeforeSelectEventArgs(SelectedNodesCollection newSelections)
 		{
-			this.newSelections = newSelections;
-		}
-
-		public SelectedNodesCollection NewSelections
-		{
-			get { return this.newSelections; }
 		}
 	}
 
 	/// <summary>The nodes about to be deleted; a handler can cancel the deletion.</summary>
 	public class BeforeNodesDeletedEventArgs : CancelEventArgs
 	{
-		private readonly UltraTreeNode[] nodes;
-
 		public BeforeNodesDeletedEventArgs(UltraTreeNode[] nodes)
 		{
-			this.nodes = nodes;
-		}
-
-		public UltraTreeNode[] Nodes
-		{
-			get { return this.nodes; }
 		}
 	}
 
 	/// <summary>A layout item of a node (or of every node when the node is null) about to be resized.</summary>
 	public class BeforeNodeLayoutItemResizeEventArgs : CancelEventArgs
 	{
-		private readonly UltraTreeNode node;
-		private readonly UltraTreeNodeColumn column;
-		private readonly Size currentSize;
 		private Size newSize;
 
 		public BeforeNodeLayoutItemResizeEventArgs(UltraTreeNode node, UltraTreeNodeColumn column, Size currentSize, Size newSize)
@@ -117,15 +98,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		public BeforeNodeLayoutItemResizeEventArgs(UltraTreeNode node, UltraTreeNodeColumn column, Size currentSize, Size newSize, bool isAutoSize)
 		{
-			this.node = node;
-			this.column = column;
-			this.currentSize = currentSize;
 			this.newSize = newSize;
-		}
-
-		public UltraTreeNodeColumn Column
-		{
-			get { return this.column; }
 		}
 
 		/// <summary>The size the item gets (a handler may change it).</summary>
@@ -139,8 +112,6 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>A layout item of a node (or of every node when the node is null) that was resized.</summary>
 	public class AfterNodeLayoutItemResizeEventArgs : EventArgs
 	{
-		private readonly UltraTreeNodeColumn column;
-
 		public AfterNodeLayoutItemResizeEventArgs(UltraTreeNode node, UltraTreeNodeColumn column)
 			: this(node, column, false)
 		{
@@ -148,12 +119,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		public AfterNodeLayoutItemResizeEventArgs(UltraTreeNode node, UltraTreeNodeColumn column, bool isAutoSize)
 		{
-			this.column = column;
-		}
-
-		public UltraTreeNodeColumn Column
-		{
-			get { return this.column; }
 		}
 	}
 

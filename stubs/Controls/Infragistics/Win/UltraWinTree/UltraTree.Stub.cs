@@ -1113,13 +1113,6 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.ViewStyleResolved == ViewStyle.OutlookExpress; }
 		}
 
-		/// <summary>How the tree shows nodes with columns.</summary>
-		public ViewStyle ViewStyle
-		{
-			get { return this.viewStyle; }
-			set { this.viewStyle = value; }
-		}
-
 		internal ViewStyle ViewStyleResolved
 		{
 			get { return this.viewStyle == ViewStyle.Default ? ViewStyle.Standard : this.viewStyle; }
@@ -1510,12 +1503,6 @@ namespace Infragistics.Win.UltraWinTree
 			get { return false; }
 		}
 
-		public UltraTreeDisplayStyle DisplayStyle
-		{
-			get { return this.displayStyle; }
-			set { this.displayStyle = value; }
-		}
-
 		internal UltraTreeDisplayStyle DisplayStyleResolved
 		{
 			get { return this.displayStyle == UltraTreeDisplayStyle.Default ? UltraTreeDisplayStyle.Standard : this.displayStyle; }
@@ -1524,17 +1511,6 @@ namespace Infragistics.Win.UltraWinTree
 		internal bool DrawsFocusRectResolved
 		{
 			get { return this.drawsFocusRect != DefaultableBoolean.False; }
-		}
-
-		/// <summary>Whether a selected node is highlighted across the whole row.</summary>
-		public bool FullRowSelect
-		{
-			get { return this.fullRowSelect; }
-			set
-			{
-				this.fullRowSelect = value;
-				this.view.FullRowSelect = value;
-			}
 		}
 
 		internal bool IsInFullRowSelectMode

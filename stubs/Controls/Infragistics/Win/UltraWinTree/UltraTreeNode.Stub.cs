@@ -703,10 +703,10 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.cells != null && this.cells.Count > 0; }
 		}
 
-		/// <summary>Whether a cell of the node holds an uncommitted edit.</summary>
+		/// <summary>Whether a cell of the node holds an uncommitted edit (never: nothing edits a cell's value).</summary>
 		internal bool HasCellChanges
 		{
-			get { return this.cells != null && this.cells.HasChanges; }
+			get { return false; }
 		}
 
 		internal UltraTreeNodeColumn GetDataColumnFromDisplayColumn(UltraTreeNodeColumn column)
@@ -723,18 +723,14 @@ namespace Infragistics.Win.UltraWinTree
 			return true;
 		}
 
-		/// <summary>Ends editing the active cell; <paramref name="commit"/> keeps the edited value.</summary>
+		/// <summary>Ends editing the active cell (no cell holds an uncommitted value, so nothing changes).</summary>
 		internal void EndCellEdit(bool commit)
 		{
-			if (this.cells != null)
-				this.cells.EndEdit(commit);
 		}
 
-		/// <summary>Drops the uncommitted cell values of the node.</summary>
+		/// <summary>Drops the uncommitted cell values of the node (there are none).</summary>
 		internal void UndoEdit(bool cellsOnly, bool fireEvents)
 		{
-			if (this.cells != null)
-				this.cells.EndEdit(false);
 		}
 
 		internal EmbeddableUIElementBase GetCellEmbeddableElement(UltraTreeNodeColumn column)

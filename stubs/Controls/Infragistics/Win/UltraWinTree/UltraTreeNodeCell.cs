@@ -8,21 +8,12 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>The value of a node in one column.</summary>
 	public class UltraTreeNodeCell : SubObjectBase
 	{
-		private readonly UltraTreeNode node;
 		private readonly UltraTreeNodeColumn column;
 		private object value;
-		private object editValue;
-		private bool hasEditValue;
 
-		internal UltraTreeNodeCell(UltraTreeNode node, UltraTreeNodeColumn column)
+		internal UltraTreeNodeCell(UltraTreeNodeColumn column)
 		{
-			this.node = node;
 			this.column = column;
-		}
-
-		public UltraTreeNode Node
-		{
-			get { return this.node; }
 		}
 
 		public UltraTreeNodeColumn Column
@@ -30,40 +21,15 @@ namespace Infragistics.Win.UltraWinTree
 			get { return this.column; }
 		}
 
-		/// <summary>The committed value of the cell.</summary>
+		/// <summary>The value of the cell.</summary>
 		public object Value
 		{
 			get { return this.value; }
 			set
 			{
 				this.value = value;
-				this.hasEditValue = false;
 				this.NotifyPropChange("Value");
 			}
-		}
-
-		/// <summary>The value being edited (committed by <see cref="UltraTreeNode.EndCellEdit"/>).</summary>
-		public object EditValue
-		{
-			get { return this.hasEditValue ? this.editValue : this.value; }
-			set
-			{
-				this.editValue = value;
-				this.hasEditValue = true;
-			}
-		}
-
-		internal bool HasChanges
-		{
-			get { return this.hasEditValue; }
-		}
-
-		internal void EndEdit(bool commit)
-		{
-			if (commit && this.hasEditValue)
-				this.value = this.editValue;
-			this.hasEditValue = false;
-			this.editValue = null;
 		}
 	}
 
@@ -88,7 +54,7 @@ namespace Infragistics.Win.UltraWinTree
 				UltraTreeNodeCell cell;
 				if (!this.cells.TryGetValue(column, out cell))
 				{
-					cell = new UltraTreeNodeCell(this.node, column);
+					cell = new UltraTreeNodeCell(column);
 					this.cells.Add(column, cell);
 				}
 				return cell;
@@ -117,24 +83,6 @@ namespace Infragistics.Win.UltraWinTree
 			return column != null && this.cells.ContainsKey(column);
 		}
 
-		internal bool HasChanges
-		{
-			get
-			{
-				foreach (UltraTreeNodeCell cell in this.cells.Values)
-				{
-					if (cell.HasChanges)
-						return true;
-				}
-				return false;
-			}
-		}
-
-		internal void EndEdit(bool commit)
-		{
-			foreach (UltraTreeNodeCell cell in this.cells.Values)
-				cell.EndEdit(commit);
-		}
 	}
 
 	/// <summary>A cell named by its node and column, made for navigation only.</summary>

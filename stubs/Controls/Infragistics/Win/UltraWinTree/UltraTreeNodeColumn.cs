@@ -13,7 +13,6 @@ namespace Infragistics.Win.UltraWinTree
 		[NonSerialized]
 		private UltraTreeColumnSet columnSet;
 		private string text = string.Empty;
-		private bool visible = true;
 		private NodeLayoutLabelPosition labelPosition = NodeLayoutLabelPosition.Default;
 		[NonSerialized]
 		private UltraTreeNodeLayoutInfo layoutInfo;
@@ -44,22 +43,10 @@ namespace Infragistics.Win.UltraWinTree
 			set { this.text = value ?? string.Empty; }
 		}
 
-		/// <summary>Whether the column is shown.</summary>
-		public bool Visible
-		{
-			get { return this.visible; }
-			set
-			{
-				if (this.visible == value)
-					return;
-				this.visible = value;
-				this.NotifyPropChange("Visible");
-			}
-		}
-
+		/// <summary>Whether the column is shown (always: nothing hides one).</summary>
 		internal bool VisibleResolved
 		{
-			get { return this.visible; }
+			get { return true; }
 		}
 
 		/// <summary>Where the label stands relative to the cells.</summary>
