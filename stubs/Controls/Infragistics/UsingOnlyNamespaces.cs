@@ -1,4 +1,8 @@
-// Stand-in for the absent part of the controls library: namespaces that the toolbars files name only in using lines; no type of theirs is used, so none is written.
+// Stand-in for the absent part of the controls library: namespaces that the library's files name only in using lines; no type of theirs is used, so none is written.
+namespace Infragistics.AppStyling.Tools.Win
+{
+}
+
 namespace Infragistics.Design
 {
 }
@@ -11,6 +15,14 @@ namespace Infragistics.Win.AppStyling.Definitions.Collections
 {
 }
 
+namespace Infragistics.Win.BestFit
+{
+}
+
+namespace Infragistics.Win.Drawing
+{
+}
+
 namespace Infragistics.Win.Helpers
 {
 }
@@ -20,6 +32,18 @@ namespace Infragistics.Win.Printing
 }
 
 namespace Infragistics.Win.UIAutomation
+{
+}
+
+namespace Infragistics.Win.UIElementDrawFilters
+{
+}
+
+namespace Infragistics.Win.UIElementDrivers
+{
+}
+
+namespace Infragistics.Win.UltraWinDataSource
 {
 }
 
@@ -36,5 +60,13 @@ namespace Infragistics.Win.UltraWinToolbars.Logging
 }
 
 namespace Infragistics.Win.UltraWinToolbars.RibbonLayouts
+{
+}
+
+namespace Infragistics.Win.ValueEditors
+{
+}
+
+namespace Infragistics.Win.ValueLists
 {
 }

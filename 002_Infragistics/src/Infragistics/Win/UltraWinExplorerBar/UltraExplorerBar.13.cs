@@ -19,6 +19,7 @@ using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.Misc;
 using Infragistics.Win.IGControls;
 using Infragistics.Shared.Serialization;
+using Infragistics.Win.Drawing;
 using Infragistics.Win.Serialization;
 
 #endregion

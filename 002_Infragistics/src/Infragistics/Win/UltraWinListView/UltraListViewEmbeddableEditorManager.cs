@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using Infragistics.Win;
 using Infragistics.Win.UltraMessageBox;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinDataSource;
 
 using Infragistics.Shared;
 

@@ -5,6 +5,7 @@ using System.Security.Permissions;
 
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
+using Infragistics.Win.ValueEditors;
 using Infragistics.Win;
 
 namespace Infragistics.Win.UltraWinListView

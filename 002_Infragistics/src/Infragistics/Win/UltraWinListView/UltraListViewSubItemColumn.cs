@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Security.Permissions;
 	
 using Infragistics.Shared;
+using Infragistics.Win.ValueEditors;
 using Infragistics.Shared.Serialization;
 
 using Infragistics.Win;

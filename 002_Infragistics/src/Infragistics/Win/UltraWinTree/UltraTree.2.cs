@@ -11,6 +11,9 @@ using System.Security.Permissions;
 using Infragistics.Win.UltraWinTree.Design;
 
 using Infragistics.Win;
+using Infragistics.Win.UIElementDrawFilters;
+using Infragistics.Win.ValueLists;
+using Infragistics.Win.BestFit;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Shared;
 

@@ -7,6 +7,7 @@ using System.ComponentModel.Design.Serialization;
 
 using Infragistics.Shared;
 using Infragistics.Win;
+using Infragistics.Win.UIElementDrivers;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.AppStyling;
 using Infragistics.AppStyling.Runtime;
 using Infragistics.Win.UltraWinTree;
+using Infragistics.AppStyling.Tools.Win;
 using Infragistics.Shared;
 
 
