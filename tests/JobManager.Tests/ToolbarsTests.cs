@@ -187,6 +187,33 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
+		public void InstancePropsOfAToolbarsTool_ReachTheShownStrip()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = new UltraToolbarsManager())
+			{
+				// As designer code builds it: instances into the toolbar, then the roots, then the dock area.
+				((ISupportInitialize)manager).BeginInit();
+				manager.DockWithinContainer = form;
+				UltraToolbar toolbar = new UltraToolbar("Main");
+				ButtonTool openInstance = new ButtonTool("Open");
+				toolbar.Tools.AddRange(new ToolBase[] { openInstance, new ButtonTool("Save") });
+				manager.Toolbars.AddRange(new UltraToolbar[] { toolbar });
+				ButtonTool openRoot = new ButtonTool("Open");
+				openRoot.SharedProps.Caption = "Open";
+				manager.Tools.AddRange(new ToolBase[] { openRoot, new ButtonTool("Save") });
+				UltraToolbarsDockArea top = new UltraToolbarsDockArea { DockedPosition = DockedPosition.Top, ToolbarsManager = manager };
+				form.Controls.Add(top);
+				((ISupportInitialize)manager).EndInit();
+
+				openInstance.InstanceProps.Caption = "Go!";
+				Assert.Equal("Go!", top.Controls.OfType<ToolStrip>().Single().Items["Open"].Text);
+				openInstance.InstanceProps.Visible = DefaultableBoolean.False;
+				Assert.Equal(new[] { "Save" }, top.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Select(i => i.Name));
+			}
+		}
+
+		[Fact]
 		public void KeyTips_AreGeneratedFromCaptionsAndValidated()
 		{
 			using (Form form = new Form())

@@ -432,9 +432,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		#endregion Customization and merge
 
+		// A tool's notice goes on as a change of the collection, so that the owner knows it by its source.
 		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
-			this.PassOnPropChange( propChange );
+			this.NotifyPropChange( PropertyIds.Tools, propChange );
 		}
 	}
 }
