@@ -127,6 +127,26 @@ namespace JobManager.Tests
             throw new KeyNotFoundException(key);
         }
 
+        /// <summary>An uncompressed 8-bit grey TIFF of 120x90 pixels of one shade.</summary>
+        private static void WriteGreyTiff(string path, byte shade)
+        {
+            // Width, height, bits per sample, no compression, black is zero, data offset, one sample, data size.
+            int[] tags = { 256, 120, 257, 90, 258, 8, 259, 1, 262, 1, 273, 110, 277, 1, 279, 120 * 90 };
+            using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
+            {
+                writer.Write(new byte[] { 0x49, 0x49, 42, 0, 8, 0, 0, 0, 8, 0 });
+                for (int i = 0; i < tags.Length; i += 2)
+                {
+                    writer.Write((short)tags[i]);
+                    writer.Write((short)3);
+                    writer.Write(1);
+                    writer.Write(tags[i + 1]);
+                }
+                writer.Write(0);
+                writer.Write(Enumerable.Repeat(shade, 120 * 90).ToArray());
+            }
+        }
+
         /// <summary>Runs the program as a process of its own until the file appears.</summary>
         private static void StartProcess(string exe, string rootVariable, string waitFor)
         {
@@ -287,6 +307,29 @@ namespace JobManager.Tests
             }, Args());
         }
 
+        // CB4: after a delete the config that the combo then shows is loaded (grid and
+        // descriptions), and the next change in the grid is saved into it with its own values.
+        [Fact]
+        public void CB4_Config_DeleteLoadsTheConfigShownThen()
+        {
+            new CBConfig_Settings_cls { CheckBoxSettingsXml = "CheckBoxSettings.xml", JobServerSettingsXml = "ServerSettings_Test.xml", CBExtractionSuffix1 = "_2", Cb1DescShort = "second" }.WriteSettingsFile(Path.Combine(custom, "CBMgrConfig_2.xml"));
+            Start(form =>
+            {
+                form.TabControl1.SelectedTab = form.CBConfig;
+                closer.Answer = DialogResult.OK;
+                form.DeleteCBMgrConfigFileButton.PerformClick();
+                WaitFor(() => !File.Exists(Path.Combine(custom, "CBMgrConfig_2.xml")));
+                Assert.Equal("CBMgrConfig.xml", form.CBMgrConfigFileComboBox.Text);
+                Assert.Equal("", form.Cb1DescTextBox.Text);
+
+                typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.cbConfigPropertyGrid, new object[] { new PropertyValueChangedEventArgs(null, null) });
+                CBConfig_Settings_cls saved = new CBConfig_Settings_cls();
+                saved.LoadSettings(Path.Combine(custom, "CBMgrConfig.xml"), ref saved);
+                Assert.Equal("", saved.CBExtractionSuffix1);
+                Assert.Equal("", saved.Cb1DescShort);
+            }, "-JobMgr_Root_DP", root, "-CBConfigXml", "CBMgrConfig_2.xml");
+        }
+
         // CB5: each pair of files of one group is recorded for the user, newest first; the popup
         // shows the entries and Exit; an entry reloads its files; a start without files loads the
         // newest entry.
@@ -343,6 +386,38 @@ namespace JobManager.Tests
                 typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.selectCompareGroupComboBox, new object[] { EventArgs.Empty });
                 Assert.Equal(Path.Combine(data, "P200_part_#NX80.xml"), form.xml1TextBox.Text);
                 Assert.Equal(Path.Combine(data, "P200_part_#NX40.xml"), form.xml2TextBox.Text);
+            }, Args("-CBXmlFile1", xml1, "-CBXmlFile2", xml2));
+        }
+
+        // CB6: the full-size image of a TIFF compare tab shows on screen, first the merged image,
+        // then the one whose thumbnail is clicked (grey TIFFs, as drawings are stored).
+        [Fact]
+        public void CB6_TiffCompare_FullSizeImageShowsOnScreen()
+        {
+            WriteGreyTiff(Path.Combine(data, "P100_sheet_SH1_#NX80_#NX40_merge.tif"), 0x40);
+            WriteGreyTiff(Path.Combine(data, "P100_sheet_SH1_#NX80.tif"), 0x80);
+            Start(form =>
+            {
+                UltraTab tiffTab = Tabs(form.CompareUltraTabControl).Single(t => t.Text == "SH1");
+                form.CompareUltraTabControl.SelectedTab = tiffTab;
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+                List<PictureBox> pictures = all(tiffTab.TabPage.Controls[0]).OfType<PictureBox>().ToList();
+                WaitFor(() => pictures.All(p => p.Image != null));
+                PictureBox full = pictures.Single(p => p.SizeMode == PictureBoxSizeMode.AutoSize);
+                Func<Color> shown = () =>
+                {
+                    full.Refresh();
+                    using (Bitmap shot = new Bitmap(1, 1))
+                    {
+                        using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(full.PointToScreen(new Point(5, 5)), Point.Empty, new Size(1, 1));
+                        return shot.GetPixel(0, 0);
+                    }
+                };
+                WaitFor(() => shown().ToArgb() == Color.FromArgb(0x40, 0x40, 0x40).ToArgb());
+                // The thumbnails in their order: merged, first, second image.
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pictures.Where(p => p.SizeMode == PictureBoxSizeMode.Zoom).ElementAt(1), new object[] { EventArgs.Empty });
+                WaitFor(() => shown().ToArgb() == Color.FromArgb(0x80, 0x80, 0x80).ToArgb());
             }, Args("-CBXmlFile1", xml1, "-CBXmlFile2", xml2));
         }
 

@@ -206,9 +206,18 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             ShowCbDescriptions();
         }
 
+        /// <summary>
+        /// After a delete the combo selects a config by code, which raises no
+        /// SelectionChangeCommitted: the config it then shows is loaded as picking it does.
+        /// </summary>
         private void DeleteCBMgrConfigFileButton_Click(object sender, EventArgs e)
         {
+            string shown_lv = CBMgrConfigFileComboBox.Text;
             Tools.DeleteCBMgrConfigFile();
+            if (CBMgrConfigFileComboBox.SelectedIndex >= 0 && !CBMgrConfigFileComboBox.Text.Equals(shown_lv))
+            {
+                CBMgrConfigFileComboBox_SelectionChangeCommitted(sender, e);
+            }
         }
 
         private void CbConfigPropertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)

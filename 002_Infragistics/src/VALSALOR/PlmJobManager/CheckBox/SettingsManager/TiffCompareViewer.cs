@@ -106,11 +106,14 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
             BeginInvoke(new Action(() =>
             {
                 int index = Array.IndexOf(tiffFiles_DPNE, extentionTif_DPNE_p);
-                images[index] = extentionImg_p;
+                // Under mono a bitmap decoded straight from a grey or bilevel TIFF draws nothing on
+                // screen; a copy of it draws. The decoded one is not kept.
+                images[index] = new Bitmap(extentionImg_p);
+                extentionImg_p.Dispose();
                 thumbnails[index].Image = extentionImgResized_p;
                 if (index == selectedIndex)
                 {
-                    imagePictureBox.Image = extentionImg_p;
+                    imagePictureBox.Image = images[index];
                 }
             }));
         }
