@@ -69,6 +69,32 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
+		public void ColumnChooser_SameAsGridFollowsSetVisiblePosition()
+		{
+			DataTable parts = new DataTable("Parts");
+			foreach (string key in new[] { "A", "B", "C", "D", "E" })
+				parts.Columns.Add(key, typeof(string));
+			using (Form form = new Form())
+			using (UltraGrid grid = new UltraGrid())
+			using (UltraGridColumnChooser chooser = new UltraGridColumnChooser())
+			{
+				form.Controls.Add(grid);
+				form.Controls.Add(chooser);
+				grid.SetDataBinding(parts, null);
+				chooser.ColumnDisplayOrder = ColumnDisplayOrder.SameAsGrid;
+				chooser.SourceGrid = grid;
+				chooser.CurrentBand = grid.DisplayLayout.Bands[0];
+				chooser.GetIdealSize();
+
+				grid.DisplayLayout.Bands[0].Columns["D"].Header.VisiblePosition = 1;
+				chooser.GetIdealSize(); // the chooser lists the columns again before it measures them
+				string[] expected = { "A", "D", "B", "C", "E" };
+				Assert.Equal(expected, ViewOf(grid).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+				Assert.Equal(expected, ViewOf(chooser).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Value"].Value.ToString()));
+			}
+		}
+
+		[Fact]
 		public void Layout_CloneAndCopyFromKeepOverrideAndColumns()
 		{
 			using (UltraGrid grid = new UltraGrid())

@@ -1,5 +1,6 @@
 // Stand-in for the absent part of the controls library: the columns of a grid band, found by key and index.
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
@@ -49,6 +50,22 @@ namespace Infragistics.Win.UltraWinGrid
 			this.InternalAdd(column);
 			column.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange(PropertyIds.Add);
+		}
+
+		// Puts the column at its header's visible position; the other columns keep their order and
+		// shift, and the positions run from 0.
+		internal void MoveToVisiblePosition(UltraGridColumn column)
+		{
+			List<UltraGridColumn> order = new List<UltraGridColumn>();
+			foreach (UltraGridColumn other in this)
+			{
+				if (other != column)
+					order.Add(other);
+			}
+			order.Sort(new UltraGridBand.ColumnVisiblePositionComparer().Compare);
+			order.Insert(Math.Max(0, Math.Min(column.Header.VisiblePosition, order.Count)), column);
+			for (int i = 0; i < order.Count; i++)
+				order[i].Header.InitVisiblePosition(i);
 		}
 
 		protected override void OnSubObjectPropChanged(PropChangeInfo propChange)

@@ -40,6 +40,12 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		// Sets the position without a change notification (the columns shifted by a moved one).
+		internal void InitVisiblePosition(int value)
+		{
+			this.visiblePosition = value;
+		}
+
 		public abstract RowLayoutColumnInfo RowLayoutColumnInfo { get; }
 
 		public override bool ShouldSerialize()

@@ -97,7 +97,12 @@ namespace Infragistics.Win.UltraWinGrid
 			this.cardView = source.cardView;
 			if (source.overrideObj != null)
 				this.Override.InitializeFrom(source.overrideObj);
-			foreach (UltraGridColumn sourceColumn in source.columns)
+			// In the order of their visible positions: a column moved to its position then leaves the
+			// ones before it in theirs.
+			UltraGridColumn[] sourceColumns = new UltraGridColumn[source.columns.Count];
+			source.columns.CopyTo(sourceColumns, 0);
+			Array.Sort(sourceColumns, new ColumnVisiblePositionComparer());
+			foreach (UltraGridColumn sourceColumn in sourceColumns)
 			{
 				if (!this.columns.Exists(sourceColumn.Key))
 					this.columns.Add(sourceColumn.PropertyDescriptor != null ? new UltraGridColumn(this, sourceColumn.PropertyDescriptor) : new UltraGridColumn(sourceColumn.Key));

@@ -215,6 +215,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void OnHeaderPropChanged(PropChangeInfo propChange)
 		{
+			if (PropertyIds.VisiblePosition.Equals(propChange.PropId) && this.band != null)
+				this.band.Columns.MoveToVisiblePosition(this);
 			this.NotifyPropChange(propChange.PropId, propChange);
 		}
 

@@ -354,6 +354,7 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(list, path))
 			{
 				UltraGridColumn column = new UltraGridColumn(band, property);
+				column.Header.VisiblePosition = band.Columns.Count;
 				band.Columns.Add(column);
 				// The depth check stops a list type that holds lists of itself from recursing forever.
 				if (column.IsChaptered && path.Length < MaxBandDepth)
