@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
@@ -12,8 +13,8 @@ namespace JobManager.Tests
 	/// <summary>
 	/// C2 of the controls library: an explorer bar's groups and items by key and index, the
 	/// active item moved by key actions across groups and the states that gate the actions,
-	/// expansion, checked state buttons, settings resolution, the navigation pane, renaming, and
-	/// the layout saved and loaded again.
+	/// expansion, checked state buttons, settings resolution, the navigation pane, renaming, mouse
+	/// clicks on items and headers, and the layout saved and loaded again.
 	/// </summary>
 	public class ExplorerBarTests
 	{
@@ -229,6 +230,63 @@ namespace JobManager.Tests
 				bar.NavigationMaxGroupHeaders = 1;
 				NavigationOverflowButtonUIElement overflow = bar.NavigationOverflowButtonAreaUIElement.GetDescendant(typeof(NavigationOverflowButtonUIElement)) as NavigationOverflowButtonUIElement;
 				Assert.Equal("logs", overflow.Group.Key);
+			}
+		}
+
+		/// <summary>A left click at the middle of the rectangle, as the window messages of a real click reach the control.</summary>
+		private static void Click(Control control, System.Drawing.Rectangle rect)
+		{
+			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+			IntPtr point = (IntPtr)(((rect.Y + rect.Height / 2) << 16) | (rect.X + rect.Width / 2));
+			wndProc.Invoke(control, new object[] { Message.Create(control.Handle, 0x201, (IntPtr)1, point) }); // WM_LBUTTONDOWN
+			wndProc.Invoke(control, new object[] { Message.Create(control.Handle, 0x202, IntPtr.Zero, point) }); // WM_LBUTTONUP
+		}
+
+		[Fact]
+		public void MouseClicks_RaiseItemClickCheckAStateButtonAndToggleAGroup()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Dock = DockStyle.Fill;
+				bar.ItemSettings.Style = ItemStyle.StateButton;
+				form.Controls.Add(bar);
+				form.Show();
+				List<string> clicks = new List<string>();
+				bar.ItemClick += (s, e) => clicks.Add(e.Item.Key);
+				UltraExplorerBarItem import = bar.Groups["jobs"].Items["import"];
+				Click(bar, import.UIElement.Rect);
+				Assert.Equal(new[] { "import" }, clicks);
+				Assert.True(import.Checked);
+				Click(bar, bar.Groups["logs"].UIElement.GetDescendant(typeof(UltraExplorerBarGroupHeaderUIElement)).Rect);
+				Assert.False(bar.Groups["logs"].Expanded);
+			}
+		}
+
+		[Fact]
+		public void NavigationPane_HeadersUpToTheLimitAndTheSelectedGroupsItems()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 450) })
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Groups.Add("files", "Files").Items.Add("inbox", "Inbox");
+				bar.Groups.Add("users", "Users").Items.Add("admin", "Admin");
+				bar.Style = UltraExplorerBarStyle.OutlookNavigationPane;
+				bar.Bounds = new System.Drawing.Rectangle(0, 0, 200, 400);
+				form.Controls.Add(bar);
+				form.Show();
+				UIElement headerArea = bar.UIElement.GetDescendant(typeof(NavigationGroupHeaderAreaUIElement));
+				headerArea.VerifyChildElements();
+				Assert.Equal(4, headerArea.ChildElements.Count);
+
+				bar.NavigationMaxGroupHeaders = 2;
+				headerArea = bar.UIElement.GetDescendant(typeof(NavigationGroupHeaderAreaUIElement));
+				headerArea.VerifyChildElements();
+				Assert.Equal(new[] { "jobs", "logs" }, headerArea.ChildElements.Cast<GroupUIElement>().Select(g => g.Group.Key));
+				Assert.NotNull(bar.NavigationOverflowButtonAreaUIElement.GetDescendant(typeof(NavigationOverflowButtonUIElement), bar.Groups["files"]));
+				bar.SelectedGroup = bar.Groups["files"];
+				Assert.NotNull(bar.Groups["files"].Items["inbox"].UIElement);
+				Assert.Null(bar.Groups["jobs"].Items["export"].UIElement);
 			}
 		}
 

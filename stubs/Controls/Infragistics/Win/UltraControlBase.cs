@@ -219,7 +219,10 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>Hands the mouse up to the element that took the capture.</summary>
+		/// <summary>
+		/// Hands the mouse up to the element that took the capture; when none did, to the control's
+		/// selection manager (the control itself, when it is one).
+		/// </summary>
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			base.OnMouseUp(e);
@@ -227,6 +230,11 @@ namespace Infragistics.Win
 			this.CaptureElement = null;
 			if (capture != null && !capture.Disposed)
 				capture.OnMouseUp(e);
+			else if (capture == null && this is ISelectionManager)
+			{
+				MouseMessageInfo info = new MouseMessageInfo(e.Button, MouseMessageType.Up, e.X, e.Y);
+				((ISelectionManager)this).OnMouseUp(ref info);
+			}
 		}
 
 		/// <summary>Tells the elements the mouse enters and leaves, and the capturing element where the mouse moves.</summary>

@@ -62,7 +62,23 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if (explorerBar.CurrentStyleSupportsScrollableGroups)
 				rect.Width = System.Math.Max(0, rect.Width - explorerBar.ScrollBarWidth);
 			groupArea.Rect = rect;
+			DirtyElementTree(groupArea);
 			this.ChildElements.Add(groupArea);
+		}
+
+		/// <summary>
+		/// Marks the element and every element under it to be positioned again: the explorer bar
+		/// dirties its main element to have all of its parts laid out anew (the header count, the
+		/// overflow buttons, the selected group's items), also the parts whose rectangles stay.
+		/// </summary>
+		private static void DirtyElementTree(UIElement element)
+		{
+			element.DirtyChildElements(false);
+			foreach (UIElement child in element.ChildElements)
+			{
+				if (child != null)
+					DirtyElementTree(child);
+			}
 		}
 	}
 }
