@@ -191,5 +191,61 @@ namespace JobManager.Tests
 				Assert.False(listView.KeyActionMappings.IsActionAllowed(UltraListViewAction.ActivateNext, (long)(UltraListViewStates.ItemActive | UltraListViewStates.ItemInEditMode)));
 			}
 		}
+
+		/// <summary>Hands a key to the shown list the way the message loop does: pre-processing first, then the window unless that took it.</summary>
+		private static void PressKey(ListView shown, Keys keyData)
+		{
+			Message msg = Message.Create(shown.Handle, 0x100, (IntPtr)(int)keyData, IntPtr.Zero); // WM_KEYDOWN; a test can't hold Shift down, so the modifiers ride on the key code (the loop ORs them in)
+			if (shown.PreProcessControlMessage(ref msg) != PreProcessControlState.MessageProcessed)
+				typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shown, new object[] { msg });
+		}
+
+		[Fact]
+		public void KeysPressedOnTheShownList_RunTheKeyActionMappings()
+		{
+			using (Form form = new Form())
+			using (UltraListView listView = FileList("a", "b", "c", "d"))
+			{
+				listView.Dock = DockStyle.Fill;
+				listView.ViewSettingsDetails.CheckBoxStyle = CheckBoxStyle.CheckBox;
+				form.Controls.Add(listView);
+				form.Show();
+				Application.DoEvents();
+				ListView shown = listView.Controls.OfType<ListView>().Single();
+				shown.Items[0].Focused = true;
+				shown.Items[0].Selected = true;
+
+				PressKey(shown, Keys.Shift | Keys.Down);
+				PressKey(shown, Keys.Shift | Keys.Down);
+				Assert.Same(listView.Items["c"], listView.ActiveItem);
+				Assert.Equal(new[] { "a", "b", "c" }, listView.SelectedItems.All.Select(item => item.Key));
+				PressKey(shown, Keys.Space);
+				Assert.Equal(new[] { "a", "b", "c" }, listView.CheckedItems.All.Select(item => item.Key));
+			}
+		}
+
+		[Fact]
+		public void DoubleClickOnAnItemsText_LeavesItsCheckBox()
+		{
+			using (Form form = new Form())
+			using (UltraListView listView = FileList("a", "b"))
+			{
+				listView.Dock = DockStyle.Fill;
+				listView.ViewSettingsDetails.CheckBoxStyle = CheckBoxStyle.CheckBox;
+				form.Controls.Add(listView);
+				form.Show();
+				Application.DoEvents();
+				ListView shown = listView.Controls.OfType<ListView>().Single();
+				Control items = (Control)typeof(ListView).GetField("item_control", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown); // mono's pane of the rows
+				Rectangle text = shown.GetItemRect(1);
+				Point at = items.PointToClient(shown.PointToScreen(new Point(text.X + 40, text.Y + text.Height / 2)));
+				foreach (int mouseMessage in new[] { 0x201, 0x202, 0x203, 0x202 }) // left button down, up, double-click, up
+					typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(items, new object[] { Message.Create(items.Handle, mouseMessage, (IntPtr)(mouseMessage == 0x202 ? 0 : 1), (IntPtr)((at.Y << 16) | at.X)) });
+				Application.DoEvents();
+
+				Assert.Equal(new[] { listView.Items["b"] }, listView.SelectedItems.All);
+				Assert.Empty(listView.CheckedItems.All);
+			}
+		}
 	}
 }

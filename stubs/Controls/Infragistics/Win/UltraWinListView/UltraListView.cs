@@ -59,6 +59,7 @@ namespace Infragistics.Win.UltraWinListView
 		private bool syncing;
 		private bool viewSyncPending;
 		private bool viewStatesOnly;
+		private bool textDoubleClicked;
 
 		public UltraListView()
 		{
@@ -97,16 +98,17 @@ namespace Infragistics.Win.UltraWinListView
 			this.selectionManager = new ItemSelectionManager(this);
 			this.versionNumberManager.DirtyAll();
 
-			this.plainView = new System.Windows.Forms.ListView();
+			this.plainView = new PlainListView(this);
 			this.plainView.Dock = DockStyle.Fill;
 			this.plainView.View = System.Windows.Forms.View.Details;
 			this.plainView.HideSelection = false;
 			this.plainView.FullRowSelect = true;
+			this.plainView.MouseDown += this.OnPlainViewMouseDown;
+			this.plainView.MouseUp += (sender, e) => this.textDoubleClicked = false;
 			this.plainView.MouseDoubleClick += this.OnPlainViewMouseDoubleClick;
 			this.plainView.ItemChecked += this.OnPlainViewItemChecked;
 			this.plainView.SelectedIndexChanged += this.OnPlainViewSelectedIndexChanged;
 			this.plainView.ColumnClick += this.OnPlainViewColumnClick;
-			this.plainView.KeyDown += this.OnPlainViewKeyDown;
 			this.Controls.Add(this.plainView);
 		}
 
@@ -840,6 +842,12 @@ namespace Infragistics.Win.UltraWinListView
 			}
 		}
 
+		/// <summary>Notes a double-click off the check boxes until the button is released: mono's list view toggles the check box of the item double-clicked right after the mouse down.</summary>
+		private void OnPlainViewMouseDown(object sender, MouseEventArgs e)
+		{
+			this.textDoubleClicked = e.Clicks > 1 && this.plainView.HitTest(e.Location).Location != ListViewHitTestLocations.StateImage;
+		}
+
 		private void OnPlainViewMouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			this.OnDoubleClick(EventArgs.Empty);
@@ -854,7 +862,8 @@ namespace Infragistics.Win.UltraWinListView
 			UltraListViewItem item = this.syncing ? null : e.Item.Tag as UltraListViewItem;
 			if (item == null)
 				return;
-			item.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
+			if (!this.textDoubleClicked)
+				item.CheckState = e.Item.Checked ? CheckState.Checked : CheckState.Unchecked;
 			if ((item.CheckState == CheckState.Checked) != e.Item.Checked)
 				this.DirtyViewStates();
 		}
@@ -869,6 +878,8 @@ namespace Infragistics.Win.UltraWinListView
 			ListViewItem focused = this.plainView.FocusedItem;
 			if (focused != null && focused.Selected)
 				this.ActiveItem = focused.Tag as UltraListViewItem;
+			if (selection.Count == 1)
+				this.pivotItem = (UltraListViewItem)selection[0]; // a range selected by keys starts at the item clicked
 			this.SetSelectedItems((UltraListViewItem[])selection.ToArray(typeof(UltraListViewItem)));
 		}
 
@@ -877,11 +888,6 @@ namespace Infragistics.Win.UltraWinListView
 			UltraListViewColumnBase column = e.Column < this.visibleColumns.Count ? this.visibleColumns[e.Column] : null;
 			if (column != null && column.SettingsResolved.AllowSorting)
 				column.SortHelper();
-		}
-
-		private void OnPlainViewKeyDown(object sender, KeyEventArgs e)
-		{
-			this.OnKeyDown(e);
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
@@ -895,6 +901,35 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			base.EndUpdate(invalidate);
 			this.DirtyView();
+		}
+
+		/// <summary>
+		/// The WinForms list view that shows the items. A key reaches the list view first (mono's
+		/// list view moves its selection before the key reaches OnKeyDown); a key mapped to one
+		/// of its key actions performs that and nothing else.
+		/// </summary>
+		private sealed class PlainListView : System.Windows.Forms.ListView
+		{
+			private const int WM_KEYDOWN = 0x100;
+			private const int WM_SYSKEYDOWN = 0x104;
+			private readonly UltraListView listView;
+
+			internal PlainListView(UltraListView listView)
+			{
+				this.listView = listView;
+			}
+
+			public override bool PreProcessMessage(ref Message msg)
+			{
+				if (msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN)
+				{
+					KeyEventArgs e = new KeyEventArgs((Keys)msg.WParam.ToInt32() | Control.ModifierKeys);
+					this.listView.InternalOnKeyDown(e);
+					if (e.Handled)
+						return true;
+				}
+				return base.PreProcessMessage(ref msg);
+			}
 		}
 
 		#endregion // Plain view
