@@ -143,6 +143,18 @@ namespace JobManager.Tests
 		}
 
 		[Fact]
+		public void ItemKey_AnotherItemsKeyInAnyCase_IsRefusedAndTheOldKeyKept()
+		{
+			using (UltraListView listView = FileList("h1", "h2", "h3"))
+			{
+				UltraListViewItem h1 = listView.Items["h1"], h2 = listView.Items["h2"];
+				Assert.Throws<ArgumentException>(() => h1.Key = "H2");
+				Assert.Equal("h1,h2,h3", Order(listView));
+				Assert.Same(h2, listView.Items["h2"]);
+			}
+		}
+
+		[Fact]
 		public void SelectedItems_ChangeThroughTheSelectionEvents_CancelKeepsTheSelection()
 		{
 			using (UltraListView listView = FileList("a", "b"))

@@ -69,9 +69,9 @@ namespace Infragistics.Shared
 			}
 			if (this.AllowDuplicateKeys)
 				return;
-			int index = this.IndexOf(key);
-			if (index >= 0 && this.List[index] != item)
-				throw new ArgumentException("An item with the key '" + key + "' exists already.", "key");
+			foreach (KeyedSubObjectBase other in this.List)
+				if (other != item && string.Equals(other.Key, key, StringComparison.OrdinalIgnoreCase))
+					throw new ArgumentException("An item with the key '" + key + "' exists already.", "key");
 		}
 
 		protected override void InternalAdd(SubObjectBase item)
