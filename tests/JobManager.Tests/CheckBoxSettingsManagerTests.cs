@@ -458,6 +458,32 @@ namespace JobManager.Tests
             }
         }
 
+        // CB7: a file that two entries of the extension list match (".TIF;.TIFF") is handed over
+        // once: one selected file fills no second placeholder, two fill #File1 and #File2 in order.
+        [Fact]
+        public void CB7_ExternalPrograms_EachSelectedFileHandedOverOnce()
+        {
+            string log = Path.Combine(root, "calls.txt"), a = Path.Combine(data, "P100_sheet_SH1_#NX80.tif"), b = Path.Combine(data, "P100_sheet_SH1_#NX40.tif");
+            CbSettings settings = new CbSettings();
+            settings.CBCmdProgDefs.Add(new CBCmdProgDef_cls { Extention = ".TIF;.TIFF", CmdProg = Recorder(Path.Combine(root, "diff.sh"), log), CmdOptions = "--left #File1_DPNE# --right #File2_DPNE#" });
+            new JF_ObjectSerialization_cls().WriteToXML_DPNE(settings, Path.Combine(custom, "CheckBoxSettings.xml"));
+            Start(form =>
+            {
+                Application.DoEvents();
+                ListView shown = form.UltraListView1.Controls.OfType<ListView>().Single();
+                foreach (string file in new[] { a, b })
+                {
+                    ListViewItem row = shown.Items.Cast<ListViewItem>().Single(r => r.Text == Path.GetFileName(file));
+                    row.Selected = true;
+                    Application.DoEvents();
+                    Rectangle bounds = shown.GetItemRect(row.Index);
+                    typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shown, new object[] { new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 30, bounds.Y + bounds.Height / 2, 0) });
+                }
+                WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("--right " + b));
+                Assert.Equal("--left " + a + " --right " + b + "\n", File.ReadAllText(log));
+            }, Args("-CBXmlFile1", xml1, "-CBXmlFile2", xml2));
+        }
+
         // CB8: in view mode the settings tabs are gone and the title says so.
         [Fact]
         public void CB8_ViewMode_RemovesSettingsTabs()

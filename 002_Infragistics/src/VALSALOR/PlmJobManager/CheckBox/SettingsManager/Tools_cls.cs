@@ -1467,7 +1467,8 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
         {
             List<string> useFileList_lv = new List<string>();
             // The Extention setting is a ";"-separated list. A selected file matches when its
-            // upper-cased extension appears anywhere in one list entry.
+            // upper-cased extension appears anywhere in a list entry, and it is taken once even
+            // when several entries match (".TIF" appears in ".TIF" and ".TIFF").
             string[] extentionArr_lv = extention_p.Split(';');
             foreach (string availiableExtention_lv in extentionArr_lv)
             {
@@ -1483,7 +1484,7 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
                 }
             }
 
-            return useFileList_lv;
+            return new List<string>(System.Linq.Enumerable.Distinct(useFileList_lv));
         }
 
         private object GetArgumentsForProgDef(List<string> files_p, string arguments_p, string executionDir_p)
