@@ -36,6 +36,48 @@ namespace JobManager.Tests
 			return bar.ActiveItem != null ? bar.ActiveItem.Key : bar.ActiveGroup != null ? bar.ActiveGroup.Key : null;
 		}
 
+		/// <summary>JobsBar of state buttons, filling a shown form (which disposes it).</summary>
+		private static UltraExplorerBar ShownStateButtons(Form form)
+		{
+			UltraExplorerBar bar = JobsBar();
+			bar.Dock = DockStyle.Fill;
+			bar.ItemSettings.Style = ItemStyle.StateButton;
+			form.Controls.Add(bar);
+			form.Show();
+			return bar;
+		}
+
+		[Fact]
+		public void StateButtonClicks_ResetCheckStyleIsTheStylesDefault()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			{
+				UltraExplorerBar bar = ShownStateButtons(form);
+				bar.ResetStateButtonCheckStyle();
+				UltraExplorerBarItem[] items = { bar.Groups["jobs"].Items["export"], bar.Groups["jobs"].Items["import"], bar.Groups["logs"].Items["today"] };
+				foreach (UltraExplorerBarItem item in items)
+					Click(bar, item.UIElement.Rect);
+				Assert.Equal(new[] { "today" }, items.Where(i => i.Checked).Select(i => i.Key));
+			}
+		}
+
+		[Fact]
+		public void StateButtonClicks_UncheckACheckedOneUnlessAllowItemUncheckIsFalse()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			{
+				UltraExplorerBar bar = ShownStateButtons(form);
+				UltraExplorerBarItem import = bar.Groups["jobs"].Items["import"];
+				Click(bar, import.UIElement.Rect);
+				Click(bar, import.UIElement.Rect);
+				Assert.False(import.Checked, "a click unchecks it by default");
+				bar.GroupSettings.AllowItemUncheck = DefaultableBoolean.False;
+				Click(bar, import.UIElement.Rect);
+				Click(bar, import.UIElement.Rect);
+				Assert.True(import.Checked);
+			}
+		}
+
 		[Fact]
 		public void ExplorerBar_ItemsWalkedByKeyActionsAndLayoutRoundTrip()
 		{

@@ -6,9 +6,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	/// <summary>Which state-button items are checked together.</summary>
 	public enum StateButtonCheckStyle
 	{
-		Default,
 		DefaultForControlStyle,
 		ExclusiveWithinGroup,
 		ExclusiveWithinControl,
+		Default = DefaultForControlStyle,
 	}
 }

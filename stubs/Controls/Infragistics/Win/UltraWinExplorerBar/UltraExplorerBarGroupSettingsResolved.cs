@@ -55,10 +55,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			get { return this.Resolve(s => s.AllowItemDrop, true); }
 		}
 
-		/// <summary>Whether a click unchecks a checked state-button item (not by default).</summary>
+		/// <summary>Whether a click unchecks a checked state-button item (by default).</summary>
 		public bool AllowItemUncheck
 		{
-			get { return this.Resolve(s => s.AllowItemUncheck, false); }
+			get { return this.Resolve(s => s.AllowItemUncheck, true); }
 		}
 
 		/// <summary>Whether the user may hide the group in the navigation pane (through its quick customize menu).</summary>
