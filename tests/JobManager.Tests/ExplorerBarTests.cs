@@ -381,5 +381,46 @@ namespace JobManager.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void RightClick_RaisesContextMenuInitializingAndTheItemMenusRemoveItemRemovesTheItem()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			using (UltraExplorerBar bar = JobsBar())
+			using (DialogCloser closer = new DialogCloser { Answer = DialogResult.Yes })
+			{
+				bar.Dock = DockStyle.Fill;
+				form.Controls.Add(bar);
+				form.Show();
+				List<string> log = new List<string>();
+				ContextMenu shown = null;
+				EventHandler onPopup = (m, a) => shown = (ContextMenu)m;
+				bool cancel = true;
+				bar.ContextMenuInitializing += (s, e) => { log.Add("initializing"); e.Cancel = cancel; e.ContextMenu.Popup -= onPopup; e.ContextMenu.Popup += onPopup; };
+				bar.ItemRemoved += (s, e) => log.Add("removed " + e.Item.Key);
+				// The shown menu runs its own message loop: when it idles, pick its first entry (Remove Item) and close it.
+				EventHandler pick = (s, e) =>
+				{
+					if (shown == null) return;
+					ContextMenu menu = shown;
+					shown = null;
+					menu.MenuItems[0].PerformClick();
+					typeof(ContextMenu).GetMethod("Hide", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null);
+				};
+				Application.Idle += pick;
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				System.Drawing.Rectangle rect = bar.Groups["jobs"].Items["export"].UIElement.Rect;
+				IntPtr point = (IntPtr)(((rect.Y + rect.Height / 2) << 16) | (rect.X + rect.Width / 2));
+				for (int i = 0; i < 2; i++, cancel = false)
+				{
+					wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x204, (IntPtr)2, point) }); // WM_RBUTTONDOWN
+					wndProc.Invoke(bar, new object[] { Message.Create(bar.Handle, 0x205, IntPtr.Zero, point) }); // WM_RBUTTONUP
+				}
+				Application.Idle -= pick;
+				Assert.Equal(new[] { "initializing", "initializing", "removed export" }, log);
+				Assert.Equal(new[] { "import" }, bar.Groups["jobs"].Items.Cast<UltraExplorerBarItem>().Select(i => i.Key));
+				Assert.Single(closer.Texts);
+			}
+		}
 	}
 }

@@ -220,8 +220,9 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>
-		/// Hands the mouse up to the element that took the capture; when none did, to the control's
-		/// selection manager (the control itself, when it is one).
+		/// Hands the mouse up to the element that took the capture; when none did, to the innermost
+		/// element at the point and then to its parents until one handles it (a right-click's context
+		/// menu), else to the control's selection manager (the control itself, when it is one).
 		/// </summary>
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
@@ -230,11 +231,22 @@ namespace Infragistics.Win
 			this.CaptureElement = null;
 			if (capture != null && !capture.Disposed)
 				capture.OnMouseUp(e);
-			else if (capture == null && this is ISelectionManager)
+			else if (capture == null && !this.ElementsHandleMouseUp(e) && this is ISelectionManager)
 			{
 				MouseMessageInfo info = new MouseMessageInfo(e.Button, MouseMessageType.Up, e.X, e.Y);
 				((ISelectionManager)this).OnMouseUp(ref info);
 			}
+		}
+
+		private bool ElementsHandleMouseUp(MouseEventArgs e)
+		{
+			ControlUIElementBase main = this.ControlUIElement;
+			for (UIElement element = main == null ? null : main.ElementFromPoint(e.Location); element != null; element = element.Parent)
+			{
+				if (element.OnMouseUp(e))
+					return true;
+			}
+			return false;
 		}
 
 		/// <summary>Tells the elements the mouse enters and leaves, and the capturing element where the mouse moves.</summary>
