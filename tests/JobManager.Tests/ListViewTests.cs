@@ -205,6 +205,17 @@ namespace JobManager.Tests
 		}
 
 		/// <summary>Hands a key to the shown list the way the message loop does: pre-processing first, then the window unless that took it.</summary>
+		// Shows the list view with check boxes on the form and returns the plain list that shows it.
+		private static ListView ShowWithCheckBoxes(Form form, UltraListView listView)
+		{
+			listView.Dock = DockStyle.Fill;
+			listView.ViewSettingsDetails.CheckBoxStyle = CheckBoxStyle.CheckBox;
+			form.Controls.Add(listView);
+			form.Show();
+			Application.DoEvents();
+			return listView.Controls.OfType<ListView>().Single();
+		}
+
 		private static void PressKey(ListView shown, Keys keyData)
 		{
 			Message msg = Message.Create(shown.Handle, 0x100, (IntPtr)(int)keyData, IntPtr.Zero); // WM_KEYDOWN; a test can't hold Shift down, so the modifiers ride on the key code (the loop ORs them in)
@@ -218,12 +229,7 @@ namespace JobManager.Tests
 			using (Form form = new Form())
 			using (UltraListView listView = FileList("a", "b", "c", "d"))
 			{
-				listView.Dock = DockStyle.Fill;
-				listView.ViewSettingsDetails.CheckBoxStyle = CheckBoxStyle.CheckBox;
-				form.Controls.Add(listView);
-				form.Show();
-				Application.DoEvents();
-				ListView shown = listView.Controls.OfType<ListView>().Single();
+				ListView shown = ShowWithCheckBoxes(form, listView);
 				shown.Items[0].Focused = true;
 				shown.Items[0].Selected = true;
 
@@ -242,12 +248,7 @@ namespace JobManager.Tests
 			using (Form form = new Form())
 			using (UltraListView listView = FileList("a", "b"))
 			{
-				listView.Dock = DockStyle.Fill;
-				listView.ViewSettingsDetails.CheckBoxStyle = CheckBoxStyle.CheckBox;
-				form.Controls.Add(listView);
-				form.Show();
-				Application.DoEvents();
-				ListView shown = listView.Controls.OfType<ListView>().Single();
+				ListView shown = ShowWithCheckBoxes(form, listView);
 				Control items = (Control)typeof(ListView).GetField("item_control", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown); // mono's pane of the rows
 				Rectangle text = shown.GetItemRect(1);
 				Point at = items.PointToClient(shown.PointToScreen(new Point(text.X + 40, text.Y + text.Height / 2)));
