@@ -14,7 +14,8 @@ namespace JobManager.Tests
 	/// C2 of the controls library: an explorer bar's groups and items by key and index, the
 	/// active item moved by key actions across groups and the states that gate the actions,
 	/// expansion, checked state buttons, settings resolution, the navigation pane, renaming, mouse
-	/// clicks on items and headers, and the layout saved and loaded again.
+	/// clicks on items and headers, the layout after a style change at run time, and the layout
+	/// saved and loaded again.
 	/// </summary>
 	public class ExplorerBarTests
 	{
@@ -420,6 +421,31 @@ namespace JobManager.Tests
 				Assert.Equal(new[] { "initializing", "initializing", "removed export" }, log);
 				Assert.Equal(new[] { "import" }, bar.Groups["jobs"].Items.Cast<UltraExplorerBarItem>().Select(i => i.Key));
 				Assert.Single(closer.Texts);
+			}
+		}
+
+		[Fact]
+		public void Style_ChangedAndSetBack_LaysOutAsAtTheStart()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Dock = DockStyle.Fill;
+				form.Controls.Add(bar);
+				form.Show();
+				Func<string> rects = () => string.Join(" ", bar.Groups.Cast<UltraExplorerBarGroup>().Select(g => g.UIElement.Rect));
+				string start = rects();
+				foreach (UltraExplorerBarStyle style in new[] { UltraExplorerBarStyle.OutlookNavigationPane, UltraExplorerBarStyle.VisualStudio2005Toolbox, UltraExplorerBarStyle.Listbar })
+				{
+					bar.Style = style;
+					bar.Update(); // laid out in the other style first
+					bar.Style = UltraExplorerBarStyle.ExplorerBar;
+					Assert.Equal(start, rects());
+				}
+				List<string> clicks = new List<string>();
+				bar.ItemClick += (s, e) => clicks.Add(e.Item.Key);
+				Click(bar, bar.Groups["jobs"].Items["import"].UIElement.Rect);
+				Assert.Equal(new[] { "import" }, clicks);
 			}
 		}
 	}

@@ -862,12 +862,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			return false;
 		}
 
-		/// <summary>The width of the item area.</summary>
+		/// <summary>The width of the item area (from the last layout: measuring the items must not lay the groups out again part-way).</summary>
 		internal int ItemAreaWidth
 		{
 			get
 			{
-				Rectangle rect = this.VirtualRect;
+				Rectangle rect = this.virtualRect;
 				if (rect.Width > 0)
 					return rect.Width;
 				UltraExplorerBar explorerBar = this.ExplorerBar;

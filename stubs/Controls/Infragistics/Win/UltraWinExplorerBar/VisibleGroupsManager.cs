@@ -185,7 +185,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if (this.explorerBar.IsOutlookNavigationPaneStyle)
 				this.LayOutNavigationPane(width);
 			else if (this.explorerBar.IsExplorerBarStyle || this.explorerBar.IsVisualStudio2005ToolboxStyle)
-				this.LayOutStacked(width - (this.explorerBar.CurrentStyleSupportsScrollableGroups ? this.explorerBar.ScrollBarWidth : 0));
+			{
+				// The scroll bar's need is judged on this layout's height, not on the one before it (another style's).
+				this.LayOutStacked(width);
+				if (this.explorerBar.ScrollBarWidth > 0)
+					this.LayOutStacked(width - this.explorerBar.ScrollBarWidth);
+			}
 			else
 				this.LayOutListbar(width, height);
 		}
