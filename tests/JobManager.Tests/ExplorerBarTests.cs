@@ -37,14 +37,21 @@ namespace JobManager.Tests
 			return bar.ActiveItem != null ? bar.ActiveItem.Key : bar.ActiveGroup != null ? bar.ActiveGroup.Key : null;
 		}
 
-		/// <summary>JobsBar of state buttons, filling a shown form (which disposes it).</summary>
-		private static UltraExplorerBar ShownStateButtons(Form form)
+		/// <summary>JobsBar filling a shown form (which disposes it).</summary>
+		private static UltraExplorerBar ShownJobsBar(Form form)
 		{
 			UltraExplorerBar bar = JobsBar();
 			bar.Dock = DockStyle.Fill;
-			bar.ItemSettings.Style = ItemStyle.StateButton;
 			form.Controls.Add(bar);
 			form.Show();
+			return bar;
+		}
+
+		/// <summary>ShownJobsBar of state buttons.</summary>
+		private static UltraExplorerBar ShownStateButtons(Form form)
+		{
+			UltraExplorerBar bar = ShownJobsBar(form);
+			bar.ItemSettings.Style = ItemStyle.StateButton;
 			return bar;
 		}
 
@@ -289,12 +296,8 @@ namespace JobManager.Tests
 		public void MouseClicks_RaiseItemClickCheckAStateButtonAndToggleAGroup()
 		{
 			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
-			using (UltraExplorerBar bar = JobsBar())
 			{
-				bar.Dock = DockStyle.Fill;
-				bar.ItemSettings.Style = ItemStyle.StateButton;
-				form.Controls.Add(bar);
-				form.Show();
+				UltraExplorerBar bar = ShownStateButtons(form);
 				List<string> clicks = new List<string>();
 				bar.ItemClick += (s, e) => clicks.Add(e.Item.Key);
 				UltraExplorerBarItem import = bar.Groups["jobs"].Items["import"];
@@ -337,11 +340,8 @@ namespace JobManager.Tests
 		public void Rename_GroupTextTakenFromTheEditor()
 		{
 			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
-			using (UltraExplorerBar bar = JobsBar())
 			{
-				bar.Dock = DockStyle.Fill;
-				form.Controls.Add(bar);
-				form.Show();
+				UltraExplorerBar bar = ShownJobsBar(form);
 				UltraExplorerBarGroup jobs = bar.Groups["jobs"];
 				string exited = null;
 				bar.GroupExitedEditMode += (s, e) => exited = e.Group.Text;
@@ -387,12 +387,9 @@ namespace JobManager.Tests
 		public void RightClick_RaisesContextMenuInitializingAndTheItemMenusRemoveItemRemovesTheItem()
 		{
 			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
-			using (UltraExplorerBar bar = JobsBar())
 			using (DialogCloser closer = new DialogCloser { Answer = DialogResult.Yes })
 			{
-				bar.Dock = DockStyle.Fill;
-				form.Controls.Add(bar);
-				form.Show();
+				UltraExplorerBar bar = ShownJobsBar(form);
 				List<string> log = new List<string>();
 				ContextMenu shown = null;
 				EventHandler onPopup = (m, a) => shown = (ContextMenu)m;
@@ -428,11 +425,8 @@ namespace JobManager.Tests
 		public void Style_ChangedAndSetBack_LaysOutAsAtTheStart()
 		{
 			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
-			using (UltraExplorerBar bar = JobsBar())
 			{
-				bar.Dock = DockStyle.Fill;
-				form.Controls.Add(bar);
-				form.Show();
+				UltraExplorerBar bar = ShownJobsBar(form);
 				Func<string> rects = () => string.Join(" ", bar.Groups.Cast<UltraExplorerBarGroup>().Select(g => g.UIElement.Rect));
 				string start = rects();
 				foreach (UltraExplorerBarStyle style in new[] { UltraExplorerBarStyle.OutlookNavigationPane, UltraExplorerBarStyle.VisualStudio2005Toolbox, UltraExplorerBarStyle.Listbar })
