@@ -188,8 +188,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			{
 				// The scroll bar's need is judged on this layout's height, not on the one before it (another style's).
 				this.LayOutStacked(width);
-				if (this.explorerBar.ScrollBarWidth > 0)
-					this.LayOutStacked(width - this.explorerBar.ScrollBarWidth);
+				int scrollBarWidth = this.explorerBar.ScrollBarWidth;
+				if (scrollBarWidth > 0)
+					this.LayOutStacked(width - scrollBarWidth);
 			}
 			else
 				this.LayOutListbar(width, height);
