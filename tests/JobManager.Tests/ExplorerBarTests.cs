@@ -442,5 +442,19 @@ namespace JobManager.Tests
 				Assert.Equal(new[] { "import" }, clicks);
 			}
 		}
+
+		[Fact]
+		public void ScrollBar_ClickLowInItsStripPagesDownToTheLastGroup()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(230, 200) })
+			{
+				UltraExplorerBar bar = ShownJobsBar(form);
+				UltraExplorerBarGroup alarms = bar.Groups.Add("alarms", "Alarms");
+				alarms.Items.Add("high", "High");
+				Assert.Null(alarms.UIElement);
+				Click(bar, new System.Drawing.Rectangle(bar.Width - 16, bar.Height - 30, 16, 20));
+				Assert.NotNull(alarms.UIElement);
+			}
+		}
 	}
 }

@@ -1,11 +1,12 @@
 // Stand-in for the absent part of the controls library: the main element of an explorer bar.
 using System.Drawing;
+using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
 	/// <summary>
 	/// The main element of an <see cref="UltraExplorerBar"/>: it holds the group area, which fills
-	/// the control inside its borders (less the scroll bar's width when one is needed).
+	/// the control inside its borders, and the scroll bar right of it when one is needed.
 	/// </summary>
 	public class UltraExplorerBarUIElement : ControlUIElementBase
 	{
@@ -59,11 +60,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			Rectangle rect = this.RectInsideBorders;
 			UltraExplorerBar explorerBar = this.ExplorerBar;
 			explorerBar.VisibleGroupsManager.VerifyVisibleGroups();
-			if (explorerBar.CurrentStyleSupportsScrollableGroups)
-				rect.Width = System.Math.Max(0, rect.Width - explorerBar.ScrollBarWidth);
+			int scrollBarWidth = explorerBar.CurrentStyleSupportsScrollableGroups ? explorerBar.ScrollBarWidth : 0;
+			rect.Width = System.Math.Max(0, rect.Width - scrollBarWidth);
 			groupArea.Rect = rect;
 			DirtyElementTree(groupArea);
 			this.ChildElements.Add(groupArea);
+			if (scrollBarWidth > 0)
+			{
+				ScrollBarUIElement scrollBar = UIElement.ExtractExistingElement(oldElements, typeof(ScrollBarUIElement), true) as ScrollBarUIElement ?? new ScrollBarUIElement(this, explorerBar.ScrollBar);
+				scrollBar.Rect = new Rectangle(rect.Right, rect.Y, scrollBarWidth, rect.Height);
+				this.ChildElements.Add(scrollBar);
+			}
 		}
 
 		/// <summary>
