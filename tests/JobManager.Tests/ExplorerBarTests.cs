@@ -456,5 +456,21 @@ namespace JobManager.Tests
 				Assert.NotNull(alarms.UIElement);
 			}
 		}
+
+		[Fact]
+		public void Listbar_ClickOnTheLowerScrollButtonShowsTheSecondItemInTheFirstRow()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(230, 200) })
+			{
+				UltraExplorerBar bar = ShownJobsBar(form);
+				for (int i = 1; i <= 12; i++)
+					bar.Groups["jobs"].Items.Add("job" + i, "Job " + i);
+				bar.Style = UltraExplorerBarStyle.Listbar;
+				System.Drawing.Rectangle firstText = bar.Groups["jobs"].Items["export"].UIElement.GetDescendant(typeof(EmbeddableUIElementBase)).Rect;
+				Click(bar, bar.UIElement.GetDescendant(typeof(ListbarScrollButtonUIElement)).Rect);
+				EmbeddableUIElementBase shown = (EmbeddableUIElementBase)bar.UIElement.ElementFromPoint(new System.Drawing.Point(firstText.X + 2, firstText.Y + firstText.Height / 2));
+				Assert.Equal("import", ((UltraExplorerBarItem)shown.OwnerContext).Key);
+			}
+		}
 	}
 }

@@ -11,9 +11,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.InitializeElement(item);
 		}
 
-		/// <summary>Makes the element show the item.</summary>
+		/// <summary>Makes the element show the item (the parts made for another item are made again).</summary>
 		internal void InitializeElement(UltraExplorerBarItem item)
 		{
+			if (this.PrimaryContext != item)
+			{
+				this.childElementsCollection = null;
+				this.DirtyChildElements(false);
+			}
 			this.PrimaryContext = item;
 		}
 

@@ -899,8 +899,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if (value == this.itemScrollPosition)
 					return;
 				this.itemScrollPosition = value;
-				if (this.UIElement != null)
-					this.UIElement.DirtyChildElements(true);
+				UIElement itemArea = this.UIElement != null ? this.UIElement.GetDescendant(typeof(ItemAreaInnerUIElement)) : null;
+				if (itemArea != null)
+					itemArea.DirtyChildElements(true);
 			}
 		}
 
