@@ -58,6 +58,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.Enabled = this.scrollButtonType == ScrollButton.Up ? group.ItemScrollPosition > 0 : !group.IsLastItemFullyVisible;
 		}
 
+		/// <summary>Draws a plain arrow button, greyed when it is disabled.</summary>
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			ControlPaint.DrawScrollButton(drawParams.Graphics, this.Rect, this.scrollButtonType, this.Enabled ? System.Windows.Forms.ButtonState.Normal : System.Windows.Forms.ButtonState.Inactive);
+		}
+
 		protected override bool ButtonClick()
 		{
 			UltraExplorerBarGroup group = this.Group;
