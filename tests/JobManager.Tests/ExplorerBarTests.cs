@@ -284,7 +284,7 @@ namespace JobManager.Tests
 		}
 
 		/// <summary>A left click at the middle of the rectangle, as the window messages of a real click reach the control.</summary>
-		private static void Click(Control control, System.Drawing.Rectangle rect)
+		internal static void Click(Control control, System.Drawing.Rectangle rect)
 		{
 			MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 			IntPtr point = (IntPtr)(((rect.Y + rect.Height / 2) << 16) | (rect.X + rect.Width / 2));

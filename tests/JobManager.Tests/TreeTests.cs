@@ -236,5 +236,25 @@ namespace JobManager.Tests
 				Assert.True(view.Nodes[1].Checked && !view.Nodes[0].Checked);
 			}
 		}
+
+		[Fact]
+		public void TopNode_AfterAClickLowOnTheScrollBar_IsTheNodeAtTheTopOfTheView()
+		{
+			using (Form form = new Form())
+			using (UltraTree tree = new UltraTree { Size = new System.Drawing.Size(240, 200) })
+			{
+				for (int i = 1; i <= 40; i++)
+					tree.Nodes.Add("n" + i, "Node " + i);
+				form.Controls.Add(tree);
+				form.Show();
+				TreeView view = tree.Controls.OfType<TreeView>().Single();
+				ScrollBar bar = (ScrollBar)typeof(TreeView).GetField("vbar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view); // mono's own scroll bar of the view
+				ExplorerBarTests.Click(bar, new System.Drawing.Rectangle(0, bar.Height - 40, bar.Width, 20));
+				Assert.NotEqual("Node 1", view.TopNode.Text);
+				Assert.Same(view.TopNode.Tag, tree.TopNode);
+				tree.TopNode = tree.Nodes[30]; // the view can go no further than Node 29 at the top
+				Assert.Same(view.TopNode.Tag, tree.TopNode);
+			}
+		}
 	}
 }

@@ -346,8 +346,6 @@ namespace Infragistics.Win.UltraWinTree
 						this.selectedNodes.InternalRemove(selected);
 				}
 			}
-			if (this.topNode != null && (this.topNode == node || this.topNode.IsDescendantOf(node)))
-				this.topNode = null;
 			this.RemoveNodeKey(node, true);
 		}
 
@@ -482,15 +480,13 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				if (this.topNode == null || this.topNode.Control != this || this.topNode.VisibleIndex < 0)
-					this.topNode = this.FirstVisibleNode;
-				return this.topNode;
+				UltraTreeNode top = this.view.TopNode == null ? null : (UltraTreeNode)this.view.TopNode.Tag;
+				return top == null || top.Control != this || top.VisibleIndex < 0 ? this.FirstVisibleNode : top;
 			}
 			set
 			{
 				if (value != null && value.VisibleIndex < 0)
 					return;
-				this.topNode = value;
 				TreeNode viewNode = this.FindViewNode(value);
 				if (viewNode != null)
 					this.view.TopNode = viewNode;
@@ -536,12 +532,6 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if (node == null || node.VisibleIndex < 0)
 				return;
-			int top = this.TopNode == null ? 0 : this.TopNode.VisibleIndex;
-			int index = node.VisibleIndex;
-			if (index < top)
-				this.topNode = node;
-			else if (index >= top + this.NodesPerPage)
-				this.topNode = (UltraTreeNode)this.VisibleNodesArray[index - this.NodesPerPage + 1];
 			TreeNode viewNode = this.FindViewNode(node);
 			if (viewNode != null)
 				viewNode.EnsureVisible();
