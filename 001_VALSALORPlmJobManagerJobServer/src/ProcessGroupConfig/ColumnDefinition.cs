@@ -108,9 +108,10 @@ namespace VALSALOR.PlmJobManager.JobServer.ProcessGroupConfig
                         this.Replacement = this.ResultingReplacement;
                     }
                 }
-                // resultingReplacementCache is not cleared here; ResultingReplacement also depends
+                // resultingReplacementCache is cleared here too; ResultingReplacement also depends
                 // on the match type.
                 resultingRegExPatternCache = null;
+                resultingReplacementCache = null;
                 MatchingPatternType_lp = value;
             }
         }
