@@ -245,5 +245,23 @@ namespace JobManager.Tests
 					Assert.Equal(new Rectangle(buttonX, 0, 20, 20), element.DropDownButton.Rect);
 			}
 		}
+
+		[Fact]
+		public void TileSettings_LoadedFromAStream_PassOnAppearanceChanges()
+		{
+			using (UltraTilePanel tilePanel = new UltraTilePanel())
+			{
+				tilePanel.TileSettings.Appearance.BackColor = Color.Gold;
+				MemoryStream stream = new MemoryStream();
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, tilePanel.TileSettings);
+				stream.Position = 0;
+				UltraTileSettings loaded = (UltraTileSettings)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+				int changes = 0;
+				loaded.SubObjectPropChanged += propChange => changes++;
+				loaded.Appearance.ForeColor = Color.Red;
+				Assert.Equal(1, changes);
+			}
+		}
+
 	}
 }

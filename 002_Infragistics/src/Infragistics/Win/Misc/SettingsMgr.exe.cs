@@ -106,6 +106,8 @@ namespace Infragistics.Win.Misc
 				{
 					case "AppearancesManager":
 						this.appearancesManager = (AppearancesManager)Utils.DeserializeProperty( entry, typeof( AppearancesManager ), this.appearancesManager );
+						if ( this.appearancesManager != null )
+							this.appearancesManager.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 						break;
 
 					case "BorderStyle":

@@ -97,6 +97,8 @@ namespace Infragistics.Win.UltraWinToolbars
 						// AppearanceManager if no entry was present.
 						this.appearances = (AppearancesManager)Utils.DeserializeProperty( entry, 
 							typeof(AppearancesManager), this.appearances );
+						if ( this.appearances != null )
+							this.appearances.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 						break;
 
 					case "RecentHistoryButtonOffset":
