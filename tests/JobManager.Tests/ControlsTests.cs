@@ -263,5 +263,20 @@ namespace JobManager.Tests
 			}
 		}
 
+		[Fact]
+		public void GridBagConstraint_SetBeforeTheControlJoinsTheContainer_Applies()
+		{
+			using (Panel gridPanel = new Panel { Size = new Size(300, 100) })
+			using (UltraGridBagLayoutManager gridBag = new UltraGridBagLayoutManager())
+			{
+				gridBag.ContainerControl = gridPanel;
+				Button wide = new Button { Size = new Size(50, 20) };
+				GridBagConstraint c = gridBag.GetGridBagConstraint(wide);
+				c.WeightX = 1;
+				c.Fill = GridBagFill.Horizontal;
+				gridPanel.Controls.Add(wide);
+				Assert.Equal(new Rectangle(0, 0, 300, 20), wide.Bounds);
+			}
+		}
 	}
 }

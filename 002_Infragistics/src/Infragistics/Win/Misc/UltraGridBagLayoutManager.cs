@@ -196,9 +196,9 @@ namespace Infragistics.Win.Misc
         [LocalizedDescription("LD_UltraGridBagLayoutManager_P_GridBagConstraint")]
 		public GridBagConstraint GetGridBagConstraint( System.Windows.Forms.Control control )
 		{
-			// This passes false, so querying does not create a layout item. If the control has
-			// none, the result is null.
-			ControlLayoutItem cli = this.GetControlLayoutItem( control, false );
+			// This passes true, so querying creates a layout item, with a new grid bag constraint,
+			// if the control has none.
+			ControlLayoutItem cli = this.GetControlLayoutItem( control, true );
 
             // This returns null if the item's constraint is not a GridBagConstraint.
             if (cli != null)
