@@ -472,5 +472,21 @@ namespace JobManager.Tests
 				Assert.Equal("import", ((UltraExplorerBarItem)shown.OwnerContext).Key);
 			}
 		}
+
+		[Fact]
+		public void ControlContainerGroup_WithoutAContainerIsLaidOutAndDrawn()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(250, 300) })
+			{
+				UltraExplorerBar bar = ShownJobsBar(form);
+				bar.Groups["logs"].Settings.Style = GroupStyle.ControlContainer;
+				bar.Appearance.BackColor = System.Drawing.Color.Beige; // asks every group's container for a refresh
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(bar.Width, bar.Height))
+				using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+					bar.UIElement.Draw(graphics, bar.ClientRectangle);
+				Assert.Null(bar.Groups["logs"].Container);
+				Assert.NotNull(bar.Groups["logs"].UIElement);
+			}
+		}
 	}
 }

@@ -170,9 +170,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					//
 					if ( this.ExplorerBar.AllContainerControlsNeedRefresh || group.ContainerControlNeedsRefresh )
 					{
-						// This assumes every control-container group has a Container; a null
-						// Container here would throw.
-						group.Container.Invalidate( );
+						// A control-container group may have no Container assigned yet; only an
+						// assigned Container is invalidated.
+						if ( null != group.Container )
+							group.Container.Invalidate( );
 						group.ContainerControlNeedsRefresh = false;
 					}
 				}

@@ -198,7 +198,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				group.IgnoreContainerControlResize = true;
 				try
 				{
-					if (!explBar.IsAnimationPending || !explBar.IsExplorerBarStyle)
+					// A control-container group may have no Container assigned yet.
+					if (null != group.Container && (!explBar.IsAnimationPending || !explBar.IsExplorerBarStyle))
 					{
 						if (group.Container.Location != viewRect.Location)
 							group.Container.Location = viewRect.Location;
