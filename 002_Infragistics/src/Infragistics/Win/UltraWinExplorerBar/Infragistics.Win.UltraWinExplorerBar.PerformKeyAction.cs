@@ -1331,7 +1331,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         group = this.ActiveItem.Group;
 
                     if ( null != group )
-                        group.DoVerticalScroll_Listbar( System.Windows.Forms.ScrollEventType.LargeIncrement );
+                        group.DoVerticalScroll_Listbar( System.Windows.Forms.ScrollEventType.LargeDecrement );
                 }
                 break;
 
