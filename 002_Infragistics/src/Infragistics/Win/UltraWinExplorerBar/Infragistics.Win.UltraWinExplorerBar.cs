@@ -131,22 +131,24 @@ namespace Infragistics.Win.UltraWinExplorerBar
             AppStyling.ResolutionOrderInfo resInfo = StyleUtils.GetResolutionOrder(this);
 
             // first resolve the style
-            StyleUtils.MergeAppearanceFromApplication(this,
-                ref appearance, 
-                ref requestedProps,
-                StyleUtils.Role.ControlArea, 
-                AppStyling.RoleState.Normal);
+            if (resInfo.UseStyleBefore)
+                StyleUtils.MergeAppearanceFromApplication(this,
+                    ref appearance, 
+                    ref requestedProps,
+                    StyleUtils.Role.ControlArea, 
+                    AppStyling.RoleState.Normal);
 
             // then the controlinfo
             if (this.HasAppearance && resInfo.UseControlInfo)
                 this.Appearance.MergeData(ref appearance, ref requestedProps);
 
             // then the style again
-            StyleUtils.MergeAppearanceFromApplication(this,
-                ref appearance,
-                ref requestedProps,
-                StyleUtils.Role.ControlArea,
-                AppStyling.RoleState.Normal);
+            if (resInfo.UseStyleAfter)
+                StyleUtils.MergeAppearanceFromApplication(this,
+                    ref appearance,
+                    ref requestedProps,
+                    StyleUtils.Role.ControlArea,
+                    AppStyling.RoleState.Normal);
 
             // In the ExplorerBar view style, the gradient colours and gradient style come from the
             // current theme.
@@ -280,7 +282,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         /// </summary>
         public void ResolveNavigationOverflowButtonAreaAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
         {
-            // Unlike ResolveAppearance, the style merges here run only when the resolution order
+            // As in ResolveAppearance, the style merges here run only when the resolution order
             // asks for them.
             AppStyling.ResolutionOrderInfo resInfo = StyleUtils.GetResolutionOrder(this);
 
