@@ -452,9 +452,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			{
 				if ( cPoint.Y > this.Rect.Bottom - UltraExplorerBar.DRAG_SCROLL_AREA_HEIGHT )
 				{
-					// For the bottom edge, distance is derived as cPoint.Y - Bottom -
-					// DRAG_SCROLL_AREA_HEIGHT, which differs in form from the top case.
-					distance = cPoint.Y - this.Rect.Bottom - UltraExplorerBar.DRAG_SCROLL_AREA_HEIGHT;
+					// For the bottom edge, distance is how far the point is inside that band,
+					// mirroring the top case.
+					distance = cPoint.Y - ( this.Rect.Bottom - UltraExplorerBar.DRAG_SCROLL_AREA_HEIGHT );
 					return true;
 				}
 			}
