@@ -296,10 +296,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				Size preferredSize = txtElem.Editor.GetSize( txtElem.Owner, txtElem.OwnerContext, false, true, false
 					, rectInsideBorders.Width );
 
-				// A multi-line preferred size is used only when it fully covers the inner
+				// A multi-line preferred size is used only when it fits within the inner
 				// rectangle; otherwise the text fills the inner rectangle.
 				Rectangle preferredRect = new Rectangle( rectInsideBorders.Location, preferredSize );
-				txtElem.Rect = preferredRect.Contains( rectInsideBorders ) ? preferredRect : rectInsideBorders;
+				txtElem.Rect = rectInsideBorders.Contains( preferredRect ) ? preferredRect : rectInsideBorders;
 			}
 			else
 			{
