@@ -488,5 +488,17 @@ namespace JobManager.Tests
 				Assert.NotNull(bar.Groups["logs"].UIElement);
 			}
 		}
+
+		[Fact]
+		public void TabPrevious_FromAGroupGoesToTheOnlyItemOfTheGroupAbove()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			{
+				bar.Groups["jobs"].Items.Remove(bar.Groups["jobs"].Items["import"]);
+				bar.ActiveGroup = bar.Groups["logs"];
+				bar.PerformKeyAction(UltraExplorerBarAction.TabPreviousInEditableItemsOnly, false, false);
+				Assert.Equal("export", Active(bar));
+			}
+		}
 	}
 }

@@ -399,7 +399,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             {
                 if (ActiveGroup != null && ActiveGroup != group || ActiveItem != null && ActiveItem.Group != group)
                 {
-                    if (group.ActivateableItems.Count > 1)
+                    if (group.ActivateableItems.Count > 0)
                         return group.ActivateableItems[group.ActivateableItems.Count - 1];
                 }
 
@@ -773,7 +773,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     ? null
                     : flyoutElement.GetDescendant(typeof(ItemAreaInnerUIElement)) as ItemAreaInnerUIElement;
             }
-            else
+            else if (groupElement != null)
             {
                 innerElement = groupElement.GetDescendant(typeof(ItemAreaInnerUIElement)) as ItemAreaInnerUIElement;
             }
