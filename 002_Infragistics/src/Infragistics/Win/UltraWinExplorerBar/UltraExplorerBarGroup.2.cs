@@ -53,7 +53,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     // only if control does not dictate that this is to be resolved
                     // from app styling resolution info
 					//
-					if ( !roi.UseControlInfo )
+					if ( roi.UseControlInfo )
 					{
 						// Apply the hottracking appearance settings
 						if ( isHotTracking &&
