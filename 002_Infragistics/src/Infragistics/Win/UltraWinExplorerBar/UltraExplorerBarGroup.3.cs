@@ -228,10 +228,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
         /// <param name="hotTracking">Indicates if we should resolve the hot tracked appearance.  This param is ignored at runtime.</param>
         public void ResolveNavigationPaneCollapsedGroupAreaAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool hotTracking)
         {
-            // This overload always resolves the hot-tracked state, and the hotTracking argument is
-            // not read. The three-argument expansion-button overload, by contrast, resolves the
-            // normal state.
-            RoleState state = RoleState.HotTracked;
+            // This overload always resolves the normal state, and adds the hot-tracked state when
+            // the hotTracking argument is true.
+            RoleState state = RoleState.Normal;
+            if ( hotTracking )
+                state |= RoleState.HotTracked;
             
             ResolveNavigationPaneCollapsedGroupAreaAppearanceHelper(ref appearance, ref requestedProps, state, this, this.ExplorerBar);
         }
