@@ -500,5 +500,22 @@ namespace JobManager.Tests
 				Assert.Equal("export", Active(bar));
 			}
 		}
+
+		[Fact]
+		public void Layout_BinaryRoundTripKeepsTheHotTrackAppearanceAndTheSeparatorStyle()
+		{
+			using (UltraExplorerBar bar = JobsBar())
+			using (MemoryStream stream = new MemoryStream())
+			using (UltraExplorerBar loaded = new UltraExplorerBar())
+			{
+				bar.Groups["logs"].Settings.AppearancesSmall.HotTrackAppearance.ForeColor = System.Drawing.Color.Red;
+				bar.Groups["jobs"].Items["import"].Settings.SeparatorStyle = SeparatorStyle.Horizontal;
+				bar.SaveAsBinary(stream);
+				stream.Position = 0;
+				loaded.LoadFromBinary(stream);
+				Assert.Equal(System.Drawing.Color.Red, loaded.Groups["logs"].Settings.AppearancesSmall.HotTrackAppearance.ForeColor);
+				Assert.Equal(SeparatorStyle.Horizontal, loaded.Groups["jobs"].Items["import"].Settings.SeparatorStyle);
+			}
+		}
 	}
 }

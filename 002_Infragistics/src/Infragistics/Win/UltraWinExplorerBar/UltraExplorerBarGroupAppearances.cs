@@ -262,6 +262,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     "HeaderHotTrackAppearance", this.headerHotTrackAppearanceHolder );
             }
 
+            if ( this.ShouldSerializeHotTrackAppearance( ) )
+            {
+                Infragistics.Shared.Serialization.Utils.SerializeProperty( info,
+                    "HotTrackAppearance", this.hotTrackAppearanceHolder );
+            }
+
             if ( this.ShouldSerializeNavigationOverflowButtonAppearance( ) )
             {
                 Infragistics.Shared.Serialization.Utils.SerializeProperty( info, 
@@ -2688,6 +2694,24 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					this.selectedHeaderAppearanceHolder.Collection = this.ExplorerBar.Appearances;
 					this.selectedHeaderAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
+
+				if ( null != this.scrollButtonAppearanceHolder )
+				{
+					this.scrollButtonAppearanceHolder.Collection = this.ExplorerBar.Appearances;
+					this.scrollButtonAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+
+				if ( null != this.scrollButtonHotTrackAppearanceHolder )
+				{
+					this.scrollButtonHotTrackAppearanceHolder.Collection = this.ExplorerBar.Appearances;
+					this.scrollButtonHotTrackAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+
+				if ( null != this.itemAreaAppearanceHolder )
+				{
+					this.itemAreaAppearanceHolder.Collection = this.ExplorerBar.Appearances;
+					this.itemAreaAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
 			}
 		}
 		#endregion //Initialize
@@ -2750,6 +2774,24 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 				if ( source.HasSelectedHeaderAppearance )
 					this.SelectedHeaderAppearance = (AppearanceBase)source.SelectedHeaderAppearance.Clone() ;
+
+				if ( source.HasScrollButtonAppearance )
+					this.ScrollButtonAppearance = (AppearanceBase)source.ScrollButtonAppearance.Clone() ;
+
+				if ( source.HasScrollButtonHotTrackAppearance )
+					this.ScrollButtonHotTrackAppearance = (AppearanceBase)source.ScrollButtonHotTrackAppearance.Clone() ;
+
+				if ( source.HasNavigationPaneExpansionButtonAppearance )
+					this.NavigationPaneExpansionButtonAppearance = (AppearanceBase)source.NavigationPaneExpansionButtonAppearance.Clone() ;
+
+				if ( source.HasNavigationPaneExpansionButtonHotTrackAppearance )
+					this.NavigationPaneExpansionButtonHotTrackAppearance = (AppearanceBase)source.NavigationPaneExpansionButtonHotTrackAppearance.Clone() ;
+
+				if ( source.HasNavigationPaneCollapsedGroupAreaAppearance )
+					this.NavigationPaneCollapsedGroupAreaAppearance = (AppearanceBase)source.NavigationPaneCollapsedGroupAreaAppearance.Clone() ;
+
+				if ( source.HasNavigationPaneCollapsedGroupAreaHotTrackAppearance )
+					this.NavigationPaneCollapsedGroupAreaHotTrackAppearance = (AppearanceBase)source.NavigationPaneCollapsedGroupAreaHotTrackAppearance.Clone() ;
 
 			}
 			finally
