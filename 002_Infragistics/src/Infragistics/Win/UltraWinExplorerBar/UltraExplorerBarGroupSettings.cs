@@ -1323,10 +1323,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		public void ResetItemAreaOuterMargins( )
 		{
 			// The margins are replaced with a new all-unset instance rather than cleared in place,
-			// and this setter path raises the change notification itself. No SubObjectPropChanged
-			// handler is attached to the replacement, so later edits to its sides are not
-			// forwarded until it is replaced again through the getter path.
+			// and this setter path raises the change notification itself. A SubObjectPropChanged
+			// handler is attached to the replacement, so later edits to its sides are forwarded.
 			this.itemAreaOuterMargins = new Margins( -1, -1, -1, -1, false );
+			this.itemAreaOuterMargins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange( PropertyIds.ItemAreaOuterMargins );
 		}
 
@@ -1343,6 +1343,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// Replaced by a new all-unset instance; the change notification is raised explicitly
 			// here because no property setter is involved.
 			this.itemAreaInnerMargins = new Margins( -1, -1, -1, -1, false );
+			this.itemAreaInnerMargins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange( PropertyIds.ItemAreaInnerMargins );
 		}
 
@@ -1465,18 +1466,33 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// exist, and each is cloned so the two objects do not share appearance collections.
 			this.appearancesLarge		= source.AppearancesLarge.Clone();
 			this.appearancesSmall		= source.AppearancesSmall.Clone();
+			this.appearancesLarge.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			this.appearancesSmall.SubObjectPropChanged += this.SubObjectPropChangeHandler;
             this.borderStyleItemArea    = source.borderStyleItemArea;
 			this.headerButtonStyle		= source.headerButtonStyle;
 			this.headerVisible			= source.headerVisible;
-			// These margin objects are assigned by reference, so the source and this object share
-			// the same Margins instances after the copy.
-			this.itemAreaInnerMargins	= source.itemAreaInnerMargins;
-			this.itemAreaOuterMargins	= source.itemAreaOuterMargins;
+			// These margin objects are copied into new instances, so the source and this object
+			// do not share Margins instances after the copy.
+			this.itemAreaInnerMargins	= this.CopyMargins( source.itemAreaInnerMargins );
+			this.itemAreaOuterMargins	= this.CopyMargins( source.itemAreaOuterMargins );
 			this.itemSort				= source.itemSort;
 			this.itemSortComparer		= source.itemSortComparer;
 			this.navigationAllowHide	= source.navigationAllowHide;
 			this.style					= source.style;
 			this.tagValue				= source.tagValue;
+			this.containerHeight		= source.containerHeight;
+			this.showExpansionIndicator	= source.showExpansionIndicator;
+			this.navigationPaneCollapsedGroupAreaText = source.navigationPaneCollapsedGroupAreaText;
+		}
+
+		private Margins CopyMargins( Margins sourceMargins )
+		{
+			if ( null == sourceMargins )
+				return null;
+
+			Margins margins = new Margins( sourceMargins.Left, sourceMargins.Top, sourceMargins.Right, sourceMargins.Bottom, false );
+			margins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			return margins;
 		}
 
 		#endregion //InitializeFrom		
