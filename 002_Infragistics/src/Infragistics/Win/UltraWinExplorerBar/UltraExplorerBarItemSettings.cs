@@ -116,6 +116,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					case "ReserveImageSpace":
 						this.reserveImageSpace = (DefaultableBoolean)Utils.DeserializeProperty(entry, typeof(DefaultableBoolean), this.reserveImageSpace);
 						break; 
+					case "SeparatorStyle":
+						this.separatorStyle = (SeparatorStyle)Utils.DeserializeProperty(entry, typeof(SeparatorStyle), this.separatorStyle);
+						break;
 				}
 			}
 		}
@@ -182,6 +185,10 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			//DefaultableBoolean
 			if (this.ShouldSerializeReserveImageSpace())
 				Utils.SerializeProperty(info, "ReserveImageSpace", this.reserveImageSpace);
+
+			//SeparatorStyle
+			if (this.ShouldSerializeSeparatorStyle())
+				Utils.SerializeProperty(info, "SeparatorStyle", this.separatorStyle);
 		}
 
 		/// <summary>
@@ -892,6 +899,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// later edits here never reach the source.
 			this.appearancesLarge = source.AppearancesLarge.Clone();
 			this.appearancesSmall = source.AppearancesSmall.Clone();
+			this.appearancesLarge.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
+			this.appearancesSmall.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			this.enabled = source.enabled;
 			this.height = source.height;
 			this.hotTrackStyle = source.hotTrackStyle;
@@ -899,6 +908,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.indent = source.indent;
 			this.style = source.style;
 			this.useDefaultImage = source.useDefaultImage;
+			this.separatorStyle = source.separatorStyle;
 			this.reserveImageSpace = source.reserveImageSpace;
 		}
 		
