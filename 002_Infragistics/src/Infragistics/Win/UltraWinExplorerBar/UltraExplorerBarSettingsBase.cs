@@ -697,6 +697,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.ResetShowToolTips();
 			this.ResetTag();
 			this.ResetUseMnemonics();
+			this.ResetShowInkButton();
 		}
 
 		/// <summary>
@@ -791,6 +792,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.maxLines =	sourceSettingsBase.maxLines;
 			this.showToolTips = sourceSettingsBase.showToolTips;
             this.showInkButton = sourceSettingsBase.showInkButton;
+			this.useMnemonics = sourceSettingsBase.useMnemonics;
 		}
 
 		#endregion //Methods
