@@ -408,7 +408,7 @@ namespace Infragistics.Win.UltraWinGrid
 				// A null value, as in a freshly created row, counts as unchecked. Clicking it
 				// therefore shows the item.
 				bool val = obj is bool ? (bool)obj : false;
-				bool newVal = !val;
+				bool newVal = (editor != null && editor.IsInEditMode) ? val : !val;
 
 				object target = ColumnBandHolder.GetWrappedValue( cell.Row.Cells[VALUE_COLUMN] );
 
