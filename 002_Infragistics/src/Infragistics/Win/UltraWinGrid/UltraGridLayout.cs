@@ -135,10 +135,9 @@ namespace Infragistics.Win.UltraWinGrid
             }
             else if (context.ObjectType == typeof(CardAreaUIElement))
             {
-                // Unlike the other branches, this merges through the caller's context instead of
-                // localContext. localContext was copied earlier, so flags this merge resolves are
-                // not cleared in the copy.
-                MergeOverrideAppearances(ref appData, ref context, UltraGridOverride.OverrideAppearanceIndex.CardArea, RoleState.Normal);
+                // Like the other branches, this merges through localContext, so flags this merge
+                // resolves are cleared in the copy.
+                MergeOverrideAppearances(ref appData, ref localContext, UltraGridOverride.OverrideAppearanceIndex.CardArea, RoleState.Normal);
                 localContext.UnresolvedProps &= ~(AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundDisabled);
                 resolvedProps |= AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundDisabled;
             }
@@ -154,10 +153,13 @@ namespace Infragistics.Win.UltraWinGrid
                 localContext.UnresolvedProps &= ~(AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundDisabled);
                 resolvedProps |= AppearancePropFlags.ImageBackground | AppearancePropFlags.ImageBackgroundDisabled;
 
-                // When only the cell is wanted, it returns before the row and layout defaults, and
-                // context.UnresolvedProps is not rebuilt.
+                // When only the cell is wanted, it returns before the row and layout defaults,
+                // after context.UnresolvedProps is rebuilt.
                 if (context.IsCellOnly)
+                {
+                    context.UnresolvedProps = localContext.UnresolvedProps | (resolvedProps & context.UnresolvedProps);
                     return;
+                }
 
                 UIRole cellRowRole = StyleUtils.GetRole(this, StyleUtils.Role.Row);
                 if (context.IsAlternate)
@@ -418,8 +420,9 @@ namespace Infragistics.Win.UltraWinGrid
                 resolveBorder = !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor);
             }
 
-            // When preferenceBack was applied here, the flag has already been cleared. Reaching
-            // the resolveBack step below would then set the color again and XOR the flag back on.
+            // When preferenceBack or preferenceFore was applied here, its flag has already been
+            // cleared. The resolveBack and resolveFore steps below then set the same color again
+            // and leave the flag cleared.
             if (resolveBack && !preferenceBack.IsEmpty)
             {
                 appData.BackColor = preferenceBack;
@@ -443,14 +446,14 @@ namespace Infragistics.Win.UltraWinGrid
             if (resolveBack)
             {
                 appData.BackColor = preferenceBack;
-                context.UnresolvedProps ^= AppearancePropFlags.BackColor;
+                context.UnresolvedProps &= ~AppearancePropFlags.BackColor;
                 return;
             }
 
             if (resolveFore)
             {
                 appData.ForeColor = preferenceFore;
-                context.UnresolvedProps ^= AppearancePropFlags.ForeColor;
+                context.UnresolvedProps &= ~AppearancePropFlags.ForeColor;
             }
         }
 
