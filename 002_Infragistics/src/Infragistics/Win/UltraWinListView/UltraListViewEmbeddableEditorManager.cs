@@ -569,6 +569,7 @@ namespace Infragistics.Win.UltraWinListView
                 // exiting the edit mode.
                 //
                 item.versionNumbers.DirtyVersionNumber(ref item.versionNumbers.TextSizeVersion);
+                item.versionNumbers.DirtyVersionNumber(ref item.versionNumbers.TextSizeListVersion);
 
                 // Fire the event.
                 //

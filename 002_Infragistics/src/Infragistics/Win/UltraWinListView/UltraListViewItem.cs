@@ -855,9 +855,8 @@ namespace Infragistics.Win.UltraWinListView
             {
                 UltraListView listView = this.Control;
                 // The text size is recomputed only when the control's text size version differs
-                // from the one stored on the item. TextSizeIconic and TextSizeList share that one
-                // stored version, so whichever is read first after a change refreshes only its own
-                // size.
+                // from the one stored on the item. TextSizeIconic and TextSizeList each store their
+                // own version, so reading one of them leaves the other to refresh on its next read.
                 if (listView != null &&
                     listView.versionNumberManager.ItemTextSizeVersion != this.versionNumbers.TextSizeVersion)
                 {
@@ -884,9 +883,9 @@ namespace Infragistics.Win.UltraWinListView
             {
                 UltraListView listView = this.Control;
                 if (listView != null &&
-                    listView.versionNumberManager.ItemTextSizeVersion != this.versionNumbers.TextSizeVersion)
+                    listView.versionNumberManager.ItemTextSizeVersion != this.versionNumbers.TextSizeListVersion)
                 {
-                    this.versionNumbers.TextSizeVersion = listView.versionNumberManager.ItemTextSizeVersion;
+                    this.versionNumbers.TextSizeListVersion = listView.versionNumberManager.ItemTextSizeVersion;
 
                     EmbeddableEditorBase editor = listView.ItemSettingsResolved.Editor;
                     try

@@ -9,6 +9,7 @@ namespace Infragistics.Win.UltraWinListView
 
 		public int SortedVersion = dirtyNumber;
 		public int TextSizeVersion = dirtyNumber;
+		public int TextSizeListVersion = dirtyNumber;
 
 		public void DirtyVersionNumber(ref int versionNumber)
 		{
@@ -19,6 +20,7 @@ namespace Infragistics.Win.UltraWinListView
 		{
 			this.DirtyVersionNumber(ref this.SortedVersion);
 			this.DirtyVersionNumber(ref this.TextSizeVersion);
+			this.DirtyVersionNumber(ref this.TextSizeListVersion);
 		}
 	}
 }
