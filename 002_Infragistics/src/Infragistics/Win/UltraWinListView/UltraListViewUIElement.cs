@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinListView
             { 
                 // When the border is themed, every style other than None reports Solid. In every
                 // other case, None included, the control's resolved style is returned.
-                UIElementBorderStyle border = this.listView.BorderStyle;
+                UIElementBorderStyle border = this.listView.BorderStyleResolved;
 
                 if ( this.IsBorderThemed && UIElementBorderStyle.None != border )
 					return UIElementBorderStyle.Solid;

@@ -35,9 +35,9 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				// A themed border is drawn as Solid whatever style is set, except for None, which
-				// always stays None.
-				UIElementBorderStyle borderStyle = this.treeControl.BorderStyle;
+				// A themed border is drawn as Solid whatever style is set, except for a style that
+				// resolves to None, which always stays None.
+				UIElementBorderStyle borderStyle = this.treeControl.BorderStyleResolved;
 
 				if ( this.IsBorderThemed && borderStyle != UIElementBorderStyle.None )
 					return UIElementBorderStyle.Solid;
