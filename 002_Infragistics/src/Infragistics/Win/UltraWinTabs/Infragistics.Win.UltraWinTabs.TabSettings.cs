@@ -1480,6 +1480,9 @@ namespace Infragistics.Win.UltraWinTabs
 			this.ImageList = null;
 			this.ScrollArrowStyle = TabSettings.ScrollArrowStyleDefault;
 			this.TabsPerRow = TabSettings.TabsPerRowDefault;
+			this.TabHeight = TabSettings.TabHeightDefault;
+			this.ScaleImages = TabSettings.ScaleImageDefault;
+			this.MaxTabWidth = TabSettings.MaxTabWidthDefault;
 		}
 
 		/// <summary>
@@ -1519,7 +1522,8 @@ namespace Infragistics.Win.UltraWinTabs
 				null != this.ImageList ||
 				this.ScrollArrowStyle != TabSettings.ScrollArrowStyleDefault ||
 				this.ShouldSerializedPadding() ||
-				this.TabsPerRow != TabSettings.TabsPerRowDefault;
+				this.TabsPerRow != TabSettings.TabsPerRowDefault ||
+				this.MaxTabWidth != TabSettings.MaxTabWidthDefault;
 		}
 		#endregion //Misc
 
