@@ -258,7 +258,7 @@ namespace Infragistics.Win.UltraWinToolbars
             // The tab area is taken from ribbon-element coordinates, through screen coordinates,
             // into the container's client coordinates. This gives its Bottom the same origin as
             // ClientSize below.
-            Rectangle tabItemsRect = GetElementRectRelativeToContainer(tabAreaElement, container);
+            Rectangle tabItemsRect = tabAreaElement != null ? GetElementRectRelativeToContainer(tabAreaElement, container) : this.fileMenuButtonRect;
 
             // We need to handle rounded forms differently.
             //
