@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			byte[] typeArray;
 			pathArray = this.CreatePointsArray( rect );
 
-			typeArray = new byte[] { (byte)PathPointType.Line,
+			typeArray = new byte[] { (byte)PathPointType.Start,
 									 (byte)PathPointType.Line,
 									 (byte)PathPointType.Line,
 									 (byte)PathPointType.Line };
