@@ -416,13 +416,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		protected internal override void OnMouseLeave( )
 		{
-			// toolbarsManager is not checked for null here, unlike in OnMouseHover.
+			// toolbarsManager is checked for null here, as in OnMouseHover.
 			UltraToolbarsManager toolbarsManager = null != this.tabGroup ? this.tabGroup.ToolbarsManager : null;
 			
 			// Always call HideToolTip otherwise if the mouse left while the tooltip is being displayed
 			// it will never hide.
 			// 
-			toolbarsManager.HideToolTip( );
+			if ( null != toolbarsManager )
+				toolbarsManager.HideToolTip( );
 
 			base.OnMouseLeave();
 		}
