@@ -40,8 +40,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		public void RestoreState()
 		{
-			// ToUnicode writes into a two-byte buffer; the 2 passed below must match this length.
-			byte[] chars = new byte[2];
+			// ToUnicode counts the buffer in wide characters; the 2 passed below needs four bytes.
+			byte[] chars = new byte[4];
 
 			// act as if we hadn't called it
 			NativeWindowMethods.ToUnicodeApi(wParam, this.scanCode, this.keyState, chars, 2, 0);
