@@ -626,7 +626,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
             if (eventType == KeyEventType.KeyDown)
             {
                 // get the keycode from the input parameter
-                Keys keyCode = e.KeyData;				
+                Keys keyCode = e.KeyCode;				
 
                 switch (keyCode)
                 {
@@ -683,7 +683,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
             else if (e.EventType == KeyEventType.KeyUp)
             {
                 // get the keycode from the input parameter
-                Keys keyCode = e.KeyData;
+                Keys keyCode = e.KeyCode;
                 switch (keyCode)
                 {
                     case Keys.ControlKey:
