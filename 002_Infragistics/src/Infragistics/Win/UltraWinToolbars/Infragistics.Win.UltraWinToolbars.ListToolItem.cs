@@ -445,8 +445,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			/// <returns></returns>
 			public override bool ShouldSerializeKey()
 			{
-				// Throws if Key is null, although the Key documentation allows null.
-				return this.Key.Length > 0;
+				// A null or empty key is not persisted; the Key documentation allows null.
+				return !ToolbarsManagerUtilities.IsNullOrEmpty(this.Key);
 			}
 			
 			/// <summary>
