@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-                return System.Windows.Forms.AccessibleRole.None;
+                return System.Windows.Forms.AccessibleRole.StaticText;
 			}
 		}
 
