@@ -567,9 +567,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		[EditorBrowsable (EditorBrowsableState.Advanced)]
 		public void ResetRecentHistoryButtonOffset()
 		{
-			// Unlike the property setter, this writes the field directly, so it neither dirties
-			// the cached style values nor raises a property change notification.
-			this.recentHistoryButtonOffset = RECENT_HISTORY_OFFSET_DEFAULT;
+			// This goes through the property setter, so the cached style values are dirtied and
+			// a property change notification is raised when the value changes.
+			this.RecentHistoryButtonOffset = RECENT_HISTORY_OFFSET_DEFAULT;
 		}
 		#endregion Public
 
@@ -661,8 +661,8 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (null != this.appearances)
 				this.appearances.Reset();
 
-			// This runs after base.Reset, and as noted on ResetRecentHistoryButtonOffset it does
-			// not dirty the style cache.
+			// This runs after base.Reset, and as noted on ResetRecentHistoryButtonOffset it
+			// dirties the style cache when the value changes.
 			this.ResetRecentHistoryButtonOffset();
 		}
 		#endregion Reset
