@@ -76,11 +76,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					if ( this.Control != null )
 					{
-						// On a vertical toolbar width and height are swapped; a 120x20 control is
-						// given a 20x120 logical size.
-						return this.IsVertical
-							? new Size( this.Control.Size.Height, this.Control.Size.Width )
-							: this.Control.Size;
+						// The logical size matches the control's size on any toolbar orientation.
+						return this.Control.Size;
 					}
 				
 					// With no control assigned the tool still takes DefaultSize so the toolbar
