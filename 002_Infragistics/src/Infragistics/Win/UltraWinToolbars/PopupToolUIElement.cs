@@ -231,11 +231,11 @@ namespace Infragistics.Win.UltraWinToolbars
 						}
 
 						// Insure we have a color
-						if ( backGlowColor.IsEmpty )
-							return;
-
-						// Paint the background
-						DrawUtility.DrawGlowGradient(this.Rect, GlowOrientation.Bottom, drawParams.Graphics, backGlowColor, ToolBase.OuterGlowColor, 50, 0, 100);
+						if ( !backGlowColor.IsEmpty )
+						{
+							// Paint the background
+							DrawUtility.DrawGlowGradient(this.Rect, GlowOrientation.Bottom, drawParams.Graphics, backGlowColor, ToolBase.OuterGlowColor, 50, 0, 100);
+						}
 					}
 				}
             }
