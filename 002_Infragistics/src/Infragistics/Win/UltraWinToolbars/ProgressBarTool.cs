@@ -1464,10 +1464,10 @@ namespace Infragistics.Win.UltraWinToolbars
                 // The holders are cloned rather than shared, so editing the copy's appearance
                 // never changes the source tool's appearance.
                 if ( null != sourcePBTool.ExtraSharedProps.progressFillAppearanceHolder )
-                    this.ExtraSharedProps.progressFillAppearanceHolder = sourcePBTool.ExtraSharedProps.progressFillAppearanceHolder.Clone();
+                    this.ExtraSharedProps.ProgressFillAppearanceHolder = sourcePBTool.ExtraSharedProps.progressFillAppearanceHolder.Clone();
 
                 if ( null != sourcePBTool.ExtraSharedProps.progressAppearanceHolder )
-                    this.ExtraSharedProps.progressAppearanceHolder = sourcePBTool.ExtraSharedProps.progressAppearanceHolder.Clone();
+                    this.ExtraSharedProps.ProgressAppearanceHolder = sourcePBTool.ExtraSharedProps.progressAppearanceHolder.Clone();
 			}
 		}		
 		#endregion //InitializeFrom	
