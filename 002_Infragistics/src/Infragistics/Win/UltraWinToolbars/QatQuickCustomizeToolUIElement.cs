@@ -169,9 +169,9 @@ namespace Infragistics.Win.UltraWinToolbars
 					Point pt = ctrl.PointToScreen(new Point(e.X, e.Y));
 					this.QuickCustomizeTool.ShowPopup(pt);
 
-					// Returns false once the popup is shown, so the base handler does not handle
-					// the same click.
-					return false;
+					// Returns true once the popup is shown, so the click is reported as handled
+					// and is not processed further.
+					return true;
 				}
 			}
 			
