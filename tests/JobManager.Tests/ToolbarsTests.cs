@@ -336,5 +336,20 @@ namespace JobManager.Tests
 				Assert.True(groups.Compare(g1, g2) < 0);
 			}
 		}
+
+		[Fact]
+		public void QatQuickCustomizeTool_WithNoToolsBumped_HasNoKeyTipsAndDoesNotThrow()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				manager.Ribbon.Visible = true;
+				manager.Ribbon.QuickAccessToolbar.Tools.AddTool("Open");
+				IKeyTipContainer customize = (IKeyTipContainer)typeof(UltraToolbarBase)
+					.GetProperty("QuickCustomizeTool", BindingFlags.Instance | BindingFlags.NonPublic)
+					.GetValue(manager.Ribbon.QuickAccessToolbar);
+				Assert.Empty(customize.GetKeyTipProviders());
+			}
+		}
 	}
 }

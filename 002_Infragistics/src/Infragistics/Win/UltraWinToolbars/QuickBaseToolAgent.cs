@@ -242,7 +242,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
         IKeyTipProvider[] IKeyTipContainer.GetKeyTipProviders()
         {
-            // Assumes a bumped toolbar exists; with none this throws.
+            // With no bumped toolbar there are no key tip providers to return.
+            if (this.MenuAgent.BumpedToolsToolbar == null)
+                return new IKeyTipProvider[0];
+
             IKeyTipProvider[] keyTipProviders = new IKeyTipProvider[this.MenuAgent.BumpedToolsToolbar.Tools.Count];
 
             this.MenuAgent.BumpedToolsToolbar.Tools.CopyTo(keyTipProviders, 0);
