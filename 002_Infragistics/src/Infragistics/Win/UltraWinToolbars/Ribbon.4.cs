@@ -19,12 +19,12 @@ namespace Infragistics.Win.UltraWinToolbars
             AppearancePropFlags glassProps = AppearancePropFlags.BackColor | AppearancePropFlags.BackGradientStyle;
             AppearancePropFlags requestedGlassProps = requestedProps & glassProps;
 
-            // On glass, the XOR clears a requested back colour or gradient style bit, so no style
+            // On glass, this clears a requested back colour or gradient style bit, so no style
             // role or control appearance can supply it during the merges below.
             // requestedGlassProps keeps the caller's original bits so they can be put back
             // afterwards.
             if (resolveAsGlass)
-                requestedProps ^= glassProps;
+                requestedProps &= ~glassProps;
 
             // Active-state sources run before the normal ones. For a property both define, the
             // active value is already in place when the normal sources run, and the later blocks
