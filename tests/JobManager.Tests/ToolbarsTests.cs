@@ -351,5 +351,35 @@ namespace JobManager.Tests
 				Assert.Empty(customize.GetKeyTipProviders());
 			}
 		}
+
+		[Fact]
+		public void DownFromARibbonTab_GoesToTheQuickAccessToolbarOnlyWhenItShowsBelow()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			{
+				Ribbon ribbon = manager.Ribbon;
+				ribbon.Visible = true;
+				RibbonTab home = ribbon.Tabs.Add("Home");
+				ribbon.QuickAccessToolbar.Tools.AddTool("Open");
+				ribbon.QuickAccessToolbar.Location = QuickAccessToolbarLocation.BelowRibbon;
+				const BindingFlags internals = BindingFlags.Instance | BindingFlags.NonPublic;
+				Type itemType = typeof(Ribbon).Assembly.GetType("Infragistics.Win.UltraWinToolbars.RibbonItem");
+				Func<object> downFromHome = () =>
+				{
+					object tabItem = Activator.CreateInstance(itemType, internals, null,
+						new object[] { Enum.Parse(typeof(Ribbon).Assembly.GetType("Infragistics.Win.UltraWinToolbars.RibbonItemType"), "TabItem"), home }, null);
+					typeof(Ribbon).GetMethod("SetItemWithFocus", internals).Invoke(ribbon, new[] { tabItem });
+					typeof(Ribbon).GetMethod("ProcessNavigationKey", internals).Invoke(ribbon, new object[] { Keys.Down });
+					return itemType.GetProperty("Context", internals).GetValue(typeof(Ribbon).GetProperty("ItemWithFocus", internals).GetValue(ribbon));
+				};
+
+				Assert.Equal("Open", ((ToolBase)downFromHome()).Key);
+
+				// A hidden quick access toolbar takes no focus: it stays on the tab.
+				ribbon.QuickAccessToolbar.Visible = false;
+				Assert.Same(home, downFromHome());
+			}
+		}
 	}
 }

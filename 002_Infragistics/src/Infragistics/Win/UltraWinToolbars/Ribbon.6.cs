@@ -452,7 +452,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			// Returns null unless at least one placement flag agrees with where the QAT currently
 			// is.
-			if ( !(canBeOnTop == this.IsQatAboveRibbon || canBeOnBottom == this.IsQatBelowRibbon) )
+			if ( !((canBeOnTop && this.IsQatAboveRibbon) || (canBeOnBottom && this.IsQatBelowRibbon)) )
 				return null;
 
 			// first takes the tool after startingTool; otherwise the one before it.
