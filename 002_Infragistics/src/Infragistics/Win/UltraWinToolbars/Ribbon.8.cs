@@ -440,17 +440,19 @@ namespace Infragistics.Win.UltraWinToolbars
 							}
 						}
 					}
-
-					// These header-area colours are assigned for every Office2007 caption.
-					if ( tracked )
-					{
-						backColor1 = Office2007ColorTable.Colors.GroupBoxHotTrackedHeaderAreaGradientDark;
-						backColor2 = Office2007ColorTable.Colors.GroupBoxHotTrackedHeaderAreaGradientLight;
-					}
 					else
 					{
-						backColor1 = Office2007ColorTable.Colors.GroupBoxHeaderAreaGradientLight;
-						backColor2 = Office2007ColorTable.Colors.GroupBoxHeaderAreaGradientDark;
+						// These header-area colours are assigned for non-contextual Office2007 captions.
+						if ( tracked )
+						{
+							backColor1 = Office2007ColorTable.Colors.GroupBoxHotTrackedHeaderAreaGradientDark;
+							backColor2 = Office2007ColorTable.Colors.GroupBoxHotTrackedHeaderAreaGradientLight;
+						}
+						else
+						{
+							backColor1 = Office2007ColorTable.Colors.GroupBoxHeaderAreaGradientLight;
+							backColor2 = Office2007ColorTable.Colors.GroupBoxHeaderAreaGradientDark;
+						}
 					}
 
 					if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 
