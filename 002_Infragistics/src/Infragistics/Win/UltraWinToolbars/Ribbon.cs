@@ -299,16 +299,17 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				// The cached object is returned first. When a toolbars manager is present, each
-				// call asks it to create an instance and nothing is cached here. Only a ribbon
-				// with no manager builds and caches its own accessible object.
+				// The cached object is returned first. When a toolbars manager is present, it is
+				// asked to create the instance, which is then cached. A ribbon with no manager
+				// builds and caches its own accessible object.
 				if (null != this.accessibleObject)
 				{
 					return this.accessibleObject;
 				}
 				else if ( null != this.ToolbarsManager)
 				{
-					return this.ToolbarsManager.CreateAccessibilityInstance(this);
+					this.accessibleObject = this.ToolbarsManager.CreateAccessibilityInstance(this);
+					return this.accessibleObject;
 				}
 				else
 				{
