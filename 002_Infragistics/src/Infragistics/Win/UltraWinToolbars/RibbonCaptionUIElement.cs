@@ -113,9 +113,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-				// The ribbon changes the base flags for the caption; this assumes a Ribbon context
-				// exists and fails when none does.
-				return this.Ribbon.GetGdiDrawStringFlagsForCaption(
+				// The ribbon changes the base flags for the caption; without a Ribbon context
+				// the base flags are used.
+				Ribbon ribbon = this.Ribbon;
+
+				if ( null == ribbon )
+					return base.GdiDrawStringFlags;
+
+				return ribbon.GetGdiDrawStringFlagsForCaption(
 					base.GdiDrawStringFlags );
 			}
 		}
