@@ -1833,7 +1833,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if( this.OwningPopupTool != null && !this.OwningPopupTool.IsOpen )
 				return false;
 			
-			if( this.Layout.IsCollapsed && this.GroupMenuAgent.IsOpen )
+			if( this.Layout.IsCollapsed && !this.IsGroupPopupOpen )
 				return false;
 
 			return true;
