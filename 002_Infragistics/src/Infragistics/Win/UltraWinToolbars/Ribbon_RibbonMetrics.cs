@@ -691,15 +691,16 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					// Recompute the QAT width when the bottom area width is dirtied while the QAT
 					// is below the ribbon. A container resize alone triggers this only if the
-					// widths were never computed, the QAT is narrower than it wants to be, or more
-					// room is now available. Other flags combined with the resize always trigger
-					// it.
+					// widths were never computed, the QAT is narrower than it wants to be, more
+					// room is now available, or the QAT no longer fits. Other flags combined with
+					// the resize always trigger it.
 					if ( this.ribbon.IsQatBelowRibbon && 
 						( ( flags != RibbonMetricsFlags.RibbonContainerResized ) || 
 						( this.qatWidthActual < 0 ) || 
 						( this.qatWidthPreferred < 0 ) || 
 						( this.qatWidthActual < this.qatWidthPreferred ) || 
-						( this.qatWidthPreferred < this.QatBottomToolWidthAvailable )	) )
+						( this.qatWidthPreferred < this.QatBottomToolWidthAvailable ) || 
+						( this.qatWidthActual > this.QatBottomToolWidthAvailable )	) )
 					{
 						this.shouldAdjustQatToolbarWidth = true;
 					}				
