@@ -700,9 +700,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			#region Clone
 			/// <summary>
-			/// The copy has no parent collection, tag, key tip or parsed description, and its
-			/// appearance holder has no change handler attached. The value object is shared rather
-			/// than copied.
+			/// The copy has no parent collection, tag or key tip, and its appearance holder has no
+			/// change handler attached. The value object and the parsed description are shared
+			/// rather than copied.
 			/// </summary>
 			internal ListToolItem Clone()
 			{
@@ -711,6 +711,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				clone.enabled = this.enabled;
 				clone.itemValue = this.itemValue;
 				clone.descriptionOnMenu = this.descriptionOnMenu;
+				clone.formattedDescriptionOnMenu = this.formattedDescriptionOnMenu;
 
 				if ( null != this.appearanceHolder )
 					clone.appearanceHolder = this.appearanceHolder.Clone();

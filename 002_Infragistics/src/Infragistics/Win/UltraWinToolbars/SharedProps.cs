@@ -1891,6 +1891,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.toolTipTextFormatted = sourceProps.toolTipTextFormatted;
 			this.toolTipTitle = sourceProps.toolTipTitle;
 			this.descriptionOnMenu = sourceProps.descriptionOnMenu;
+			this.formattedDescriptionOnMenu = sourceProps.formattedDescriptionOnMenu;
 			this.statusText = sourceProps.statusText;
 		
 			this.popularCommand = sourceProps.popularCommand;
