@@ -381,5 +381,31 @@ namespace JobManager.Tests
 				Assert.Same(home, downFromHome());
 			}
 		}
+
+		[Fact]
+		public void CustomizeDialog_AlwaysShowFullMenusCheckedThenUnchecked_LeavesMenusNotExpanded()
+		{
+			using (Form form = new Form())
+			using (UltraToolbarsManager manager = Manager(form))
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+					if (dialog == null)
+						return;
+					timer.Stop();
+					CheckBox alwaysShowFullMenus = (CheckBox)dialog.Controls.Find("chAlwaysShowFullMenus", true).Single();
+					alwaysShowFullMenus.Checked = true;
+					alwaysShowFullMenus.Checked = false;
+					dialog.Close();
+				};
+				timer.Start();
+				manager.ShowCustomizeDialog();
+
+				Assert.Equal(DefaultableBoolean.False, manager.AlwaysShowMenusExpanded);
+				Assert.False(manager.AlwaysShowMenusExpandedResolved);
+			}
+		}
 	}
 }

@@ -549,6 +549,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							break;
 
 						case PropertyIds.UseAppStyling:
+						case PropertyIds.AlwaysShowFullMenus:
 							StyleUtils.DirtyCachedPropertyVals( this );
 							break;
 
