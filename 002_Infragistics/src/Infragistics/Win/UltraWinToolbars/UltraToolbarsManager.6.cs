@@ -713,6 +713,8 @@ namespace Infragistics.Win.UltraWinToolbars {
                                 // The dock area of the ApplicationMenu is the first Control
                                 // in its Controls collection
                                 handle = ((Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea)popupControl.Controls[0]).Handle;
+                                if (handle != h)
+                                    continue;
 
                                 // if we're inside the ApplicationMenu, but the tool
                                 // doesn't appear on toolbars, bail out
