@@ -389,6 +389,9 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 if (menuSettings != null && menuSettings.HasPressedAppearance)
                     menuSettings.PressedAppearance.MergeData(ref appearance, ref requestedProps);
+
+                if (this.MenuSettings.HasPressedAppearance)
+                    this.MenuSettings.PressedAppearance.MergeData(ref appearance, ref requestedProps);
             }
 
             if (order.UseStyleAfter)
