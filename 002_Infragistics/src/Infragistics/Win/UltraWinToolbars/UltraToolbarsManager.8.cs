@@ -414,9 +414,9 @@ namespace Infragistics.Win.UltraWinToolbars
 					}
 
 					System.Drawing.Point screenPoint = ToolbarsManagerUtilities.PointFromLParam( msg.LParam );
-					// The high word of wParam holds the signed wheel delta; the arithmetic shift
+					// The high word of wParam holds the signed wheel delta; the cast to short
 					// keeps its sign.
-					int wheelDelta = (int)( msg.WParam.ToInt64() >> 16 );
+					int wheelDelta = (short)( msg.WParam.ToInt64() >> 16 );
 
 					// Let a gallery group area or the backstage view in the popup process the wheel.
 					//
@@ -480,12 +480,12 @@ namespace Infragistics.Win.UltraWinToolbars
 						break;
 
 					// Example: a delta of -120 with a scroll delta of 120 gives 1, moving to the
-					// next tab; any positive delta gives a negative count and the previous tab. A
-					// small negative delta gives 0, which also moves to the next tab.
+					// next tab; any positive delta selects the previous tab. A small negative
+					// delta gives 0, which also moves to the next tab.
 					int scrollCount = -wheelDelta / SystemInformation.MouseWheelScrollDelta;
 
 					Infragistics.Win.UltraWinTabs.ITabItem newTab;
-					if ( scrollCount >= 0 )
+					if ( scrollCount > 0 || ( 0 == scrollCount && wheelDelta <= 0 ) )
 						newTab = this.Ribbon.TabManager.GetNextVisibleTabItem( this.Ribbon.SelectedTab, false );
 					else
 						newTab = this.Ribbon.TabManager.GetPreviousVisibleTabItem( this.Ribbon.SelectedTab, false );
