@@ -119,9 +119,10 @@ namespace Infragistics.Win.UltraWinTree
 		protected override void PositionChildElements()
 		{
 			// With element regeneration optimized the existing child elements are kept as they are
-			// and nothing is laid out again.
+			// and nothing is laid out again; an element with no children yet still gets them.
 			if (this.Control is UltraTree &&
-				((UltraTree)(this.Control)).OptimizeElementRegeneration )
+				((UltraTree)(this.Control)).OptimizeElementRegeneration &&
+				this.ChildElements.Count > 0 )
 				return;
 
 
