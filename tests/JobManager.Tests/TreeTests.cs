@@ -256,5 +256,24 @@ namespace JobManager.Tests
 				Assert.Same(view.TopNode.Tag, tree.TopNode);
 			}
 		}
+
+		[Fact]
+		public void DownKey_OnACell_MovesToTheCellBelowInTheNextNode()
+		{
+			using (UltraTree tree = JobsTree())
+			{
+				typeof(UltraTree).GetField("viewStyle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tree, ViewStyle.Grid); // nodes show cells outside the standard view
+				UltraTreeColumnSet columnSet = tree.ColumnSettings.ColumnSets.Add("job");
+				columnSet.Columns.Add("State");
+				tree.Nodes["jobs"].Nodes.Override.ColumnSet = columnSet;
+				tree.ActiveNode = tree.GetNodeByKey("export");
+				PressKey(tree, Keys.Control | Keys.Space); // activates the node's first cell
+				Assert.True(tree.CurrentState.HasFlag(UltraTreeState.ActiveCell));
+
+				PressKey(tree, Keys.Down);
+				Assert.Equal("import", tree.ActiveNode.Key);
+				Assert.True(tree.CurrentState.HasFlag(UltraTreeState.ActiveCell));
+			}
+		}
 	}
 }

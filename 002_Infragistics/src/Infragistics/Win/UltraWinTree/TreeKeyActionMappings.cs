@@ -243,7 +243,7 @@ namespace Infragistics.Win.UltraWinTree
 				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.FirstCellInTree, (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell),
 				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.LastCellInTree, (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell),
 				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.AboveCell, (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell),
-				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.BelowCell, (long)UltraTreeState.CellInEditMode, (long)(UltraTreeState.ActiveCell | UltraTreeState.ActiveCellIsOnLastLogicalRow)),
+				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.BelowCell, (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell),
 				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.EnterEditModeOnCell, (long)UltraTreeState.CellInEditMode, (long)UltraTreeState.ActiveCell),
 				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.ExitEditModeOnCellSaveChanges, (long)UltraTreeState.None, (long)(UltraTreeState.ActiveCell | UltraTreeState.CellInEditMode)),
 				new KeyActionMappingsBase.ActionStateMapping(UltraTreeAction.UndoCellEdit, (long)UltraTreeState.None, (long)(UltraTreeState.ActiveCell | UltraTreeState.CellInEditMode)),
