@@ -2115,6 +2115,9 @@ namespace Infragistics.Win.UltraWinTree
             if (this.ShouldSerializeRootColumnSet())
 				Utils.SerializeProperty( info, "RootColumnSet", this.RootColumnSet );
 
+            if (this.ShouldSerializeRootColumnSetIndex())
+				Utils.SerializeProperty( info, "RootColumnSetIndex", this.RootColumnSetIndex );
+
             if (this.ShouldSerializeShowBandNodes())
 				Utils.SerializeProperty( info, "ShowBandNodes", this.ShowBandNodes );
 
@@ -2239,6 +2242,9 @@ namespace Infragistics.Win.UltraWinTree
 						// The root column set arrives as its own object. rootColumnSetIndex stays
 						// at -1 after Reset unless it is set afterwards.
 						this.rootColumnSet = (UltraTreeColumnSet)Utils.DeserializeProperty( e, typeof( UltraTreeColumnSet ), this.rootColumnSet );
+						break;
+					case "RootColumnSetIndex":
+						this.rootColumnSetIndex = (int)Utils.DeserializeProperty( e, typeof( int ), this.rootColumnSetIndex );
 						break;
 					case "ShowBandNodes":
 						this.showBandNodes = (ShowBandNodes)Utils.DeserializeProperty( e, typeof( ShowBandNodes ), this.showBandNodes );
