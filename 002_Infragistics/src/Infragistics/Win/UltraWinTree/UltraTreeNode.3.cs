@@ -1396,7 +1396,7 @@ namespace Infragistics.Win.UltraWinTree
 						//
 						for ( int i = firstNode.VisibleIndex + 1; i <= visibleIndex; i++ ) 
 						{
-							totalHeight -= heights[i - firstNode.VisibleIndex];
+							totalHeight -= heights[i - 1 - firstNode.VisibleIndex];
 
 							if ( totalHeight <= viewableNodesArea.Height )
 							{
