@@ -68,5 +68,23 @@ namespace JobManager.Tests
             Assert.StartsWith("JobMgrCmdTools - Commit Browser Settings Manager - error log time stamp: ", File.ReadAllText(file));
             Assert.DoesNotContain("e1", File.ReadAllText(file));
         }
+
+        [Fact]
+        public void ErrorLog_WriteFailsWhileLogIsOpen_LaterWritesStillLogged()
+        {
+            var handler = new ErrorLogHandler("log.txt");
+            string file = Path.Combine(dir, "log.txt");
+            handler.writeInfo("first");
+
+            // A reader that shares no writing, e.g. a viewer, makes the append fail.
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.ThrowsAny<IOException>(() => handler.writeInfo("refused"));
+            }
+
+            handler.writeInfo("after");
+            Assert.Contains("INFO: after", File.ReadAllText(file));
+            Assert.False(File.Exists(file + ".lock"));
+        }
     }
 }

@@ -155,15 +155,20 @@ namespace JobMgrCmdTools_DalleTo
             if (i >= GlobalVars.gLockTries)
                 return;
             
-            StreamWriter w = File.AppendText(LogFilePathName);
-            GetCurrentTime();
-            LogWrite(STRINGDATEANDTIME + LogMessage, w);
-            w.Close();
-
-            // Unlocks only after the writer is closed, so the next holder sees the whole entry. If
-            // an exception occurs before this line, the lock file stays behind and later writes
-            // keep failing until it is deleted.
-            UnlockLogFileForAccess();
+            try
+            {
+                using (StreamWriter w = File.AppendText(LogFilePathName))
+                {
+                    GetCurrentTime();
+                    LogWrite(STRINGDATEANDTIME + LogMessage, w);
+                }
+            }
+            finally
+            {
+                // Unlocks only after the writer is closed, so the next holder sees the whole entry.
+                // The lock file is removed even when an exception occurs.
+                UnlockLogFileForAccess();
+            }
         }
 
         //*********************************
@@ -183,12 +188,18 @@ namespace JobMgrCmdTools_DalleTo
             if (i >= GlobalVars.gLockTries)
                 return;
 
-            StreamWriter w = File.AppendText(LogFilePathName);
-            GetCurrentTime();
-            LogWrite(STRINGDATEANDTIME + LOGHANDLERINFO + LogMessage, w);
-            w.Close();
-
-            UnlockLogFileForAccess();
+            try
+            {
+                using (StreamWriter w = File.AppendText(LogFilePathName))
+                {
+                    GetCurrentTime();
+                    LogWrite(STRINGDATEANDTIME + LOGHANDLERINFO + LogMessage, w);
+                }
+            }
+            finally
+            {
+                UnlockLogFileForAccess();
+            }
         }
 
         //*********************************
@@ -209,12 +220,18 @@ namespace JobMgrCmdTools_DalleTo
             if (i >= GlobalVars.gLockTries)
                 return;
 
-            StreamWriter w = File.AppendText(LogFilePathName);
-            GetCurrentTime();
-            LogWrite(STRINGDATEANDTIME + LOGHANDLERERROR + LogMessage, w);
-            w.Close();
-
-            UnlockLogFileForAccess();
+            try
+            {
+                using (StreamWriter w = File.AppendText(LogFilePathName))
+                {
+                    GetCurrentTime();
+                    LogWrite(STRINGDATEANDTIME + LOGHANDLERERROR + LogMessage, w);
+                }
+            }
+            finally
+            {
+                UnlockLogFileForAccess();
+            }
         }
 
         //*********************************
@@ -236,12 +253,18 @@ namespace JobMgrCmdTools_DalleTo
             if (i >= GlobalVars.gLockTries)
                 return;
 
-            StreamWriter w = File.AppendText(LogFilePathName);
-            GetCurrentTime();
-            LogWrite(STRINGDATEANDTIME + LOGHANDLERWARNING + LogMessage, w);
-            w.Close();
-
-            UnlockLogFileForAccess();
+            try
+            {
+                using (StreamWriter w = File.AppendText(LogFilePathName))
+                {
+                    GetCurrentTime();
+                    LogWrite(STRINGDATEANDTIME + LOGHANDLERWARNING + LogMessage, w);
+                }
+            }
+            finally
+            {
+                UnlockLogFileForAccess();
+            }
         }
 
         //*********************************
@@ -263,33 +286,39 @@ namespace JobMgrCmdTools_DalleTo
 
             // A missing log is created with just the header. This branch ends with a newline,
             // while the truncate branch below writes none.
-            if (File.Exists(LogFilePathName) == false )
+            try
             {
-                StreamWriter w = File.AppendText(LogFilePathName);
-                w.Write(LOGHEADER + DateTime.Now + "\r\n");
-                w.Close();
+                if (File.Exists(LogFilePathName) == false )
+                {
+                    using (StreamWriter w = File.AppendText(LogFilePathName))
+                    {
+                        w.Write(LOGHEADER + DateTime.Now + "\r\n");
+                    }
+                    return;
+                }
 
-                UnlockLogFileForAccess();
-                return;
+                string Contents = "";
+
+                //--------
+                // Eliminate the contents of the log.
+
+                using (StreamWriter w1 = new StreamWriter(LogFilePathName))
+                {
+                    w1.Write(Contents);
+                }
+
+                //--------
+                // Add an identifying header.
+
+                using (StreamWriter w2 = File.AppendText(LogFilePathName))
+                {
+                    w2.Write(LOGHEADER + DateTime.Now);
+                }
             }
-
-            string Contents = "";
-
-            //--------
-            // Eliminate the contents of the log.
-
-            StreamWriter w1 = new StreamWriter(LogFilePathName);
-            w1.Write(Contents);
-            w1.Close();
-
-            //--------
-            // Add an identifying header.
-
-            StreamWriter w2 = File.AppendText(LogFilePathName);
-            w2.Write(LOGHEADER + DateTime.Now);
-            w2.Close();
-
-            UnlockLogFileForAccess();
+            finally
+            {
+                UnlockLogFileForAccess();
+            }
         }
 
         //*********************************
@@ -316,17 +345,24 @@ namespace JobMgrCmdTools_DalleTo
         // already locked.
         public bool LockLogFileForAccess()
         {
-            // Checking for the file and then creating it are two separate steps, so two processes
-            // can both take the lock in between. AppendText creates the empty file if it does not
-            // exist.
+            // The existence check is only a shortcut; CreateNew fails when the file already
+            // exists, so only one process can take the lock.
             if( File.Exists( LockFilePathName ) )
             {
                 System.Threading.Thread.Sleep(50);
                 return false;
             }
 
-            StreamWriter w = File.AppendText(LockFilePathName);
-            w.Close();
+            try
+            {
+                File.Open(LockFilePathName, FileMode.CreateNew, FileAccess.Write).Close();
+            }
+            catch (IOException ex) when (!(ex is DirectoryNotFoundException))
+            {
+                // Taken by another process, or released again just after: the caller tries again.
+                System.Threading.Thread.Sleep(50);
+                return false;
+            }
 
             return true;
         }
