@@ -33,6 +33,8 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
                 g.DrawImage(bitmap_loc, 0, 0, result.Width + 1, result.Height + 1);     //draw the resized image
             }
 
+            g.Dispose();
+            bitmap_loc.Dispose();
             return result;      //return it
         }
 
