@@ -495,5 +495,21 @@ namespace JobManager.Tests
                 Assert.False(form.UltraToolbarsManager2.Tools["Compare"].SharedProps.Enabled);
             }, Args("-ApplMode", "View"));
         }
+
+        // CB6: files named without the group separator (the folder's path has an underscore) start
+        // with no group but "all" and no error.
+        [Fact]
+        public void CB6_Groups_FileNamesWithoutSeparator()
+        {
+            string a = Path.Combine(data, "Before.xml"), b = Path.Combine(data, "After.xml");
+            new Data_cls().WriteToTemplateXMLFile(a);
+            new Data_cls().WriteToTemplateXMLFile(b);
+            Start(form =>
+            {
+                Assert.Equal(b, form.xml2TextBox.Text);
+                Assert.Equal(new[] { "all" }, Items(form.selectCompareGroupComboBox));
+            }, Args("-CBXmlFile1", a, "-CBXmlFile2", b));
+            Assert.Empty(closer.Texts);
+        }
     }
 }

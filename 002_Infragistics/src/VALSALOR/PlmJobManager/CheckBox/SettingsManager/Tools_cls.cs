@@ -1174,7 +1174,7 @@ namespace VALSALOR.PlmJobManager.CheckBox.SettingsManager
                 // underscore in both paths, so with the plain "_" separator LastIndexOf returns an
                 // index rather than -1, but that underscore may sit in the directory part and not
                 // in the file name.
-                actGroupName = xmlFile1_N.Substring(0, xmlFile1_N.LastIndexOf(extentionStartString));
+                actGroupName = xmlFile1_N.Contains(extentionStartString) ? xmlFile1_N.Substring(0, xmlFile1_N.LastIndexOf(extentionStartString)) : xmlFile1_N;
 
                 if (actGroupName.Contains("master_"))
                 {
