@@ -42,9 +42,9 @@ namespace VALSALOR.PlmJobManager.CheckBox
 				
 				// Reset on every pass, so the text reflects only the last drawing checked.
 				ViewDependent = "Sheet:" + Ent_Obj_p.ViewDependent;
-				if (Ent_Obj_p.ViewDependent.ToUpper().StartsWith(Drawing_loop.Name.ToUpper()))
+				if (!Ent_Obj_p.ViewDependent.ToUpper().StartsWith(Drawing_loop.Name.ToUpper()))
 				{
-					break;
+					continue;
 				}
 				
 				bool ViewFound = false;
