@@ -487,13 +487,13 @@ namespace VALSALOR.PlmJobManager.JobServer
                                 {
                                     str3 = strArray[0] + "/*";
                                 }
-                                // Duplicates are checked by substring, so an id that is part of
-                                // one already listed, e.g. "A/B" after "A/BC", is not added.
-                                if (!this.IR_Ids.Contains(str3))
+                                // Duplicates are checked by whole entry, so an id is added only
+                                // when the same id is not already listed.
+                                if (!(";" + this.IR_Ids).Contains(";" + str3 + ";"))
                                 {
                                     this.IR_Ids = this.IR_Ids + str3 + ";";
                                 }
-                                if (!this.ObjectNames.Contains(strArray[2]))
+                                if (!(";" + this.ObjectNames).Contains(";" + strArray[2] + ";"))
                                 {
                                     this.ObjectNames = this.ObjectNames + strArray[2] + ";";
                                 }
