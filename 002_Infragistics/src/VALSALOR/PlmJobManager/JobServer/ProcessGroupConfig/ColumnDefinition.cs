@@ -147,9 +147,9 @@ namespace VALSALOR.PlmJobManager.JobServer.ProcessGroupConfig
 					}
 				}
 
-				// The replacement cache is not reset here, so ResultingReplacement can still hold
-				// the value built for the old type.
+				// Both caches are reset here, so neither keeps the value built for the old type.
 				this.resultingRegExPatternCache = null;
+				this.resultingReplacementCache = null;
 				MatchingPatternType_lp = value;
 			}
 		}
