@@ -229,7 +229,7 @@ namespace VALSALOR.PlmJobManager.JobServer.ProcessState
 
 	/// <summary>
 	/// This is a read-only name and description pair. The name-only comparison here and in
-	/// EqualityComparer ignores case, but GetHashCode there is case-sensitive.
+	/// EqualityComparer ignores case, and so does GetHashCode there.
 	/// </summary>
 	public class ProcStateCol : IEquatable<ProcStateCol>
 	{
@@ -242,7 +242,7 @@ namespace VALSALOR.PlmJobManager.JobServer.ProcessState
 
 			public int GetHashCode(ProcStateCol obj)
 			{
-				return obj.Name.GetHashCode();
+				return StringComparer.CurrentCultureIgnoreCase.GetHashCode(obj.Name);
 			}
 		}
 
