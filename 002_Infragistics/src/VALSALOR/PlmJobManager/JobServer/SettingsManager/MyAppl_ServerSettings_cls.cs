@@ -1231,8 +1231,8 @@ namespace VALSALOR.PlmJobManager.JobServer.SettingsManager
         {
             get
             {
-                // Built from the minutes field, for example 30 gives 00:30:00.
-                System.TimeSpan returnTimeSpanVal = new System.TimeSpan(hours: 00, minutes: JobServer_TaskShedulerStartTaskTimeSpannMinutes_lcls, seconds: 00);
+                // Built from the minutes setting, for example 30 gives 00:30:00.
+                System.TimeSpan returnTimeSpanVal = new System.TimeSpan(hours: 00, minutes: JobServer_TaskShedulerStartTaskTimeSpannMinutes, seconds: 00);
                 return returnTimeSpanVal;
             }
         }
