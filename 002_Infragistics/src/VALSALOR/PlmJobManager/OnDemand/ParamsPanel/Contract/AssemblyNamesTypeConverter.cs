@@ -46,7 +46,7 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
 
                 foreach (FileInfo Fi in Files)
                 {
-					if (ParameterPanelConfig.TestForValidParamPanelAssembly(Fi.Name))
+					if (ParameterPanelConfig.TestForValidParamPanelAssembly(Fi.FullName))
 					{
 						CandValues.Add(Fi.Name);
 					}
