@@ -290,6 +290,25 @@ namespace JobManager.Tests
                 conv.GetStandardValues(new Context(new ParameterPanelConfig(noPanel, ""))).Cast<string>());
         }
 
+        [Fact]
+        public void L15_ParamsPanel_FileNameFoundInProgramFolderFromOtherWorkingDirectory()
+        {
+            string name = Path.GetFileName(typeof(TestParamsPanel).Assembly.Location);
+            string workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                Assert.Contains(name, new AssemblyNamesTypeConverter().GetStandardValues(null).Cast<string>());
+                var config = new ParameterPanelConfig(name, typeof(TestParamsPanel).FullName);
+                Assert.Contains(typeof(TestParamsPanel).FullName, new ClassNamesTypeConverter().GetStandardValues(new Context(config)).Cast<string>());
+                Assert.IsType<TestParamsPanel>(config.ParamsPanelInstanceCreate());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+            }
+        }
+
         private sealed class Context : ITypeDescriptorContext
         {
             public Context(object instance) { Instance = instance; }

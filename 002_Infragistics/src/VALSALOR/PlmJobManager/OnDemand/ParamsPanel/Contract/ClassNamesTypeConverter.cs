@@ -52,9 +52,9 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
             List<string> CandValues = new List<string>();
             try
             {
-				// A bare file name is resolved against the current working directory, and the
-				// loaded assembly stays in the AppDomain.
-				System.Reflection.Assembly Asm = System.Reflection.Assembly.LoadFrom(AssemblyName);
+				// A name not found from the current working directory is resolved against the
+				// program folder, and the loaded assembly stays in the AppDomain.
+				System.Reflection.Assembly Asm = System.Reflection.Assembly.LoadFrom(ParameterPanelConfig.AssemblyPath(AssemblyName));
 				Type[] Types = Asm.GetTypes();
                 foreach (Type T in Types)
                 {

@@ -68,7 +68,7 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
         {
             try
             {
-                // A null path is not caught here. LoadFrom then throws, and the catch below
+                // A null path is not caught here. AssemblyPath then throws, and the catch below
                 // returns false.
                 if (Assembly_DPNE == "")
                 {
@@ -82,7 +82,7 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
 
                     // LoadFrom loads the file into the process, and it cannot be unloaded later.
                     // GetTypes can fail on types it cannot load, which also ends up as false.
-                    System.Reflection.Assembly BufferAssembly = System.Reflection.Assembly.LoadFrom(Assembly_DPNE);
+                    System.Reflection.Assembly BufferAssembly = System.Reflection.Assembly.LoadFrom(AssemblyPath(Assembly_DPNE));
                     // Hier werden jetzt alle Klasse des Assemblys überprüft
                     foreach (Type aClass in BufferAssembly.GetTypes())
                     {
@@ -99,6 +99,15 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
                 return false;
             }
             return false;
+        }
+
+        /// <summary>
+        /// A name not found from the current working directory is resolved against the program
+        /// folder, where AssemblyNamesTypeConverter lists the DLLs by file name.
+        /// </summary>
+        internal static string AssemblyPath(string AssemblyName)
+        {
+            return System.IO.File.Exists(AssemblyName) ? AssemblyName : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AssemblyName);
         }
         #endregion
 
@@ -131,7 +140,7 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
                 {
                     // The class is created with its parameterless constructor. If the object does
                     // not implement IParamsPanel, the cast throws and null is returned.
-                    System.Runtime.Remoting.ObjectHandle objhandle = System.Activator.CreateInstanceFrom(ParamsPanelAssemblyName, ParamsPanelClassName);
+                    System.Runtime.Remoting.ObjectHandle objhandle = System.Activator.CreateInstanceFrom(AssemblyPath(ParamsPanelAssemblyName), ParamsPanelClassName);
                     IParamsPanel paramPanel = (IParamsPanel)objhandle.Unwrap();
                     return paramPanel;
                 }
@@ -165,7 +174,7 @@ namespace VALSALOR.PlmJobManager.OnDemand.ParamsPanel.Contract
             {
                 // If the class name is not found, GetType returns null, and the null dereference
                 // on the next line is caught as false.
-                System.Reflection.Assembly BufferAssembly = System.Reflection.Assembly.LoadFrom(AssemblyName);
+                System.Reflection.Assembly BufferAssembly = System.Reflection.Assembly.LoadFrom(AssemblyPath(AssemblyName));
                 Type BufferClass = BufferAssembly.GetType(ClassName);
                 if ((object)BufferClass.GetInterface(typeof(IParamsPanel).FullName) != null)
                 {
