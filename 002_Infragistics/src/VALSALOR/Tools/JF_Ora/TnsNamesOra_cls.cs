@@ -79,7 +79,7 @@ namespace VALSALOR.Tools.JF_Ora {
                     if (!lineCur.Trim().StartsWith("#")) {
                         if (TruName) {
                             if (lineCur.Trim().EndsWith("=")) {
-                                TnsItemsCounter = TnsItemsCounter + 1;
+                                TnsItemsCounter = TnsItems.Count;
                                 TnsItems.Add(new TnsItem_cls());
                                 TnsItems[TnsItemsCounter].TnsName = lineCur.Trim(' ', '=');
                                 TnsItems[TnsItemsCounter].TnsConnection = "";
