@@ -257,7 +257,7 @@ namespace JobManager.Tests
 				manager.BeforeRibbonTabSelected += (s, e) => { raised.Add("before " + e.Tab.Key); e.Cancel = cancel; };
 				manager.AfterRibbonTabSelected += (s, e) => raised.Add("after " + e.Tab.Key);
 
-				// With a ribbon, Office 2007 resolution ignores the cancel (first commit, Ribbon.6.cs:1126).
+				// With a ribbon, Office 2007 resolution ignores the cancel (Ribbon.TabManagement.cs, OnSelectedTabItemChanging).
 				manager.Ribbon.SelectedTab = help;
 				Assert.Same(help, manager.Ribbon.SelectedTab);
 				Assert.Equal(new[] { "before Help", "after Help" }, raised);
