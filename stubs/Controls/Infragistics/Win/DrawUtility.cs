@@ -195,7 +195,7 @@ namespace Infragistics.Win
 		/// <summary>Fills the rectangle with the back colour, for a control (the gradient, hatch and alpha blending are not drawn).</summary>
 		public static void DrawBackColor(Control control, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect, bool enabled, AlphaBlendMode alphaBlendMode)
 		{
-			DrawBackColor((UIElement)null, graphics, ref appearance, rect, invalidRect, enabled);
+			DrawBackColor(null, graphics, ref appearance, rect, invalidRect, enabled);
 		}
 
 		/// <summary>Draws the background image into the element's rectangle (stretched; the origin and clip are not applied).</summary>

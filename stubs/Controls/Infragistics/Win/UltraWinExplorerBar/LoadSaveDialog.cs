@@ -26,7 +26,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
-			FileDialog dialog = this.dialogType == LoadSaveDialogType.Load ? (FileDialog)new OpenFileDialog() : new SaveFileDialog();
+			FileDialog dialog = this.dialogType == LoadSaveDialogType.Load ? new OpenFileDialog() : new SaveFileDialog();
 			using (dialog)
 			{
 				if (dialog.ShowDialog(this) == DialogResult.OK)

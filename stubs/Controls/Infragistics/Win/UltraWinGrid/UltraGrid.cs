@@ -173,7 +173,7 @@ namespace Infragistics.Win.UltraWinGrid
 				foreach (UltraGridColumn column in columns)
 				{
 					DataGridViewColumn viewColumn = column.DataType == typeof(bool)
-						? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
+						? new DataGridViewCheckBoxColumn()
 						: new DataGridViewTextBoxColumn();
 					viewColumn.Name = column.Key;
 					viewColumn.HeaderText = column.Header.Caption;

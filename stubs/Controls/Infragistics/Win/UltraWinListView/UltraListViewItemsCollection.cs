@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinListView
 			if (sortColumn == null || sortColumn.Sorting == Sorting.None || this.List.Count < 2)
 				return;
 			IComparer comparer = new DefaultItemsCollectionSortComparer(this.control);
-			SubObjectBase[] sorted = this.List.OrderBy(item => (object)item, Comparer<object>.Create(comparer.Compare)).ToArray();
+			SubObjectBase[] sorted = this.List.OrderBy(item => item, Comparer<object>.Create(comparer.Compare)).ToArray();
 			for (int i = 0; i < sorted.Length; i++)
 				this.List[i] = sorted[i];
 			this.BumpSortedVersion();

@@ -187,7 +187,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 		/// <summary>The plain control that shows the panel (a Label or a ProgressBar).</summary>
 		internal Control PanelControl
 		{
-			get { return this.style == PanelStyle.Progress ? (Control)this.progressBar : this.label; }
+			get { return this.style == PanelStyle.Progress ? this.progressBar : this.label; }
 		}
 
 		internal void Attach(UltraStatusBar owner)

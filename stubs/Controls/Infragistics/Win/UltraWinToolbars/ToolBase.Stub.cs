@@ -1340,7 +1340,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			bool onMenu = this.OwnerIsMenu;
 			bool onRibbonGroup = this.OwnerIsRibbonGroup;
-			bool onToolbar = !onMenu && !onRibbonGroup;
 			if ( drawAsPressed )
 				this.ResolveToolLevelAppearanceHelper( AppearanceResolutionPhase.Pressed, ref appearance, ref requestedProps, largeImages, onMenu, onRibbonGroup );
 			if ( drawAsActive )
