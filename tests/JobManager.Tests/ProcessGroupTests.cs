@@ -29,8 +29,7 @@ namespace JobManager.Tests
 
         private static ProcessGroup Group(string col, string name, bool active, bool jp)
         {
-            var pg = new ProcessGroup(col) { Name = name, Active = active, AvailableInJobPlaner = jp };
-            return pg;
+            return new ProcessGroup(col) { Name = name, Active = active, AvailableInJobPlaner = jp };
         }
 
         // ---------- L9 ----------
@@ -236,7 +235,7 @@ namespace JobManager.Tests
             var list = new System.Collections.Generic.List<ReportTable> { second, first };
             list.Sort();
             Assert.Same(first, list[0]);
-            Assert.Equal(0, first.CompareTo((object)"other"));
+            Assert.Equal(0, first.CompareTo("other"));
 
             ReportTable clone = second.CloneWithEmptyDataTable();
             Assert.Equal(second.TableId, clone.TableId);
