@@ -11,16 +11,16 @@ DragGroup.VisibleIndex==DropGroup.VisibleIndex-1)return false;if(DropPosition==I
  class ActivateableGroupsAndItemsArrayList:System.Collections.ArrayList{private
  UltraExplorerBar explorerBar;public ActivateableGroupsAndItemsArrayList(UltraExplorerBar
  explorerBar,int capacity):base(capacity){this.explorerBar=explorerBar;}public object FirstActivateableGroupOrItem
-{get{for(int iA=0;iA<Count;iA++){UltraExplorerBarGroup group=this[iA]as UltraExplorerBarGroup;
+{get{for(int i=0;i<Count;i++){UltraExplorerBarGroup group=this[i]as UltraExplorerBarGroup;
 // Scans from the front and returns the first entry that is a group or an item; entries of any
 // other type are skipped, and an empty list or one with neither type gives null. The group test
 // runs first, so an entry of both types is returned as a group.
-if(group!=null)return group;UltraExplorerBarItem item=this[iA]as UltraExplorerBarItem;if
+if(group!=null)return group;UltraExplorerBarItem item=this[i]as UltraExplorerBarItem;if
 (item!=null)return item;}return null;}}public object LastActivateableGroupOrItem
-{get{for(int iA=Count-1;iA>=0;iA--){UltraExplorerBarGroup group=this[iA]as UltraExplorerBarGroup;
+{get{for(int i=Count-1;i>=0;i--){UltraExplorerBarGroup group=this[i]as UltraExplorerBarGroup;
 // Mirror of the forward scan: walks from the last index down to zero, so the result is the last
 // group or item in list order. An empty list returns null without entering the loop.
-if(group!=null)return group;UltraExplorerBarItem item=this[iA]as UltraExplorerBarItem;if
+if(group!=null)return group;UltraExplorerBarItem item=this[i]as UltraExplorerBarItem;if
 (item!=null)return item;}return null;}}}}namespace Infragistics.Win.UltraWinExplorerBar{using System.Windows.Forms;
 using System.Drawing;internal class ActiveControlInfo{private Control activeControl;private UltraExplorerBarGroup groupContainingActiveControl;
 /// <summary>
