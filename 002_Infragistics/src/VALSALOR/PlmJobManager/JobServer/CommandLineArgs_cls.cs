@@ -652,28 +652,28 @@ namespace VALSALOR.PlmJobManager.JobServer
                 {
                     PropertyInfo info = properties[index];
                     object[] customAttributes = info.GetCustomAttributes(typeof(CLIParamAttribute), false);
-                    int num2 = 0;
-                    while (num2 < customAttributes.Length)
+                    int attributeIndex = 0;
+                    while (attributeIndex < customAttributes.Length)
                     {
-                        var attribute = (CLIParamAttribute)customAttributes[num2];
+                        var attribute = (CLIParamAttribute)customAttributes[attributeIndex];
                         dictionary.Add(attribute.ParamName.ToUpper(), new CLIParamPropertyInfo(attribute, info));
                         // Defaults go through the setters, so side effects such as the path work
                         // in ServerSettingsXML also run here.
                         info.SetValue(this, RuntimeHelpers.GetObjectValue(attribute.DefaultValue), null);
-                        num2++;
+                        attributeIndex++;
                     }
                     index++;
                 }
 
-                int num = -1;
+                int argIndex = -1;
                 // Switches start with "/" and are matched case-insensitively. Unknown switches and
                 // stray values are ignored.
-                foreach (string str in VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs)
+                foreach (string arg in VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs)
                 {
-                    num++;
-                    if (str.StartsWith("/"))
+                    argIndex++;
+                    if (arg.StartsWith("/"))
                     {
-                        string key = str.Substring(1).ToUpper();
+                        string key = arg.Substring(1).ToUpper();
                         if (dictionary.ContainsKey(key))
                         {
                             PropertyInfo propertyInfo = dictionary[key].PropertyInfo;
@@ -683,9 +683,9 @@ namespace VALSALOR.PlmJobManager.JobServer
                             {
                                 propertyInfo.SetValue(this, true, null);
                             }
-                            else if ((num + 1) < VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs.Count && !VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs[num + 1].StartsWith("/"))
+                            else if ((argIndex + 1) < VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs.Count && !VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs[argIndex + 1].StartsWith("/"))
                             {
-                                objectValue = RuntimeHelpers.GetObjectValue(this.ConvertParamStringToPropertyTypeValue(VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs[num + 1], propertyInfo));
+                                objectValue = RuntimeHelpers.GetObjectValue(this.ConvertParamStringToPropertyTypeValue(VALSALOR.PlmJobManager.JobServer.AppGlobals.MyAppl_CommandLineArgs[argIndex + 1], propertyInfo));
                                 if (objectValue != null)
                                 {
                                     propertyInfo.SetValue(this, RuntimeHelpers.GetObjectValue(objectValue), null);
@@ -705,29 +705,29 @@ namespace VALSALOR.PlmJobManager.JobServer
             /// </summary>
             private object ConvertParamStringToPropertyTypeValue(string ParamString, PropertyInfo pInfo)
             {
-                object obj2 = null;
-                string str = pInfo.PropertyType.ToString();
-                int num = 0;
-                long num2 = 0L;
-                if (Operators.CompareString(str, typeof(int).ToString(), true) == 0)
+                object value = null;
+                string typeName = pInfo.PropertyType.ToString();
+                int intValue = 0;
+                long longValue = 0L;
+                if (Operators.CompareString(typeName, typeof(int).ToString(), true) == 0)
                 {
-                    if (VALSALOR.Tools.JF_Tools.CTypeTry<int>(ParamString, ref num))
+                    if (VALSALOR.Tools.JF_Tools.CTypeTry<int>(ParamString, ref intValue))
                     {
-                        obj2 = num;
+                        value = intValue;
                     }
                 }
-                else if (Operators.CompareString(str, typeof(long).ToString(), true) == 0)
+                else if (Operators.CompareString(typeName, typeof(long).ToString(), true) == 0)
                 {
-                    if (VALSALOR.Tools.JF_Tools.CTypeTry<long>(ParamString, ref num2))
+                    if (VALSALOR.Tools.JF_Tools.CTypeTry<long>(ParamString, ref longValue))
                     {
-                        obj2 = num2;
+                        value = longValue;
                     }
                 }
-                else if (Operators.CompareString(str, typeof(string).ToString(), true) == 0)
+                else if (Operators.CompareString(typeName, typeof(string).ToString(), true) == 0)
                 {
-                    obj2 = ParamString;
+                    value = ParamString;
                 }
-                return obj2;
+                return value;
             }
 
             /// <summary>
