@@ -1715,10 +1715,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			/// <returns>An AccessibleObject.</returns>
 			public override AccessibleObject Navigate(AccessibleNavigation navdir)
 			{
-				// ma is the last valid position. The Left and Right checks read the cached index
+				// lastIndex is the last valid position. The Left and Right checks read the cached index
 				// field, which may be stale, while the step below uses the refreshed Index
 				// property.
-				int ma = this.contextualTabGroup.ParentCollection.Count - 1;
+				int lastIndex = this.contextualTabGroup.ParentCollection.Count - 1;
 
 				switch (navdir)
 				{
@@ -1740,7 +1740,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						}
 					case AccessibleNavigation.Right:
 						{
-							if (contextualTabGroup.index < ma)
+							if (contextualTabGroup.index < lastIndex)
 							{
 								//intercept
 								navdir = AccessibleNavigation.Next;
@@ -1777,7 +1777,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 
 				// If index out of bounds return null
-				if (index < 0 || index > ma)
+				if (index < 0 || index > lastIndex)
 					return null;
 
 				return this.contextualTabGroup.ParentCollection[index].ContextualTabGroupAccessibilityObject;
