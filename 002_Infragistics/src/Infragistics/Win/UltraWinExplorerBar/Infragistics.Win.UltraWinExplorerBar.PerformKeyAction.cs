@@ -898,22 +898,22 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						// skipped.
 						if ( activeItem.Index == activeItem.Group.Items.Count - 1 )
 						{
-							int ngi = -1;
+							int groupIndex = -1;
 							for ( int i = 0; i < this.ActivateableGroups.Count; i++ )
 							{
 								if ( this.ActivateableGroups[i] == activeItem.Group )
 								{
-									ngi = i;
+									groupIndex = i;
 									break;
 								}
 							}
 							
-							if ( ngi > -1 )
+							if ( groupIndex > -1 )
 							{
-								// For example, with three activateable groups and ngi at 2, there
+								// For example, with three activateable groups and groupIndex at 2, there
 								// is no next group, so the current one is expanded.
-								if ( ngi < this.ActivateableGroups.Count - 1 )
-                                    this.ActiveGroup = this.ActivateableGroups[ ngi + 1 ];
+								if ( groupIndex < this.ActivateableGroups.Count - 1 )
+                                    this.ActiveGroup = this.ActivateableGroups[ groupIndex + 1 ];
 								else
                                     activeItem.Group.Expanded = true;
 							}
