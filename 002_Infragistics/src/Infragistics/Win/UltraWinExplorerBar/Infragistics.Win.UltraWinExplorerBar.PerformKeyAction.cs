@@ -1090,24 +1090,24 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			case UltraExplorerBarAction.EnsureFirstItemFromCurrentGroupVisible:
 				this.ExitEditMode();
 
-				UltraExplorerBarGroup g33 = this.NextVisibleGroup;
+				UltraExplorerBarGroup nextVisibleGroup = this.NextVisibleGroup;
 
 				// This requires an active item even though the target is the first item of the
 				// next visible group. With only a group active, nothing happens.
-				if ( null != g33 && 0 < g33.ActivateableItems.Count && null != this.ActiveItem )
+				if ( null != nextVisibleGroup && 0 < nextVisibleGroup.ActivateableItems.Count && null != this.ActiveItem )
 				{
-					this.ActiveItem = (UltraExplorerBarItem)g33.ActivateableItems[0];
+					this.ActiveItem = (UltraExplorerBarItem)nextVisibleGroup.ActivateableItems[0];
 					if ( this.ActiveItem.Settings.Style == ItemStyle.Default
 						|| ActiveItem.Settings.Style == ItemStyle.StateButton )
 						this.ActiveItem.Checked = true;
 
 					// The group is expanded after the item is activated and checked, and before it
 					// is scrolled into view.
-					if ( null != g33 && !g33.Expanded )
-						g33.Expanded = true;
+					if ( null != nextVisibleGroup && !nextVisibleGroup.Expanded )
+						nextVisibleGroup.Expanded = true;
 
-					if( null!= g33 && !g33.Expanded )
-						g33.Expanded = true;
+					if( null!= nextVisibleGroup && !nextVisibleGroup.Expanded )
+						nextVisibleGroup.Expanded = true;
 
 					// Only Button-style items mark the visible groups for rebuilding here.
 					if ( this.ActiveItem.Settings.Style == ItemStyle.Button )
@@ -1120,15 +1120,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			case UltraExplorerBarAction.EnsureLastItemFromPreviousGroupVisible:
 				this.ExitEditMode();
 
-				UltraExplorerBarGroup g34 = this.PreviousVisibleGroup;
+				UltraExplorerBarGroup previousVisibleGroup = this.PreviousVisibleGroup;
 
 				// The group is expanded even when it has no activateable item to activate.
-				if ( null != g34 && !g34.Expanded )
-					g34.Expanded = true;
+				if ( null != previousVisibleGroup && !previousVisibleGroup.Expanded )
+					previousVisibleGroup.Expanded = true;
 
-				if ( null != g34 && 0 < g34.ActivateableItems.Count )
+				if ( null != previousVisibleGroup && 0 < previousVisibleGroup.ActivateableItems.Count )
 				{
-					this.ActiveItem = (UltraExplorerBarItem)g34.ActivateableItems[g34.ActivateableItems.Count - 1];
+					this.ActiveItem = (UltraExplorerBarItem)previousVisibleGroup.ActivateableItems[previousVisibleGroup.ActivateableItems.Count - 1];
 
 					if ( null != this.ActiveItem )
 					{
@@ -1149,14 +1149,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 				// This stays null when neither the active group nor the active item's group
 				// qualifies, and the case then does nothing.
-				UltraExplorerBarGroup g35 = null;
+				UltraExplorerBarGroup groupForFirstItem = null;
 				if ( null != this.ActiveGroup )
 				{
 					UltraExplorerBarItemsCollection ac = this.ActiveGroup.Items;
 					if ( null != ac && 0 < ac.Count )
 					{
 						// The active group is used only if at least one of its items is enabled.
-						// If none are, g35 stays null and nothing is activated.
+						// If none are, groupForFirstItem stays null and nothing is activated.
 						bool found = false;
                         foreach ( UltraExplorerBarItem itm in ac )
 						{
@@ -1168,17 +1168,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						}
 
 						if ( found )
-                            g35 = this.ActiveGroup;
+                            groupForFirstItem = this.ActiveGroup;
 					}
 				}
 				else if ( null != this.ActiveItem &&
 					null != this.ActiveItem.Group &&
 					0 < this.ActiveItem.Group.ActivateableItems.Count )
-					g35 = this.ActiveItem.Group;
+					groupForFirstItem = this.ActiveItem.Group;
 
-				if ( null != g35 )
+				if ( null != groupForFirstItem )
 				{
-					this.ActiveItem = (UltraExplorerBarItem)g35.ActivateableItems[0];
+					this.ActiveItem = (UltraExplorerBarItem)groupForFirstItem.ActivateableItems[0];
 
 					if ( null != this.ActiveItem )
 					{
@@ -1196,7 +1196,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			case UltraExplorerBarAction.EnsureLastItemFromActivateableGroupVisible:
 				this.ExitEditMode();
 
-				UltraExplorerBarGroup g36 = null;
+				UltraExplorerBarGroup groupForLastItem = null;
 				if ( null != this.ActiveGroup )
 				{
 					UltraExplorerBarItemsCollection ac = this.ActiveGroup.Items;
@@ -1213,22 +1213,22 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						}
 
 						if ( found )
-                            g36 = this.ActiveGroup;
+                            groupForLastItem = this.ActiveGroup;
 					}
 				}
 				else if ( null != this.ActiveItem &&
 					null != this.ActiveItem.Group &&
 					0 < this.ActiveItem.Group.ActivateableItems.Count )
-					g36 = this.ActiveItem.Group;
+					groupForLastItem = this.ActiveItem.Group;
 
-				if ( null != g36 )
+				if ( null != groupForLastItem )
 				{
 					// The group is expanded before its last item is activated and scrolled into
 					// view.
-					if ( !g36.Expanded )
-						g36.Expanded = true;
+					if ( !groupForLastItem.Expanded )
+						groupForLastItem.Expanded = true;
 
-					this.ActiveItem = (UltraExplorerBarItem)g36.ActivateableItems[g36.ActivateableItems.Count - 1];
+					this.ActiveItem = (UltraExplorerBarItem)groupForLastItem.ActivateableItems[groupForLastItem.ActivateableItems.Count - 1];
 
 					if ( null != this.ActiveItem )
 					{
