@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>
 		/// Sorts ribbon tabs in ascending MergeOrderResolved. Both arguments must be RibbonTab
-		/// instances, because a null or any other type leaves group1 or group2 null and the
+		/// instances, because a null or any other type leaves tab1 or tab2 null and the
 		/// property read then throws.
 		/// </summary>
 		private class RibbonTabMergeOrderComparer : System.Collections.IComparer
@@ -138,12 +138,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			public int Compare(object x, object y)
 			{
-				RibbonTab group1 = x as RibbonTab;
-				RibbonTab group2 = y as RibbonTab;
+				RibbonTab tab1 = x as RibbonTab;
+				RibbonTab tab2 = y as RibbonTab;
 
-				int order = group1.MergeOrderResolved;
+				int order = tab1.MergeOrderResolved;
 
-				return order.CompareTo(group2.MergeOrderResolved);
+				return order.CompareTo(tab2.MergeOrderResolved);
 			}
 
 			#endregion
