@@ -523,14 +523,14 @@ namespace Infragistics.Win.UltraWinToolbars
                     // A drop-down button carries its group as context instead of a tool, so the
                     // group is found by either route.
                     ToolBase ribbonTool = itemWithFocus.Context as ToolBase;
-                    RibbonGroup group3 = (ribbonTool != null) ? ribbonTool.OwningRibbonGroup : 
+                    RibbonGroup toolGroup = (ribbonTool != null) ? ribbonTool.OwningRibbonGroup : 
                         itemWithFocus.Context as RibbonGroup;
 
-                    if (group3 != null)
+                    if (toolGroup != null)
                     {
                         // The layout item is needed only to locate a quick access tool below this
                         // tool; for a group button the whole group's position is used instead.
-                        RibbonToolLayoutItem toolItem = (ribbonTool == null) ? null : group3.Layout.FindToolLayoutItem(ribbonTool);
+                        RibbonToolLayoutItem toolItem = (ribbonTool == null) ? null : toolGroup.Layout.FindToolLayoutItem(ribbonTool);
                         // Movement inside the tab page is handled by the tab first; only when it
                         // finds nothing do Up and Down leave the page.
                         result = RibbonTab.ProcessArrowKey(keyCode, itemWithFocus);
@@ -541,13 +541,13 @@ namespace Infragistics.Win.UltraWinToolbars
                             {
                                 case Keys.Up:
                                     // Up out of the page goes to the tab item that owns the group.
-                                    result = new RibbonItem(RibbonItemType.TabItem, group3.Tab);
+                                    result = new RibbonItem(RibbonItemType.TabItem, toolGroup.Tab);
                                     break;
 
                                 case Keys.Down:
                                     if (this.IsQatBelowRibbon)
                                     {
-                                        Rectangle ribbonRect = (toolItem == null) ? group3.Layout.LastPosition : toolItem.LastPosition;
+                                        Rectangle ribbonRect = (toolItem == null) ? toolGroup.Layout.LastPosition : toolItem.LastPosition;
                                         ToolBase qatTool = this.GetIntersectingQatTool(ribbonRect, true);
                                         if (qatTool != null)
                                             result = new RibbonItem(RibbonItemType.QatTool, qatTool);
@@ -562,7 +562,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 case RibbonItemType.RibbonGroupDialogBoxLauncher:
                     // The context is used without a null check, on the assumption that a launcher
                     // item always carries its group.
-                    RibbonGroup group4 = itemWithFocus.Context as RibbonGroup;
+                    RibbonGroup launcherGroup = itemWithFocus.Context as RibbonGroup;
                     // As with tools, the tab gets the first chance to move focus within the page.
                     result = RibbonTab.ProcessArrowKey(keyCode, itemWithFocus);
 
@@ -570,13 +570,13 @@ namespace Infragistics.Win.UltraWinToolbars
                     {
                         case Keys.Up:
                             if (result == null)
-                                result = new RibbonItem(RibbonItemType.TabItem, group4.Tab);
+                                result = new RibbonItem(RibbonItemType.TabItem, launcherGroup.Tab);
                             break;
 
                         case Keys.Down:
                             if (result == null && this.IsQatBelowRibbon)
                             {
-                                Rectangle ribbonRect = group4.Layout.LastPosition;
+                                Rectangle ribbonRect = launcherGroup.Layout.LastPosition;
 
                                 ToolBase qatTool = this.GetIntersectingQatTool(ribbonRect, true);
                                 if (qatTool != null)
