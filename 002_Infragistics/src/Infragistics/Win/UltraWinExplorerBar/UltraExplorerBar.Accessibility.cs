@@ -917,7 +917,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if (this.IsAnimationPending==true)
 				this.animationPending = false;
 
-			// end but not cleanup, since the animation timer is still executing
+			// end and clean up: unlike the timer tick, which cleans up before it ends, no tick does it here
 			this.EndAnimation(true);
 		}
 
