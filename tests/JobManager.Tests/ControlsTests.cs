@@ -168,6 +168,12 @@ namespace JobManager.Tests
 				stream.Position = 0;
 				UltraTileSettings loaded = (UltraTileSettings)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
 				Assert.Equal(Color.Gold, loaded.Appearance.BackColor);
+
+				// The loaded settings pass on a change of their appearance.
+				int changes = 0;
+				loaded.SubObjectPropChanged += propChange => changes++;
+				loaded.Appearance.ForeColor = Color.Red;
+				Assert.Equal(1, changes);
 			}
 		}
 
@@ -243,23 +249,6 @@ namespace JobManager.Tests
 					Assert.Null(element.DropDownButton);
 				else
 					Assert.Equal(new Rectangle(buttonX, 0, 20, 20), element.DropDownButton.Rect);
-			}
-		}
-
-		[Fact]
-		public void TileSettings_LoadedFromAStream_PassOnAppearanceChanges()
-		{
-			using (UltraTilePanel tilePanel = new UltraTilePanel())
-			{
-				tilePanel.TileSettings.Appearance.BackColor = Color.Gold;
-				MemoryStream stream = new MemoryStream();
-				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, tilePanel.TileSettings);
-				stream.Position = 0;
-				UltraTileSettings loaded = (UltraTileSettings)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
-				int changes = 0;
-				loaded.SubObjectPropChanged += propChange => changes++;
-				loaded.Appearance.ForeColor = Color.Red;
-				Assert.Equal(1, changes);
 			}
 		}
 
