@@ -1490,7 +1490,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if ( null == sourceMargins )
 				return null;
 
-			Margins margins = new Margins( sourceMargins.Left, sourceMargins.Top, sourceMargins.Right, sourceMargins.Bottom, false );
+			Margins margins = (Margins)sourceMargins.Clone( );
 			margins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			return margins;
 		}
