@@ -21,6 +21,9 @@ namespace JobManager.Tests
         /// <summary>The button the dialogs are closed with (Cancel unless a test answers OK).</summary>
         public DialogResult Answer { get; set; } = DialogResult.Cancel;
 
+        /// <summary>Run on each dialog before it is closed, e.g. to change its controls.</summary>
+        public Action<Form> BeforeClose { get; set; }
+
         public DialogCloser()
         {
             timer.Tick += (s, e) =>
@@ -28,6 +31,7 @@ namespace JobManager.Tests
                 foreach (Form form in new List<Form>(EnumerateForms()))
                 {
                     if (!form.Modal) continue;
+                    BeforeClose?.Invoke(form);
                     FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Texts.Add(form.Text + ": " + (field?.GetValue(form) as string ?? ""));
                     form.DialogResult = Answer;

@@ -387,20 +387,14 @@ namespace JobManager.Tests
 		{
 			using (Form form = new Form())
 			using (UltraToolbarsManager manager = Manager(form))
-			using (Timer timer = new Timer { Interval = 50 })
+			using (DialogCloser closer = new DialogCloser())
 			{
-				timer.Tick += (s, e) =>
+				closer.BeforeClose = dialog =>
 				{
-					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-					if (dialog == null)
-						return;
-					timer.Stop();
 					CheckBox alwaysShowFullMenus = (CheckBox)dialog.Controls.Find("chAlwaysShowFullMenus", true).Single();
 					alwaysShowFullMenus.Checked = true;
 					alwaysShowFullMenus.Checked = false;
-					dialog.Close();
 				};
-				timer.Start();
 				manager.ShowCustomizeDialog();
 
 				Assert.Equal(DefaultableBoolean.False, manager.AlwaysShowMenusExpanded);
