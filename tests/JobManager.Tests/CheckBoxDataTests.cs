@@ -211,6 +211,12 @@ namespace JobManager.Tests
             CBConfig_Settings_cls kept = loaded;
             loaded.LoadSettings(Path.Combine(dir, "none.xml"), ref kept);
             Assert.Same(loaded, kept);
+
+            // A file that exists but can't be read also keeps the object.
+            File.WriteAllText(file, "<CBConfig_Settings_cls>");
+            using (new DialogCloser())
+                loaded.LoadSettings(file, ref kept);
+            Assert.Same(loaded, kept);
         }
     }
 }
