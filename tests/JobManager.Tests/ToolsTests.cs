@@ -215,5 +215,16 @@ namespace JobManager.Tests
             Assert.IsType<InvalidOperationException>(serializer.ReturnValues.Ex);
             Assert.Equal("System.Xml", serializer.ReturnValues.Ex.Source);
         }
+
+        [Theory]
+        [InlineData("2026-12-20 12:00", true)]   // Sunday lies in WD=5-2 across the week end
+        [InlineData("2026-12-16 12:00", false)]  // Wednesday does not
+        public void L7_TimeSchedule_ReversedWeekdayPairWrapsOverWeekEnd(string now, bool valid)
+        {
+            var scheduler = new TimeScheduler_cls("weekend");
+            string schedule = "[TRW=7] [TWW=60]\r\n[WD=5-2 TS=00:00-23:59 JobsMax=2] weekend work\r\n";
+
+            Assert.Equal(valid, scheduler.ScheduleString_Valid_by_Time(schedule, DateTime.Parse(now, System.Globalization.CultureInfo.InvariantCulture), 4, 8));
+        }
     }
 }

@@ -568,9 +568,9 @@ namespace VALSALOR.Tools
                                                         ResultWeekDayOk = true;
                                                     }
 
-                                                    // For a reversed pair such as 5-2, the current day
-                                                    // must lie between 2 and 5 inclusive.
-                                                    if (int_WD2 < int_WD1 && int_ActDayOfWeek <= int_WD1 && int_ActDayOfWeek >= int_WD2)
+                                                    // A reversed pair such as 5-2 wraps over the week end:
+                                                    // the current day must be 5 or later, or 2 or earlier.
+                                                    if (int_WD2 < int_WD1 && (int_ActDayOfWeek >= int_WD1 || int_ActDayOfWeek <= int_WD2))
                                                     {
                                                         ResultWeekDayOk = true;
                                                     }
