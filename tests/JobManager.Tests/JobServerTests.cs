@@ -201,6 +201,7 @@ namespace JobManager.Tests
 
             string source = Path.Combine(dir, "create.sql");
             File.WriteAllText(source, "x");
+            Directory.CreateDirectory(settings.ServerSettings.Dir_DataRoot_DP_30DataBase_21ExecutedTSQLScripts.Replace('\\', '/'));  // as DataRoot_PathCheckCreate makes it
             string made = gitter.Replace_inTextFile_toNewTextFile(source, "");
             Assert.Equal(Norm(settings.ServerSettings.Dir_DataRoot_DP_30DataBase_21ExecutedTSQLScripts), Norm(Path.GetDirectoryName(made.Replace('\\', '/'))));
             Assert.Matches(@"^create_\d{10}\.sql$", Path.GetFileName(made.Replace('\\', '/')));
@@ -486,5 +487,16 @@ namespace JobManager.Tests
             Assert.Equal(broken, Id("S1", "", "IR"));
             Assert.Equal(broken.GetHashCode(), Id("S1", null, "IR").GetHashCode());
         }
+
+        [Fact]
+        public void L5_GitterVar_WriteFailureIsNotReturnedAsWrittenFile()
+        {
+            var gitter = StartSettings().GitterVar;
+            string source = Path.Combine(dir, "script.sql");
+            File.WriteAllText(source, "USE [#DB_N#]");
+
+            Assert.ThrowsAny<IOException>(() => gitter.Replace_inTextFile_toNewTextFile(source, Path.Combine(dir, "missing", "script_done.sql")));
+        }
+
     }
 }

@@ -45,10 +45,10 @@ namespace VALSALOR.PlmJobManager.JobServer {
             SQLTemplateScript = GitterVarReplaceInTextString(SQLTemplateScript);
             try {
                 // The text is written as ASCII, so characters outside ASCII in the template or the
-                // substituted values do not survive; write failures are swallowed and the path is
-                // returned anyway.
+                // substituted values do not survive; a write failure is passed on to the caller.
                 My.MyProject.Computer.FileSystem.WriteAllText(FileDest_DPNE, SQLTemplateScript, false, System.Text.Encoding.ASCII);
             } catch (Exception) {
+                throw;
             }
 
             return FileDest_DPNE;
