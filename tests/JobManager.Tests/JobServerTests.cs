@@ -498,5 +498,25 @@ namespace JobManager.Tests
             Assert.ThrowsAny<IOException>(() => gitter.Replace_inTextFile_toNewTextFile(source, Path.Combine(dir, "missing", "script_done.sql")));
         }
 
+        [Fact]
+        public void L12_InfoSys_RenewLogFile_SkipsSuffixOfRemainingRotatedFile()
+        {
+            var settings = StartSettings();
+            using (var panel = new InfoSys_uc())
+            {
+                var info = new JF_InfoSys(panel);
+                string line = "hello log";
+                info.Print(ref line);
+                info.Dispose();
+                string log = settings.ServerSettings.ServerSysLog_DPNE("InfoSys_TextBox");
+                File.WriteAllText(JF_ToolsFile.ParsePath_NExtendAtEnd(log, "zz02"), "older log");  // zz01 was deleted
+
+                string reason = "";
+                info.PrintToSyslogFile_ClearDataReNewLogFile(ref reason);
+
+                Assert.False(File.Exists(log));
+                Assert.Contains("hello log", File.ReadAllText(JF_ToolsFile.ParsePath_NExtendAtEnd(log, "zz03")));
+            }
+        }
     }
 }

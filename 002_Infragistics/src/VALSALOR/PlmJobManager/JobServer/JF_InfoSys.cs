@@ -552,13 +552,19 @@ namespace VALSALOR.PlmJobManager.JobServer
                     // in the same folder. Their count gives the next suffix number.
                     Arr2FileInfoCol = My.MyProject.Computer.FileSystem.GetFiles(JF_ToolsFile.ParsePath_DP(SyslogFile_Obj.File_DPNE),
                                     Microsoft.VisualBasic.FileIO.SearchOption.SearchTopLevelOnly, JF_ToolsFile.ParsePath_N(SyslogFile_Obj.File_DPNE) + "zz*" + JF_ToolsFile.ParsePath_E(SyslogFile_Obj.File_DPNE));
-                    // The suffix is the existing count plus one, written with at least two digits.
+                    // The suffix is the existing count plus one, written with at least two digits,
+                    // counted on while that name is taken (an older rotated file was deleted).
                     // For example, with 2 rotated files the new name ends in "zz03" before the
                     // extension.
-                    FileNew_NE = JF_ToolsFile.ParsePath_NExtendAtEnd(SyslogFile_Obj.File_NE, "zz" + checked(Arr2FileInfoCol.Count + 1).ToString("00"));
+                    int FileNew_Nr = checked(Arr2FileInfoCol.Count + 1);
+                    while (My.MyProject.Computer.FileSystem.FileExists(JF_ToolsFile.ParsePath_NExtendAtEnd(SyslogFile_Obj.File_DPNE, "zz" + FileNew_Nr.ToString("00"))))
+                    {
+                        FileNew_Nr++;
+                    }
+                    FileNew_NE = JF_ToolsFile.ParsePath_NExtendAtEnd(SyslogFile_Obj.File_NE, "zz" + FileNew_Nr.ToString("00"));
 
-                    // Any failure, such as the file still being open or the target name already
-                    // taken, is swallowed. In that case the log is not rotated.
+                    // Any failure, such as the file still being open, is swallowed. In that case
+                    // the log is not rotated.
                     My.MyProject.Computer.FileSystem.RenameFile(SyslogFile_Obj.File_DPNE, FileNew_NE);
                 }
             }
