@@ -211,13 +211,6 @@ namespace Infragistics.Win.UltraWinToolbars
         /// handler.
         /// </summary>
         internal CustomizeDialog( UltraToolbarsManager toolbarsManager, bool designMode ) {
-            // Asserting the full-trust permission set stops permission demands made later in this
-            // constructor from walking past this frame to the callers. The assert stays in effect
-            // until the constructor returns.
-            System.Security.Policy.PolicyLevel policyLevel = System.Security.Policy.PolicyLevel.CreateAppDomainLevel();
-            System.Security.NamedPermissionSet permissionSet = policyLevel.GetNamedPermissionSet("FullTrust");
-            permissionSet.Assert();
-
             // Both image selection controls are created ahead of InitializeComponent, so they
             // already exist when it runs.
             this.imageSelectionControl1 = new Infragistics.Win.UltraWinToolbars.ImageSelectionControl();
