@@ -127,8 +127,9 @@ namespace Infragistics.Win.UltraWinToolbars
 						UIElementBorderWidths borderSize = this.Tab.Ribbon.CalculateBorderWidths(ribbon.Metrics.TabPageBorderStyle);
 
 						rect.X += borderSize.Left;
-						// Only the horizontal borders are removed; the height is left as is.
+						rect.Y += borderSize.Top;
 						rect.Width -= borderSize.Left + borderSize.Right;
+						rect.Height -= borderSize.Top + borderSize.Bottom;
 					}
 				}
 
