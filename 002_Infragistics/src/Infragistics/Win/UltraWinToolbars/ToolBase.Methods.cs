@@ -1082,10 +1082,6 @@ namespace Infragistics.Win.UltraWinToolbars
                             uiRole.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Active);
                     }
 
-                    // --------------------------------------------------------------------------------------------------
-                    this.ResolveAppearancePhaseDefaults(ref phaseInfo, ref appearance, ref requestedProps);
-                    // --------------------------------------------------------------------------------------------------
-
                     // tool and control
                     if (resolutionOrder.UseControlInfo)
                         this.ResolveToolLevelAppearanceHelper(phaseInfo.Phase, ref appearance, ref requestedProps, phaseInfo.UseLargeImages, isMenuOrAppMenuOrN2010Menu, isInRibbon);
@@ -1094,6 +1090,9 @@ namespace Infragistics.Win.UltraWinToolbars
                     if (resolutionOrder.UseStyleBefore)
                         uiRole.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Normal);
 
+                    // --------------------------------------------------------------------------------------------------
+                    this.ResolveAppearancePhaseDefaults(ref phaseInfo, ref appearance, ref requestedProps);
+                    // --------------------------------------------------------------------------------------------------
                     break;
                 #endregion //Tool
                 #region ToolOwner
