@@ -665,13 +665,13 @@ namespace Infragistics.Win.UltraWinToolbars
 			// ----------------------------------------------------------------------
 			bool dontLookForEmbeddedAppearance;
 
-			// In non-Office2000 styles other than ScenicRibbon, an open drop-down passes false so
-			// embedded appearances are still looked up; everywhere else the flag follows
+			// In non-Office2000 styles other than ScenicRibbon, an open drop-down passes true so
+			// embedded appearances are not looked up; everywhere else the flag follows
 			// drawAsActive.
 			if ( this.ToolbarsManager.IsNonOffice2000Style
 				&& this.IsOpen
 				&& ToolbarStyle.ScenicRibbon != this.ToolbarsManager.StyleResolved )
-				dontLookForEmbeddedAppearance = false;
+				dontLookForEmbeddedAppearance = true;
 			else
 				dontLookForEmbeddedAppearance = drawAsActive;
 
