@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.MenuAgent.CloseDropDown(false);
 			this.ToolbarsManager.Ribbon.ClearItemWithFocus();
 
-			// Outside toggles to below the ribbon; any other location goes to above.
+			// Above the ribbon toggles to below; any other location goes to above.
 			if (this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location == QuickAccessToolbarLocation.AboveRibbon)
 				this.ToolbarsManager.Ribbon.QuickAccessToolbar.Location = QuickAccessToolbarLocation.BelowRibbon;
 			else
