@@ -1493,8 +1493,8 @@ namespace Infragistics.Win.UltraWinTree
 
             /// <summary>
             /// Records the rectangle the grid bag computes for each cell or label, keyed by its
-            /// owning column. A table that has not been created yet is skipped, so only the
-            /// accessor that created its table collects entries.
+            /// owning column. A table that has not been created yet is skipped; the accessors
+            /// create both tables together, so one pass fills both.
             /// </summary>
             void ILayoutContainer.PositionItem( ILayoutItem item, Rectangle rect, object containerContext )
             {
@@ -1551,9 +1551,12 @@ namespace Infragistics.Win.UltraWinTree
                         VisibleColumnsCollection visibleColumnsCollection = columSet.VisibleColumns;
 
                         // Created on first use, sized to the visible column count as a capacity
-                        // hint.
+                        // hint. Both tables are created together, since one layout pass fills both.
                         if ( cellPositions == null )
                             cellPositions = new System.Collections.Hashtable( visibleColumnsCollection.Count);
+
+                        if ( labelPositions == null )
+                            labelPositions = new System.Collections.Hashtable( visibleColumnsCollection.Count);
 
                         UltraTree tree = columSet.Control;
                         int deb = tree == null ? versionNumber : tree.MetricsVersion;
@@ -1591,6 +1594,9 @@ namespace Infragistics.Win.UltraWinTree
                     if ( columSet != null )
                     {
                         VisibleColumnsCollection visibleColumnsCollection = columSet.VisibleColumns;
+
+                        if ( cellPositions == null )
+                            cellPositions = new System.Collections.Hashtable( visibleColumnsCollection.Count);
 
                         if ( labelPositions == null )
                             labelPositions = new System.Collections.Hashtable( visibleColumnsCollection.Count);
