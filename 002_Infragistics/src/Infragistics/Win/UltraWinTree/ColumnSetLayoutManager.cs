@@ -1510,7 +1510,7 @@ namespace Infragistics.Win.UltraWinTree
                         NodeLayoutContainer.AdjustRectForBorderSides(ref rect, item, containerRect);
 
                     // Hashtable.Add throws on a duplicate key, so each column must reach this
-                    // point at most once per layout pass. The table is cleared just before every
+                    // point at most once per layout pass. Both tables are cleared just before every
                     // LayoutContainer call for that reason.
                     cellPositions.Add( column, rect );
                 }
@@ -1570,6 +1570,7 @@ namespace Infragistics.Win.UltraWinTree
                             versionNumber = tree.MetricsVersion;                            
 
                             this.cellPositions.Clear();
+                            this.labelPositions.Clear();
 
                             // Resize the cells to account for any items that have changed their positions
                             //
@@ -1612,6 +1613,7 @@ namespace Infragistics.Win.UltraWinTree
                             // this property does not trigger a second layout.
                             versionNumber = tree.MetricsVersion;                            
 
+                            this.cellPositions.Clear();
                             this.labelPositions.Clear();
 
                             // Resize the labels to account for any items that have changed their positions
