@@ -516,11 +516,10 @@ namespace Infragistics.Win.UltraWinTree
             // falls below it.
             Size newPrefSizeOfLayoutItemToResize = new Size(prefSizeOfLayoutItemToResize.Width + delta.X, prefSizeOfLayoutItemToResize.Height + delta.Y);
 
-            // Only one axis is clamped. The height is checked only when the width did not need
-            // clamping.
+            // Each dragged axis is clamped to its minimum on its own.
             if ( isHorizontal && newPrefSizeOfLayoutItemToResize.Width < minSizeOfLayoutItemToResize.Width )
                 newPrefSizeOfLayoutItemToResize.Width = minSizeOfLayoutItemToResize.Width;
-            else if ( isVertical && newPrefSizeOfLayoutItemToResize.Height < minSizeOfLayoutItemToResize.Height )
+            if ( isVertical && newPrefSizeOfLayoutItemToResize.Height < minSizeOfLayoutItemToResize.Height )
                 newPrefSizeOfLayoutItemToResize.Height = minSizeOfLayoutItemToResize.Height;
 
             BeforeNodeLayoutItemResizeEventArgs e = new BeforeNodeLayoutItemResizeEventArgs(
@@ -534,9 +533,11 @@ namespace Infragistics.Win.UltraWinTree
             if ( e.Cancel )
                 return false;
 
-            // Listeners may replace the proposed size. The item loop below works from delta and
-            // the cached dimensions.
+            // Listeners may replace the proposed size. The item loop below works from the change
+            // of that size and the cached dimensions.
             newPrefSizeOfLayoutItemToResize = e.NewSize;
+            deltaHoriz = newPrefSizeOfLayoutItemToResize.Width - prefSizeOfLayoutItemToResize.Width;
+            deltaVert  = newPrefSizeOfLayoutItemToResize.Height - prefSizeOfLayoutItemToResize.Height;
 
             // Cache verification is suppressed so that setting preferred sizes inside the loop
             // cannot clear gridBagLM.LayoutItems while it is being indexed.
