@@ -1295,6 +1295,12 @@ namespace Infragistics.Win.UltraWinTree
 
                 if ( e.Cancel )
                     return;
+
+                // Listeners may replace the proposed width of the item.
+                if ( layoutItemType == LayoutItemType.Header )
+                    labelWidth = e.NewSize.Width;
+                else
+                    maxWidth = e.NewSize.Width;
             }
             
             // Left and Right labels keep their own width and the cell gets maxWidth. Top, Bottom
